@@ -6,7 +6,7 @@ using DevComponents.DotNetBar;
 
 using Form_MAIN.Src.Model;
 
-using SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
 namespace Form_MAIN.Src.Controller
 {

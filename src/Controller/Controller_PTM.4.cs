@@ -1,5 +1,5 @@
 using Form_MAIN.Src.Model;
-using SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-using SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System;
 using System.Collections.Generic;
 using static Form_MAIN.Src.Model.CommFunction;

@@ -1,6 +1,3 @@
-using Format_eArgs = Form_MAIN.Src.Model.Format_eArgs;
-using M_Form = Form_MAIN.Src.View.Form;
-using PTM_Program = SmartToolsrDefine.PTM_Program;
 using M_Commfunc = Form_MAIN.Src.Model.CommFunction;
 using SerialPort = System.IO.Ports.SerialPort;
 using System;
@@ -8,13 +5,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
-using M_StructTable = Form_MAIN.Src.Model.StructTable;
 using System.Text;
 using System.Resources;
 using Microsoft.Win32;
 using DevComponents.DotNetBar;
 using Form_MAIN.Src.View;
-using SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
 namespace Form_MAIN.Src.Controller
 {

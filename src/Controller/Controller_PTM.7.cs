@@ -1,12 +1,11 @@
-using Form_MAIN.Src.DataBase;
 using Form_MAIN.Src.Model;
 using System;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System.IO.Ports;
 using System.Linq;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using static SmartToolsrDefine.ST_Define;
 
 namespace Form_MAIN.Src.Controller
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Form_MAIN.Src.Model;
-using SmartToolsrDefine;
-using Form_MAIN.Src.UI;
-using SmartToolsrDefine.Src.View;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System.Windows.Forms;
 
 namespace Form_MAIN.Src.Controller

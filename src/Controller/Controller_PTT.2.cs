@@ -4,8 +4,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using Form_MAIN.Src.Model;
-using SmartToolsrDefine;
-using static SmartToolsrDefine.ST_Define;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
 namespace Form_MAIN.Src.Controller
 {

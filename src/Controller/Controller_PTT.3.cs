@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System.Windows.Forms;
-using ST_DataAcqLibrary_DbLocate;
 using Form_MAIN.Src.Model;
 using System.Runtime.InteropServices;
 using System.IO;

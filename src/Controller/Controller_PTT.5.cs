@@ -1,13 +1,21 @@
 using System;
 using System.Collections.Generic;
-using SmartToolsrDefine;
-using static SmartToolsrDefine.ST_Define.ptt_ValueStruct;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
 namespace Form_MAIN.Src.Controller
 {
 
     partial class Controller_PTT
     {
+        // Shorthands for the shared PTT state that this file and Controller_PTT.7.cs use unqualified.
+        static ref PTT_CMD_Struct PTT_CMDStru => ref ST_Define.ptt_ValueStruct.PTT_CMDStru;
+        static ref PTT_ControlProcess_Struct PTT_CtrlProc_Stru => ref ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru;
+        static ref PTT_DI_Struct PTT_DI_Stru => ref ST_Define.ptt_ValueStruct.PTT_DI_Stru;
+        static ref PTT_Job_Struct PTT_Job_Stru => ref ST_Define.ptt_ValueStruct.PTT_Job_Stru;
+        static ref PTT_OtherSetting_Struct PTT_OtherSetting_Stru => ref ST_Define.ptt_ValueStruct.PTT_OtherSetting_Stru;
+        static ref PTT_ProductData_Struct PTT_ProductData_Stru => ref ST_Define.ptt_ValueStruct.PTT_ProductData_Stru;
+        static ref PTT_Calibration_Struct PTT_Calibration_Stru => ref ST_Define.ptt_ValueStruct.PTT_Calibration_Stru;
+
         //================================================================== SettingStep
         /// <summary>
         /// [讀取設定值] 步驟參數

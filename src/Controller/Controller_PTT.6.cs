@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Charts;
 using Form_MAIN.Src.Model;
-using Form_MAIN.Src.Utils;
 using Form_MAIN.Src.View;
 using Form_MAIN.Src.View.PTT_UI;
-using SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
 namespace Form_MAIN.Src.Controller
 {

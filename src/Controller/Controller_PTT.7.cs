@@ -4,15 +4,8 @@ using System.Management.Instrumentation;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using Form_MAIN.Src.Model;
-using Form_MAIN.Src.View.PTT_Setting;
 using Form_MAIN.Src.View.PTT_UI;
-using Form_MAIN.Src.View.PQ51_Server;
-using Form_MAIN.Src.View.PQ51_Setting;
-using Form_MAIN.Lib.Main_Header;
-using SmartToolsrDefine;
-using static Interop.F8_BCS_API.APIDef;
-using static SmartToolsrDefine.ST_Define;
-using static SmartToolsrDefine.ST_Define.ptt_ValueStruct;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Control = System.Windows.Forms.Control;
 using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 

@@ -1,9 +1,8 @@
-using Form_MAIN.Src;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View;
 using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.PTT_UI;
-using SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -258,13 +258,15 @@ namespace Form_MAIN
             // ProductDisPlay is used before any constructor call, so it is a struct. Each Add
             // stores a copy, which lets the same local be refilled for the second entry.
             ProductDisPlay pDisPlay;
-            // Only the RT and DN slots are filled, so the home menu offers PTM and TCC. PTT has no
-            // slot here.
+            // The RT, DN and LT slots are filled, so the home menu offers PTM, TCC and PTT.
             pDisPlay.location = ProductLaction.RT;
             pDisPlay.type = ProductType.ProductType_PTM;
             pruductList.Add(pDisPlay);
             pDisPlay.location = ProductLaction.DN;
             pDisPlay.type = ProductType.ProductType_TCC;
+            pruductList.Add(pDisPlay);
+            pDisPlay.location = ProductLaction.LT;
+            pDisPlay.type = ProductType.ProductType_PTT;
             pruductList.Add(pDisPlay);
             return pruductList;
         }
@@ -321,7 +323,7 @@ namespace Form_MAIN
                 case (int)DistributorType.ELREDEX_CN:
                     return Resources.logo_Elredex;
                 case (int)DistributorType.TORRAVIO:
-                    return Resources.logo_TORRAVIO;
+                    return Resources.logo_BSD;
                 default:
                     return Resources.logo_Elredex;
             }
@@ -649,12 +651,16 @@ namespace Form_MAIN
             sideNav1.SelectedItem = Connect_sideNavItem;
             //先刷新首頁
             this.Refresh();
-            // Only when SetCurrProductType returns true are both links closed and the connection
-            // settings reloaded for the new product.
-            if (MainController.Instance().SetCurrProductType(prodctType))
+            // Only when the product changes are both links closed, while the old product is still
+            // current so that the close reaches its links, and the connection settings reloaded
+            // for the new product.
+            if (prodctType != MainController.Instance().GetCurrProductType())
             {
                 CloseComportProcess();
                 CloseEthernetProcess();
+            }
+            if (MainController.Instance().SetCurrProductType(prodctType))
+            {
                 MainController.Instance().LoadCommConfig();
                 switch (Setting_language_combox.SelectedIndex)
                 {

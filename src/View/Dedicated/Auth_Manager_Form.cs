@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.PTM_UI;
 using Form_MAIN.Src.View.TCC_UI;

@@ -1,6 +1,5 @@
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
-using Form_MAIN.Src.View.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

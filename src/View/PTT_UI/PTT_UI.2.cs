@@ -1,8 +1,7 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Charts;
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
-using Form_MAIN.Src.Model.ConfigFile;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Form_MAIN.Src.View.Dedicated;
 using System;
 using System.Data;

@@ -5,15 +5,8 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
-using Form_MAIN.Src.Controller.SmartToolsrDefine.PttDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Form_MAIN.Src.View.Dedicated;
-using Form_MAIN.Src.View.MessageBox;
-using Form_MAIN.Src.View.Query_History;
-using Form_MAIN.Src.View.Source;
-using Form_MAIN.Src.View.TorqueChart;
-using Form_MAIN.Src.View.Trace;
-using Form_MAIN.Src.View.Quotes;
 using Form_MAIN.Src.View.PTT_UI;
 
 namespace Form_MAIN.Src.View.PTT_UI

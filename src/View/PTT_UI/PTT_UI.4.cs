@@ -1,11 +1,7 @@
 using System;
-using System.Data.SQLite;
 using System.IO.Ports;
 using System.Windows.Forms;
-using Data_Acquisition_System_II_DEMO2.Src.Model;
 using DevComponents.DotNetBar.Charts;
-using Form_MAIN.Public;
-using Form_MAIN.Src.Model.BLL;
 
 
 namespace Form_MAIN.Src.View.PTT_UI

@@ -7,14 +7,10 @@ using System.Net.Sockets;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.AdvTree;
-using DevComponents.Editors;
 using DevComponents.DotNetBar.Charts;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.View.Dedicated;
-using Form_MAIN.Mcb_nut_db;
 
 namespace Form_MAIN.Src.View.PTT_UI
 {

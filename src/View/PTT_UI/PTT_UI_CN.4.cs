@@ -1,8 +1,6 @@
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.DB_MODULE;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.Comm;
-using Form_MAIN.Src.View.LoginPage;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

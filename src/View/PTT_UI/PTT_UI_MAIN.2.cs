@@ -1,16 +1,9 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Charts;
-using DevComponents.DotNetBar.SuperGrid;
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
-using Form_MAIN.Src.Global_Tool;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.PTT_UI;
-using Form_MAIN.Src.View.PTT_UI.Chart;
-using Form_MAIN.Src.View.PTT_UI.Custom_PTTGUI;
-using Form_MAIN.Src.View.PTT_UI.Edit_JobConfig_UI;
-using Form_MAIN.Src.View.PTT_UI.Setting_UI;
-using Form_MAIN.Src.View.PTT_UI.Setting_PTT_UI;
 using System;
 using System.Collections.Generic;
 using System.Data;

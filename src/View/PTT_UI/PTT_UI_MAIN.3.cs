@@ -1,21 +1,16 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Charts;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Schedule;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
-using Form_MAIN.Src.View.Setting;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Form_MAIN.Src.Controller.UiEventController;
 using Form_MAIN.Src.Controller;
-using static Form_MAIN.Src.Controller.SmartToolsrDefine.ST_Define;
-using Form_MAIN.Src.Controller.UiEventController.PTT_UISetting;
 
 namespace Form_MAIN.Src.View.PTT_UI
 {

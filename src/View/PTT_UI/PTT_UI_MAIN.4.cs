@@ -1,19 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.Controller.HDD_ManagementCieDefine;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
-using Form_MAIN.Src.View.Editor;
-using Form_MAIN.Src.View.FormInfo;
-using Form_MAIN.Src.View.Login_Module;
-using Form_MAIN.Src.View.Mbox;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using Form_MAIN.Src.View.PTT_UI;
-using Form_MAIN.Src.View.User;
-using Form_MAIN.Src.View.Util;
 
 namespace Form_MAIN.Src.View.PTT_UI
 {
@@ -154,12 +146,6 @@ namespace Form_MAIN.Src.View.PTT_UI
 
 
 
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null) components.Dispose();
-            base.Dispose(disposing);
-        }
 
         private void PTT_Guide_AllbuttonX_Click(object sender, EventArgs e)
         {

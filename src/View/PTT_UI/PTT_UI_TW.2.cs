@@ -11,7 +11,7 @@ using DevComponents.DotNetBar.Charts;
 using DevComponents.DotNetBar.Controls;
 
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
 namespace Form_MAIN.Src.View.PTT_UI
 {

@@ -1,4 +1,3 @@
-using Form_MAIN.Src.Model.Comm;
 using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
 using DevComponents.DotNetBar;

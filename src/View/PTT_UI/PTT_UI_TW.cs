@@ -1,5 +1,4 @@
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.Define;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.Dedicated;
 using Microsoft.Win32;

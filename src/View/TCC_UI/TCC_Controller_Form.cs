@@ -1,5 +1,5 @@
 using Form_MAIN.Src.Controller;
-using Form_MAIN.Src.Controller.SmartToolsrDefine;
+using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
