@@ -173,15 +173,15 @@ namespace Form_MAIN.Src.Controller
                 // A language value outside these three cases leaves both strings empty.
                 switch (LanguageType)
                 {
-                    case (int)ST_Define.Language.ENGLISH:
+                    case (int)SmartToolsrDefine.Language.ENGLISH:
                         codeStr = "Please confirm whether it is an import configuration file!";
                         mssgBoxStr = "Import exception";
                         break;
-                    case (int)ST_Define.Language.TAIWAN:
+                    case (int)SmartToolsrDefine.Language.TAIWAN:
                         codeStr = "請確認是否為匯入設定檔案!";
                         mssgBoxStr = "匯入異常";
                         break;
-                    case (int)ST_Define.Language.CHINA:
+                    case (int)SmartToolsrDefine.Language.CHINA:
                         codeStr = "请确认是否为汇入设定档案!";
                         mssgBoxStr = "汇入异常";
                         break;
@@ -212,20 +212,20 @@ namespace Form_MAIN.Src.Controller
         {
             switch (bkNumber)
             {
-                case (int)ST_Define.Send_BK_Number.SETTING_JOBSEQ:
+                case (int)SmartToolsrDefine.Send_BK_Number.SETTING_JOBSEQ:
                     Send_Write_SettingJobSeq(packetNum);
                     break;
-                case (int)ST_Define.Send_BK_Number.STEP_SETTING:
+                case (int)SmartToolsrDefine.Send_BK_Number.STEP_SETTING:
                     Send_Write_SettingStep(packetNum);
                     break;
-                case (int)ST_Define.Send_BK_Number.SINGLE_JOB_NAME:
+                case (int)SmartToolsrDefine.Send_BK_Number.SINGLE_JOB_NAME:
                     Send_Write_SettingJobName(packetNum);
                     break;
-                case (int)ST_Define.Send_BK_Number.CONTROLLER_SETTING:
+                case (int)SmartToolsrDefine.Send_BK_Number.CONTROLLER_SETTING:
                     Send_Write_Controller(packetNum);
                     break;
-                case (int)ST_Define.Send_BK_Number.CTRL_STORE:
-                case (int)ST_Define.Send_BK_Number.CTRL_READ:
+                case (int)SmartToolsrDefine.Send_BK_Number.CTRL_STORE:
+                case (int)SmartToolsrDefine.Send_BK_Number.CTRL_READ:
                     break;
                 default:
                     break;
@@ -258,7 +258,7 @@ namespace Form_MAIN.Src.Controller
 
             Dictionary<string, string> mesDict = new Dictionary<string, string>()
             {
-                {"str01", Send_CMD_Dict[(int)ST_Define.Send_BK_Number.CONTROLLER_SETTING]},   //103
+                {"str01", Send_CMD_Dict[(int)SmartToolsrDefine.Send_BK_Number.CONTROLLER_SETTING]},   //103
                 {"str02", string.Format("{0:0000}", Convert.ToDouble(YearTime))},    //Year
                 {"str03", string.Format("{0:00}", Convert.ToDouble(MonTime))},    //mm
                 {"str04", string.Format("{0:00}", Convert.ToDouble(DayTime))},    //dd
@@ -338,7 +338,7 @@ namespace Form_MAIN.Src.Controller
 
             Dictionary<string, string> mesDict = new Dictionary<string, string>()
             {
-                {"str01", Send_CMD_Dict[(int)ST_Define.Send_BK_Number.SETTING_JOBSEQ]},   //127
+                {"str01", Send_CMD_Dict[(int)SmartToolsrDefine.Send_BK_Number.SETTING_JOBSEQ]},   //127
                 {"str02", string.Format("{0:0000}", Convert.ToDouble(YearTime))},    //Year
                 {"str03", string.Format("{0:00}", Convert.ToDouble(MonTime))},    //mm
                 {"str04", string.Format("{0:00}", Convert.ToDouble(DayTime))},    //dd
@@ -410,7 +410,7 @@ namespace Form_MAIN.Src.Controller
 
             Dictionary<string, string> mesDict = new Dictionary<string, string>();
             
-            mesDict.Add("str01", Send_CMD_Dict[(int)ST_Define.Send_BK_Number.STEP_SETTING]);  //126
+            mesDict.Add("str01", Send_CMD_Dict[(int)SmartToolsrDefine.Send_BK_Number.STEP_SETTING]);  //126
             mesDict.Add("str02",string.Format("{0:0000}", Convert.ToDouble(YearTime)));    //Year
             mesDict.Add("str03",string.Format("{0:00}", Convert.ToDouble(MonTime)));    //mm
             mesDict.Add("str04",string.Format("{0:00}", Convert.ToDouble(DayTime)));    //dd
@@ -483,7 +483,7 @@ namespace Form_MAIN.Src.Controller
 
             Dictionary<string, string> mesDict = new Dictionary<string, string>()
             {
-                {"str01", Send_CMD_Dict[(int)ST_Define.Send_BK_Number.SINGLE_JOB_NAME]},   //130
+                {"str01", Send_CMD_Dict[(int)SmartToolsrDefine.Send_BK_Number.SINGLE_JOB_NAME]},   //130
                 {"str02", string.Format("{0:0000}", Convert.ToDouble(YearTime))},    //Year
                 {"str03", string.Format("{0:00}", Convert.ToDouble(MonTime))},    //mm
                 {"str04", string.Format("{0:00}", Convert.ToDouble(DayTime))},    //dd
@@ -542,7 +542,7 @@ namespace Form_MAIN.Src.Controller
 
             Dictionary<string, string> mesDict = new Dictionary<string, string>();
 
-            mesDict.Add("str01", Send_CMD_Dict[(int)ST_Define.Send_BK_Number.JOB_SEQ_NUM_SETTING]);  //104
+            mesDict.Add("str01", Send_CMD_Dict[(int)SmartToolsrDefine.Send_BK_Number.JOB_SEQ_NUM_SETTING]);  //104
             mesDict.Add("str02", string.Format("{0:0000}", Convert.ToDouble(YearTime)));    //Year
             mesDict.Add("str03", string.Format("{0:00}", Convert.ToDouble(MonTime)));    //mm
             mesDict.Add("str04", string.Format("{0:00}", Convert.ToDouble(DayTime)));    //dd
@@ -573,19 +573,19 @@ namespace Form_MAIN.Src.Controller
         {
             switch (functionNum)
             {
-                case (int)ST_Define.ComandBarTool_Conrtol.Confirm:
+                case (int)SmartToolsrDefine.ComandBarTool_Conrtol.Confirm:
                     Send_Write_CMD151_Comfirm(functionNum);
                     break;
-                case (int)ST_Define.ComandBarTool_Conrtol.Clear:
+                case (int)SmartToolsrDefine.ComandBarTool_Conrtol.Clear:
                     Send_Write_CMD151_Clear(functionNum);
                     break;
-                case (int)ST_Define.ComandBarTool_Conrtol.Enable:
+                case (int)SmartToolsrDefine.ComandBarTool_Conrtol.Enable:
                     Send_Write_CMD151_Enable(functionNum);
                     break;
-                case (int)ST_Define.ComandBarTool_Conrtol.Disable:
+                case (int)SmartToolsrDefine.ComandBarTool_Conrtol.Disable:
                     Send_Write_CMD151_Disable(functionNum);
                     break;
-                case (int)ST_Define.ComandBarTool_Conrtol.ResetController:
+                case (int)SmartToolsrDefine.ComandBarTool_Conrtol.ResetController:
                     // Both reset flags are set before the reset packet goes out.
                     ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetCmd = true;
                     ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = true;
@@ -622,7 +622,7 @@ namespace Form_MAIN.Src.Controller
 
             Dictionary<string, string> mesDict = new Dictionary<string, string>()
             {
-                {"str01", Send_CMD_Dict[(int)ST_Define.Send_BK_Number.COMMAND_BAR2_TOOL_CONTROL]},   //151
+                {"str01", Send_CMD_Dict[(int)SmartToolsrDefine.Send_BK_Number.COMMAND_BAR2_TOOL_CONTROL]},   //151
                 {"str02", string.Format("{0:0000}", Convert.ToDouble(YearTime))},    //Year
                 {"str03", string.Format("{0:00}", Convert.ToDouble(MonTime))},    //mm
                 {"str04", string.Format("{0:00}", Convert.ToDouble(DayTime))},    //dd

@@ -29,6 +29,130 @@ namespace Form_MAIN.Src.Controller
         /// </summary>
         public static SmartToolsrDefine ST_Define { get; } = new SmartToolsrDefine();
 
+        #region Shared numbers
+        // Nested types and consts cannot be reached through the ST_Define instance; callers name
+        // them as SmartToolsrDefine.X (or X alone under using static SmartToolsrDefine).
+
+        /// <summary>
+        /// PTT connection-list numbers, as Controller_PTT.ListType numbers them.
+        /// </summary>
+        public const int UNKNOWN_TYPE = 0;
+        public const int CLINET_TYPE = 1;
+        public const int TOOL_TYPE = 2;
+
+        /// <summary>
+        /// Language numbers (CommConnectStru.LanguageType) as the TCC step form names them.
+        /// </summary>
+        public enum LanguageType
+        {
+            English = 0,
+            Taiwan = 1,
+            China = 2,
+        }
+
+        /// <summary>
+        /// Language numbers (CommConnectStru.LanguageType) as Controller_PTT names them.
+        /// </summary>
+        public enum Language
+        {
+            ENGLISH = 0,
+            TAIWAN = 1,
+            CHINA = 2,
+        }
+
+        /// <summary>
+        /// TCC torque units, the numbers stored in TCC_Seq_Struct.TorqueUnit.
+        /// </summary>
+        public enum TorqueType
+        {
+            kgf_cm = 0,
+            N_M = 1,
+            LBf_In = 2,
+            kgf_M = 3,
+        }
+
+        /// <summary>
+        /// PTT write blocks; each value is a key of Controller_PTT.Send_CMD_Dict. CTRL_STORE and
+        /// CTRL_READ are accepted without sending anything.
+        /// </summary>
+        public enum Send_BK_Number
+        {
+            CTRL_STORE = 100,
+            CONTROLLER_SETTING = 103,
+            JOB_SEQ_NUM_SETTING = 104,
+            CTRL_READ = 108,
+            STEP_SETTING = 126,
+            SETTING_JOBSEQ = 127,
+            SINGLE_JOB_NAME = 130,
+            COMMAND_BAR2_TOOL_CONTROL = 151,
+        }
+
+        /// <summary>
+        /// PTT CMD151 function numbers (the value sent in the function field); the TW page sends
+        /// 0 for Confirm, 1 for Clear and 3 for Disable.
+        /// </summary>
+        public enum ComandBarTool_Conrtol
+        {
+            Confirm = 0,
+            Clear = 1,
+            Enable = 2,
+            Disable = 3,
+            ResetController = 4,
+        }
+
+        /// <summary>
+        /// The PTT page's command-bar buttons, as the CMD151 function numbers of
+        /// ComandBarTool_Conrtol (its Reset is the Clear button).
+        /// </summary>
+        public enum Edit_Control_Type
+        {
+            ConfirmAll = 0,
+            Reset = 1,
+            Enable = 2,
+            Disable = 3,
+        }
+
+        /// <summary>
+        /// The PTT page's guide buttons 1..4 (0 means none).
+        /// </summary>
+        public enum Switch_Function_Control_Select
+        {
+            Job_Control = 1,
+            Controller_Control = 2,
+            Inline_Linking = 3,
+            Barcode_Gun = 4,
+        }
+
+        /// <summary>
+        /// Tab index of the PTT page's live data and read-file data.
+        /// </summary>
+        public enum CommType
+        {
+            Realtime = 0,
+            ReadFile = 1,
+        }
+
+        /// <summary>
+        /// PTT connection-list numbers, as UNKNOWN_TYPE/CLINET_TYPE/TOOL_TYPE.
+        /// </summary>
+        public enum Device_Type
+        {
+            Unknown = 0,
+            Client = 1,
+            Tools = 2,
+        }
+
+        /// <summary>
+        /// PTT_CtrlProc_Stru.AuthorityLevel: 0 ADMIN, 1 GENERAL, 2 anyone else.
+        /// </summary>
+        public enum AuthorityLevel
+        {
+            Administrator = 0,
+            General = 1,
+            Guest = 2,
+        }
+        #endregion
+
 
         /// <summary>
         /// LanguageType is an int while the other settings are text; callers convert these as

@@ -145,7 +145,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (identity == "ADMIN")
             {
                 SwitchButtonChance(true);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)define.AuthorityLevel.Administrator;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Administrator;
                 // ADMIN leaves early, while GENERAL reaches the end of the method. Both paths
                 // leave the same state apart from the level stored.
                 return;
@@ -154,13 +154,13 @@ namespace Form_MAIN.Src.View.PTT_UI
             else if (identity == "GENERAL")
             {
                 SwitchButtonChance(true);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)define.AuthorityLevel.General;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.General;
             }
             //若身份為訪客，則不開放任何設置功能。（程式初始化時）
             else
             {
                 SwitchButtonChance(false);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)define.AuthorityLevel.Guest;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Guest;
             }
         }
 
@@ -388,7 +388,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         public void UnknownCheckedListItemRemove(string ip)
         {
             Dictionary<int, Socket> tempSocketList = new Dictionary<int, Socket>();
-            MainController.Instance().PTT_GetSocketList((int)define.Device_Type.Unknown, ref tempSocketList);
+            MainController.Instance().PTT_GetSocketList((int)SmartToolsrDefine.Device_Type.Unknown, ref tempSocketList);
 
             for (int i = 0; i < tempSocketList.Count; i++)
             {
@@ -404,7 +404,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     CListBox0.Items.Remove(tempStr);
 
                     //Unknown index remove
-                    MainController.Instance().PTT_IdxRemoveDict((int)define.Device_Type.Unknown, i + 1, true);
+                    MainController.Instance().PTT_IdxRemoveDict((int)SmartToolsrDefine.Device_Type.Unknown, i + 1, true);
                 }
             }
         }
@@ -416,7 +416,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         public void ClientCheckedListItemRemove(string ip)
         {
             Dictionary<int, Socket> tempSocketList = new Dictionary<int, Socket>();
-            MainController.Instance().PTT_GetSocketList((int)define.Device_Type.Client, ref tempSocketList);
+            MainController.Instance().PTT_GetSocketList((int)SmartToolsrDefine.Device_Type.Client, ref tempSocketList);
 
             for (int i = 0; i < tempSocketList.Count; i++)
             {
@@ -444,7 +444,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         public void ToolsCheckedListItemRemove(string ip)
         {
             Dictionary<int, Socket> tempSocketList = new Dictionary<int, Socket>();
-            MainController.Instance().PTT_GetSocketList((int)define.Device_Type.Tools, ref tempSocketList);
+            MainController.Instance().PTT_GetSocketList((int)SmartToolsrDefine.Device_Type.Tools, ref tempSocketList);
 
             for (int i = 0; i < tempSocketList.Count; i++)
             {
@@ -576,7 +576,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             // The command bar is locked before the tool command is sent, so no other command can
             // start until it is released.
             SetCommandBarButton(false);
-            MainController.Instance().CommandBarToolControl((int)define.Edit_Control_Type.Reset);
+            MainController.Instance().CommandBarToolControl((int)SmartToolsrDefine.Edit_Control_Type.Reset);
         }
 
         private void PTT_Confirm_buttonX_Click(object sender, EventArgs e)
@@ -586,7 +586,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = true;
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.SaveFlag = 1;
             SetCommandBarButton(false);
-            MainController.Instance().CommandBarToolControl((int)define.Edit_Control_Type.ConfirmAll);
+            MainController.Instance().CommandBarToolControl((int)SmartToolsrDefine.Edit_Control_Type.ConfirmAll);
         }
 
         private void PTT_Disable_buttonX_Click(object sender, EventArgs e)
@@ -596,7 +596,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = true;
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.SaveFlag = 1;
             SetCommandBarButton(false);
-            MainController.Instance().CommandBarToolControl((int)define.Edit_Control_Type.Disable);
+            MainController.Instance().CommandBarToolControl((int)SmartToolsrDefine.Edit_Control_Type.Disable);
         }
 
         private void PTT_Enable_buttonX_Click(object sender, EventArgs e)
@@ -606,7 +606,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = true;
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.SaveFlag = 1;
             SetCommandBarButton(false);
-            MainController.Instance().CommandBarToolControl((int)define.Edit_Control_Type.Enable);
+            MainController.Instance().CommandBarToolControl((int)SmartToolsrDefine.Edit_Control_Type.Enable);
         }
 
         private void PTT_ResetController_buttonX_Click(object sender, EventArgs e)
@@ -690,10 +690,10 @@ namespace Form_MAIN.Src.View.PTT_UI
             bool barcodeEnable = (PTT_CtrlAll_switchButton.Value) && (ST_Define.ptt_ValueStruct.PTT_DI_Stru.DeviceType == "4");
 
             //按鍵背景顏色變更
-            PTT_Guide_buttonX1.BackColor = (ctrlAllEnable == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Job_Control] : Color.LightGray;
-            PTT_Guide_buttonX2.BackColor = (ctrlAllEnable == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Controller_Control] : Color.LightGray;
-            PTT_Guide_buttonX3.BackColor = (ctrlAllEnable == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Inline_Linking] : Color.LightGray;
-            PTT_Guide_buttonX4.BackColor = (barcodeEnable == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Barcode_Gun] : Color.LightGray;
+            PTT_Guide_buttonX1.BackColor = (ctrlAllEnable == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Job_Control] : Color.LightGray;
+            PTT_Guide_buttonX2.BackColor = (ctrlAllEnable == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Controller_Control] : Color.LightGray;
+            PTT_Guide_buttonX3.BackColor = (ctrlAllEnable == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Inline_Linking] : Color.LightGray;
+            PTT_Guide_buttonX4.BackColor = (barcodeEnable == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Barcode_Gun] : Color.LightGray;
             //使能勾勾
             PTT_Set_groupBox.Enabled = ctrlAllEnable;
             PTT_JobName_groupBox.Enabled = ctrlAllEnable;
@@ -713,8 +713,8 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (!define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsUpdateCommandBarFlag) return;
 
             PTT_Set_groupBox.Enabled = PTT_Set_switchButton.Value;
-            PTT_Set_groupBox.BackColor = (PTT_Set_groupBox.Enabled == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Job_Control] : Color.Transparent;
-            PTT_Guide_buttonX1.BackColor = (PTT_Set_switchButton.Value == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Job_Control] : Color.LightGray;
+            PTT_Set_groupBox.BackColor = (PTT_Set_groupBox.Enabled == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Job_Control] : Color.Transparent;
+            PTT_Guide_buttonX1.BackColor = (PTT_Set_switchButton.Value == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Job_Control] : Color.LightGray;
         }
 
         private void PTT_JobName_switchButton_ValueChanged(object sender, EventArgs e)
@@ -722,8 +722,8 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (!define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsUpdateCommandBarFlag) return;
 
             PTT_JobName_groupBox.Enabled = PTT_JobName_switchButton.Value;
-            PTT_JobName_groupBox.BackColor = PTT_JobName_groupBox.Enabled == true ? My_GuideColor[(int)define.Switch_Function_Control_Select.Controller_Control] : Color.Transparent;
-            PTT_Guide_buttonX2.BackColor = (PTT_JobName_switchButton.Value == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Controller_Control] : Color.LightGray;
+            PTT_JobName_groupBox.BackColor = PTT_JobName_groupBox.Enabled == true ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Controller_Control] : Color.Transparent;
+            PTT_Guide_buttonX2.BackColor = (PTT_JobName_switchButton.Value == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Controller_Control] : Color.LightGray;
         }
 
         private void PTT_Controller_switchButton_ValueChanged(object sender, EventArgs e)
@@ -731,8 +731,8 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (!define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsUpdateCommandBarFlag) return;
 
             PTT_Controller_groupBox.Enabled = PTT_Controller_switchButton.Value;
-            PTT_Controller_groupBox.BackColor = PTT_Controller_groupBox.Enabled == true ? My_GuideColor[(int)define.Switch_Function_Control_Select.Inline_Linking] : Color.Transparent;
-            PTT_Guide_buttonX3.BackColor = (PTT_Controller_switchButton.Value == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Inline_Linking] : Color.LightGray;
+            PTT_Controller_groupBox.BackColor = PTT_Controller_groupBox.Enabled == true ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Inline_Linking] : Color.Transparent;
+            PTT_Guide_buttonX3.BackColor = (PTT_Controller_switchButton.Value == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Inline_Linking] : Color.LightGray;
         }
 
         private void PTT_Barcode_switchButton_ValueChanged(object sender, EventArgs e)
@@ -740,8 +740,8 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (!define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsUpdateCommandBarFlag) return;
 
             PTT_Barcode_groupBox.Enabled = PTT_Barcode_switchButton.Value;
-            PTT_Barcode_groupBox.BackColor = PTT_Barcode_groupBox.Enabled == true ? My_GuideColor[(int)define.Switch_Function_Control_Select.Barcode_Gun] : Color.Transparent;
-            PTT_Guide_buttonX4.BackColor = (PTT_Barcode_switchButton.Value == true) ? My_GuideColor[(int)define.Switch_Function_Control_Select.Barcode_Gun] : Color.LightGray;
+            PTT_Barcode_groupBox.BackColor = PTT_Barcode_groupBox.Enabled == true ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Barcode_Gun] : Color.Transparent;
+            PTT_Guide_buttonX4.BackColor = (PTT_Barcode_switchButton.Value == true) ? My_GuideColor[(int)SmartToolsrDefine.Switch_Function_Control_Select.Barcode_Gun] : Color.LightGray;
         }
 
         private void PTT_Guide_AllbuttonX_Click(object sender, EventArgs e)
@@ -772,7 +772,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 
                     GuideButtonUpdate(guideButtonID);
                     // The tab is switched only for a real group number (1..Number), never for 0.
-                    if (guideButtonID > 0 && (guideButtonID >= (int)define.Switch_Function_Control_Select.Job_Control) &&
+                    if (guideButtonID > 0 && (guideButtonID >= (int)SmartToolsrDefine.Switch_Function_Control_Select.Job_Control) &&
                         guideButtonID <= Number && PTT_superTabControl.SelectedTab != PTT_superTabItem1)
                     {
                         PTT_superTabControl.SelectedTab = PTT_superTabItem1;
@@ -832,18 +832,18 @@ namespace Form_MAIN.Src.View.PTT_UI
         private void RDL_button1_Click(object sender, EventArgs e)
         {
             // Nothing happens when the tab is already selected.
-            if (Comm_DN_tabControl.SelectedIndex == (int)define.CommType.Realtime)
+            if (Comm_DN_tabControl.SelectedIndex == (int)SmartToolsrDefine.CommType.Realtime)
                 return;
 
-            Comm_DN_tabControl.SelectedIndex = (int)define.CommType.Realtime;
+            Comm_DN_tabControl.SelectedIndex = (int)SmartToolsrDefine.CommType.Realtime;
         }
 
         private void RDL_button2_Click(object sender, EventArgs e)
         {
-            if (Comm_DN_tabControl.SelectedIndex == (int)define.CommType.ReadFile)
+            if (Comm_DN_tabControl.SelectedIndex == (int)SmartToolsrDefine.CommType.ReadFile)
                 return;
 
-            Comm_DN_tabControl.SelectedIndex = (int)define.CommType.ReadFile;
+            Comm_DN_tabControl.SelectedIndex = (int)SmartToolsrDefine.CommType.ReadFile;
         }
     }
 }

@@ -491,13 +491,13 @@ namespace Form_MAIN.Src.View.PTT_UI
         {
             switch (listType)
             {
-                case ST_Define.UNKNOWN_TYPE:
+                case SmartToolsrDefine.UNKNOWN_TYPE:
                     CListBox0.Items.Add(remoteEndPoint);
                     break;
-                case ST_Define.CLINET_TYPE:
+                case SmartToolsrDefine.CLINET_TYPE:
                     CListBox1.Items.Add(remoteEndPoint);
                     break;
-                case ST_Define.TOOL_TYPE:
+                case SmartToolsrDefine.TOOL_TYPE:
                     CListBox2.Items.Add(remoteEndPoint);
                     break;
                 // Other list types are ignored.
@@ -509,14 +509,14 @@ namespace Form_MAIN.Src.View.PTT_UI
         {
             switch (listType)
             {
-                case ST_Define.UNKNOWN_TYPE:
+                case SmartToolsrDefine.UNKNOWN_TYPE:
                     // Removing a name that is not in the list does nothing.
                     CListBox0.Items.Remove(remoteEndPoint);
                     break;
-                case ST_Define.CLINET_TYPE:
+                case SmartToolsrDefine.CLINET_TYPE:
                     CListBox1.Items.Remove(remoteEndPoint);
                     break;
-                case ST_Define.TOOL_TYPE:
+                case SmartToolsrDefine.TOOL_TYPE:
                     CListBox2.Items.Remove(remoteEndPoint);
                     break;
                 default:
@@ -556,7 +556,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         {
             Dictionary<int, System.Net.Sockets.Socket> socketList = new Dictionary<int, System.Net.Sockets.Socket>();
             // 取得對應socket
-            MainController.Instance().PTT_GetSocketList(ST_Define.UNKNOWN_TYPE, ref socketList);
+            MainController.Instance().PTT_GetSocketList(SmartToolsrDefine.UNKNOWN_TYPE, ref socketList);
             // Socket lists are keyed 1 to Count, and a missing key throws. RemoteEndPoint text is
             // address and port, so ip must be in that form to match. The loop does not stop at the
             // first match.
@@ -568,7 +568,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     {
                         string name = ST_Define.ptt_ValueStruct.PTT_CMDStru.UnknownStruct.ItemNameList[i + 1];
                         CListBox0.Items.Remove(name);
-                        MainController.Instance().PTT_IdxRemoveDict(ST_Define.UNKNOWN_TYPE, (i + 1), true);
+                        MainController.Instance().PTT_IdxRemoveDict(SmartToolsrDefine.UNKNOWN_TYPE, (i + 1), true);
                     }
                 }
             }
@@ -577,7 +577,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         {
             Dictionary<int, System.Net.Sockets.Socket> socketList = new Dictionary<int, System.Net.Sockets.Socket>();
             // 取得對應socket
-            MainController.Instance().PTT_GetSocketList(ST_Define.CLINET_TYPE, ref socketList);
+            MainController.Instance().PTT_GetSocketList(SmartToolsrDefine.CLINET_TYPE, ref socketList);
             for (int i = 0; i < socketList.Count; i++)
             {
                 if (socketList[i + 1] != null)
@@ -600,7 +600,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         {
             Dictionary<int, System.Net.Sockets.Socket> socketList = new Dictionary<int, System.Net.Sockets.Socket>();
             // 取得對應socket
-            MainController.Instance().PTT_GetSocketList(ST_Define.TOOL_TYPE, ref socketList);
+            MainController.Instance().PTT_GetSocketList(SmartToolsrDefine.TOOL_TYPE, ref socketList);
             for (int i = 0; i < socketList.Count; i++)
             {
                 if (socketList[i + 1] != null)

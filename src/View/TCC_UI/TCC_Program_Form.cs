@@ -1,5 +1,6 @@
 using Form_MAIN.Src.Controller;
 using static Form_MAIN.Src.Controller.SmartToolsrDefine;
+using LanguageType = Form_MAIN.Src.Controller.LanguageType;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

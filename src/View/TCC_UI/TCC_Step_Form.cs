@@ -138,7 +138,7 @@ namespace Form_MAIN.Src.View.TCC_UI {
 
         private void UiTextInit() {
             switch (My_Language) {
-                case (int)ST_Define.LanguageType.English:
+                case (int)SmartToolsrDefine.LanguageType.English:
                 default:
                     Title_label.Text        = "Step：";
                     Modify_button.Text      = "Save";
@@ -147,7 +147,7 @@ namespace Form_MAIN.Src.View.TCC_UI {
                     Opetation_label.Text    = "Last operation：";
                     break;
 
-                case (int)ST_Define.LanguageType.Taiwan:
+                case (int)SmartToolsrDefine.LanguageType.Taiwan:
                     Title_label.Text        = "步驟：";
                     Modify_button.Text      = "儲存";
                     Read_button.Text        = "讀取";
@@ -155,7 +155,7 @@ namespace Form_MAIN.Src.View.TCC_UI {
                     Opetation_label.Text    = "最後操作：";
                     break;
 
-                case (int)ST_Define.LanguageType.China:
+                case (int)SmartToolsrDefine.LanguageType.China:
                     Title_label.Text        = "步骤：";
                     Modify_button.Text      = "储存";
                     Read_button.Text        = "读取";
@@ -175,61 +175,61 @@ namespace Form_MAIN.Src.View.TCC_UI {
             int torque_type = Convert.ToInt32(torqueUnit);
 
             switch (My_Language) {
-                case (int)ST_Define.LanguageType.English:
+                case (int)SmartToolsrDefine.LanguageType.English:
                     switch(torque_type) {
-                        case (int)ST_Define.TorqueType.kgf_cm:
+                        case (int)SmartToolsrDefine.TorqueType.kgf_cm:
                             myTorqueUnit_Display = "kgf.cm";
                             break;
 
-                        case (int)ST_Define.TorqueType.N_M:
+                        case (int)SmartToolsrDefine.TorqueType.N_M:
                             myTorqueUnit_Display = "N.m";
                             break;
 
-                        case (int)ST_Define.TorqueType.LBf_In:
+                        case (int)SmartToolsrDefine.TorqueType.LBf_In:
                             myTorqueUnit_Display = "Lbf.in";
                             break;
 
-                        case (int)ST_Define.TorqueType.kgf_M:
+                        case (int)SmartToolsrDefine.TorqueType.kgf_M:
                             myTorqueUnit_Display = "kgf.m";
                             break;
                     }
                     break;
 
-                case (int)ST_Define.LanguageType.Taiwan:
+                case (int)SmartToolsrDefine.LanguageType.Taiwan:
                     switch (torque_type) {
-                        case (int)ST_Define.TorqueType.kgf_cm:
+                        case (int)SmartToolsrDefine.TorqueType.kgf_cm:
                             myTorqueUnit_Display = "公斤/公分";
                             break;
 
-                        case (int)ST_Define.TorqueType.N_M:
+                        case (int)SmartToolsrDefine.TorqueType.N_M:
                             myTorqueUnit_Display = "牛頓/公尺";
                             break;
 
-                        case (int)ST_Define.TorqueType.LBf_In:
+                        case (int)SmartToolsrDefine.TorqueType.LBf_In:
                             myTorqueUnit_Display = "磅/英吋";
                             break;
 
-                        case (int)ST_Define.TorqueType.kgf_M:
+                        case (int)SmartToolsrDefine.TorqueType.kgf_M:
                             myTorqueUnit_Display = "公斤/公尺";
                             break;
                     }
                     break;
 
-                case (int)ST_Define.LanguageType.China:
+                case (int)SmartToolsrDefine.LanguageType.China:
                     switch (torque_type) {
-                        case (int)ST_Define.TorqueType.kgf_cm:
+                        case (int)SmartToolsrDefine.TorqueType.kgf_cm:
                             myTorqueUnit_Display = "公斤/公分";
                             break;
 
-                        case (int)ST_Define.TorqueType.N_M:
+                        case (int)SmartToolsrDefine.TorqueType.N_M:
                             myTorqueUnit_Display = "牛顿/公尺";
                             break;
 
-                        case (int)ST_Define.TorqueType.LBf_In:
+                        case (int)SmartToolsrDefine.TorqueType.LBf_In:
                             myTorqueUnit_Display = "磅/英吋";
                             break;
 
-                        case (int)ST_Define.TorqueType.kgf_M:
+                        case (int)SmartToolsrDefine.TorqueType.kgf_M:
                             myTorqueUnit_Display = "公斤/公尺";
                             break;
                     }
@@ -246,16 +246,16 @@ namespace Form_MAIN.Src.View.TCC_UI {
             ButtonOpenOrClose(false);
             if (isRead == true) DataGridViewInit();
             switch(My_Language) {
-                case (int)ST_Define.LanguageType.English:
+                case (int)SmartToolsrDefine.LanguageType.English:
                 default:
                     Status_label.Text = "Loading...";
                     break;
 
-                case (int)ST_Define.LanguageType.Taiwan:
+                case (int)SmartToolsrDefine.LanguageType.Taiwan:
                     Status_label.Text = "加載中...";
                     break;
 
-                case (int)ST_Define.LanguageType.China:
+                case (int)SmartToolsrDefine.LanguageType.China:
                     Status_label.Text = "加载中...";
                     break;
             }
@@ -277,16 +277,16 @@ namespace Form_MAIN.Src.View.TCC_UI {
             myTorqueUnit_Display = TorqueUnitDisplay(ST_Define.tcc_ValueStruct.TCC_Seq_Stru.TorqueUnit);
             My_TorqueType = Convert.ToInt32(ST_Define.tcc_ValueStruct.TCC_Seq_Stru.TorqueUnit);
             switch (My_Language) {
-                case (int)ST_Define.LanguageType.English:
+                case (int)SmartToolsrDefine.LanguageType.English:
                 default:
                     this.Text = @"Step Setting(JobID: " + My_JobID.ToString() + " / SequenceID: " + My_SeqID.ToString() + ") ( " + myTorqueUnit_Display + " )";
                     break;
 
-                case (int)ST_Define.LanguageType.Taiwan:
+                case (int)SmartToolsrDefine.LanguageType.Taiwan:
                     this.Text = @"步驟設置(工作編號: " + My_JobID.ToString() + " / 工序編號: " + My_SeqID.ToString() + ") ( " + myTorqueUnit_Display + " )";
                     break;
 
-                case (int)ST_Define.LanguageType.China:
+                case (int)SmartToolsrDefine.LanguageType.China:
                     this.Text = @"步骤设置(工作编号: " + My_JobID.ToString() + " / 工序编号: " + My_SeqID.ToString() + ") ( " + myTorqueUnit_Display + " )";
                     break;
             }
@@ -308,13 +308,13 @@ namespace Form_MAIN.Src.View.TCC_UI {
 
         private string GetDataGridViewName(int ColumnNum) {
             switch (My_Language) {
-                case (int)ST_Define.LanguageType.English:
+                case (int)SmartToolsrDefine.LanguageType.English:
                     return DataGridViewName[ColumnNum];
 
-                case (int)ST_Define.LanguageType.Taiwan:
+                case (int)SmartToolsrDefine.LanguageType.Taiwan:
                     return DataGridViewNameTW[ColumnNum];
 
-                case (int)ST_Define.LanguageType.China:
+                case (int)SmartToolsrDefine.LanguageType.China:
                     return DataGridViewNameCN[ColumnNum];
             }
             // Any language not listed falls back to the English names.
@@ -685,18 +685,18 @@ namespace Form_MAIN.Src.View.TCC_UI {
                 string messageError = string.Empty;
                 string messageErrorName = string.Empty;
                 switch (languageType) {
-                    case (int)ST_Define.LanguageType.English:
+                    case (int)SmartToolsrDefine.LanguageType.English:
                     default:
                         messageError = "Paste the value or the length is abnormal!";
                         messageErrorName = "Paste exception";
                         break;
 
-                    case (int)ST_Define.LanguageType.Taiwan:
+                    case (int)SmartToolsrDefine.LanguageType.Taiwan:
                         messageError = "貼上數值或貼上長度異常!";
                         messageErrorName = "貼上異常";
                         break;
 
-                    case (int)ST_Define.LanguageType.China:
+                    case (int)SmartToolsrDefine.LanguageType.China:
                         messageError = "贴上数值或贴上长度异常!";
                         messageErrorName = "贴上异常";
                         break;
@@ -733,16 +733,16 @@ namespace Form_MAIN.Src.View.TCC_UI {
 
             // define title
             switch (languageType) {
-                case (int)ST_Define.LanguageType.English:
+                case (int)SmartToolsrDefine.LanguageType.English:
                 default:
                     title = "Save failed";
                     break;
 
-                case (int)ST_Define.LanguageType.Taiwan:
+                case (int)SmartToolsrDefine.LanguageType.Taiwan:
                     title = "儲存異常";
                     break;
 
-                case (int)ST_Define.LanguageType.China:
+                case (int)SmartToolsrDefine.LanguageType.China:
                     title = "储存异常";
                     break;
             }
@@ -751,16 +751,16 @@ namespace Form_MAIN.Src.View.TCC_UI {
                 // -1 comes from WriteDataToStepList when some cell has no value.
                 case -1:
                     switch (languageType) {
-                        case (int)ST_Define.LanguageType.English:
+                        case (int)SmartToolsrDefine.LanguageType.English:
                         default:
                             message = "The field does not allow null values!";
                             break;
 
-                        case (int)ST_Define.LanguageType.Taiwan:
+                        case (int)SmartToolsrDefine.LanguageType.Taiwan:
                             message = "欄位不能有空值!";
                             break;
 
-                        case (int)ST_Define.LanguageType.China:
+                        case (int)SmartToolsrDefine.LanguageType.China:
                             message = "栏位不能有空值!";
                             break;
                     }
@@ -785,32 +785,32 @@ namespace Form_MAIN.Src.View.TCC_UI {
                 case (int)Column_Name.downshift_torque:
                 case (int)Column_Name.downshift_rpm:
                     switch (languageType) {
-                        case (int)ST_Define.LanguageType.English:
+                        case (int)SmartToolsrDefine.LanguageType.English:
                         default:
                             message = "Field '" + DataGridViewName[errorNum] + "' value is not a valid value!";
                             break;
 
-                        case (int)ST_Define.LanguageType.Taiwan:
+                        case (int)SmartToolsrDefine.LanguageType.Taiwan:
                             message = "欄位 '" + DataGridViewNameTW[errorNum] + "' 值不是有效值!";
                             break;
 
-                        case (int)ST_Define.LanguageType.China:
+                        case (int)SmartToolsrDefine.LanguageType.China:
                             message = "栏位 '" + DataGridViewNameCN[errorNum] + "' 值不是有效值!";
                             break;
                     }
                     break;
                 case (int)DataError.value_exception_Length_exception:
                     switch (languageType) {
-                        case (int)ST_Define.LanguageType.English:
+                        case (int)SmartToolsrDefine.LanguageType.English:
                         default:
                             message = "Field handling exception!";
                             break;
 
-                        case (int)ST_Define.LanguageType.Taiwan:
+                        case (int)SmartToolsrDefine.LanguageType.Taiwan:
                             message = "貼上數值或貼上長度異常!";
                             break;
 
-                        case (int)ST_Define.LanguageType.China:
+                        case (int)SmartToolsrDefine.LanguageType.China:
                             message = "贴上数值或贴上长度异常!";
                             break;
                     }
@@ -820,15 +820,15 @@ namespace Form_MAIN.Src.View.TCC_UI {
                     // This case and the next two pick text by My_Language and fall back to
                     // Simplified Chinese.
                     switch (My_Language) {
-                        case (int)ST_Define.LanguageType.English:
+                        case (int)SmartToolsrDefine.LanguageType.English:
                             message = string.Format("The current command length is {0} Byte, exceeded 200 bytes!", My_DataLen);
                             break;
 
-                        case (int)ST_Define.LanguageType.Taiwan:
+                        case (int)SmartToolsrDefine.LanguageType.Taiwan:
                             message = string.Format("當前命令長度為 {0} Byte, 已超過 200 bytes!", My_DataLen);
                             break;
 
-                        case (int)ST_Define.LanguageType.China:
+                        case (int)SmartToolsrDefine.LanguageType.China:
                         default:
                             message = string.Format("当前命令长度为 {0} Byte, 已超过 200 bytes!", My_DataLen);
                             break;
@@ -837,15 +837,15 @@ namespace Form_MAIN.Src.View.TCC_UI {
 
                 case (int)DataError.step_More_Than_One:
                     switch (My_Language) {
-                        case (int)ST_Define.LanguageType.English:
+                        case (int)SmartToolsrDefine.LanguageType.English:
                             message = "Only one step is allowed when the threshold point function is enabled!";
                             break;
 
-                        case (int)ST_Define.LanguageType.Taiwan:
+                        case (int)SmartToolsrDefine.LanguageType.Taiwan:
                             message = "門檻點功能開啟時只允許一個步驟!";
                             break;
 
-                        case (int)ST_Define.LanguageType.China:
+                        case (int)SmartToolsrDefine.LanguageType.China:
                         default:
                             message = "门槛点功能开启时只允许一个步骤!";
                             break;
@@ -854,15 +854,15 @@ namespace Form_MAIN.Src.View.TCC_UI {
 
                 case (int)DataError.threshold_Disabled_but_Other_Value_Is_Not_Zero:
                     switch (My_Language) {
-                        case (int)ST_Define.LanguageType.English:
+                        case (int)SmartToolsrDefine.LanguageType.English:
                             message = "When the threshold enable is set to 0 (off), the values of threshold torque, downshift torque, and downshift rpm will be cleared to 0, and you can save it again!";
                             break;
 
-                        case (int)ST_Define.LanguageType.Taiwan:
+                        case (int)SmartToolsrDefine.LanguageType.Taiwan:
                             message = "門檻點功能設0(關閉)時，門檻扭力點、降速點扭力、降速點轉速的數值會清成0，再次儲存即可!";
                             break;
 
-                        case (int)ST_Define.LanguageType.China:
+                        case (int)SmartToolsrDefine.LanguageType.China:
                         default:
                             message = "门槛点功能设0(关闭)时，门槛扭力点、降速点扭力、降速点转速的数值会清成0，再次储存即可!";
                             break;
@@ -874,16 +874,16 @@ namespace Form_MAIN.Src.View.TCC_UI {
 
                 default:
                     switch (languageType) {
-                        case (int)ST_Define.LanguageType.English:
+                        case (int)SmartToolsrDefine.LanguageType.English:
                         default:
                             message = "Other Fail!";
                             break;
 
-                        case (int)ST_Define.LanguageType.Taiwan:
+                        case (int)SmartToolsrDefine.LanguageType.Taiwan:
                             message = "其它異常!";
                             break;
 
-                        case (int)ST_Define.LanguageType.China:
+                        case (int)SmartToolsrDefine.LanguageType.China:
                             message = "其他异常!";
                             break;
                     }
@@ -900,7 +900,7 @@ namespace Form_MAIN.Src.View.TCC_UI {
             int languageType = ST_Define.conn_valueStruct.CommConnectStru.LanguageType;
 
             switch (languageType) {
-                case (int)ST_Define.LanguageType.English:
+                case (int)SmartToolsrDefine.LanguageType.English:
                 default:
                     switch (idx) {
                         case 0:
@@ -973,7 +973,7 @@ namespace Form_MAIN.Src.View.TCC_UI {
                     }
                     break;
 
-                case (int)ST_Define.LanguageType.Taiwan:      
+                case (int)SmartToolsrDefine.LanguageType.Taiwan:      
                     switch (idx) {
                         case 0:
                             ttt = "[唯讀]";
@@ -1045,7 +1045,7 @@ namespace Form_MAIN.Src.View.TCC_UI {
                     }
                     break;
 
-                case (int)ST_Define.LanguageType.China:
+                case (int)SmartToolsrDefine.LanguageType.China:
                     switch (idx) {
                         case 0:           
                             ttt = "[唯读]";
@@ -1127,23 +1127,23 @@ namespace Form_MAIN.Src.View.TCC_UI {
             // kgf.cm, lbf.in, kgf.m and any unlisted unit share one set of defaults. N.m uses a
             // target of 1 and a high limit of 55.
             switch (My_TorqueType) {
-                case (int)ST_Define.TorqueType.kgf_cm:
+                case (int)SmartToolsrDefine.TorqueType.kgf_cm:
                 default:
                     targetTorque    = "000.0100";
                     hiTorque        = "550.0000";
                     loTorque        = "000.0000";
                     break;
-                case (int)ST_Define.TorqueType.N_M:
+                case (int)SmartToolsrDefine.TorqueType.N_M:
                     targetTorque    = "001.0000";
                     hiTorque        = "055.0000";
                     loTorque        = "000.0000";
                     break;
-                case (int)ST_Define.TorqueType.LBf_In:
+                case (int)SmartToolsrDefine.TorqueType.LBf_In:
                     targetTorque    = "000.0100";
                     hiTorque        = "550.0000";
                     loTorque        = "000.0000";
                     break;
-                case (int)ST_Define.TorqueType.kgf_M:
+                case (int)SmartToolsrDefine.TorqueType.kgf_M:
                     targetTorque    = "000.0100";
                     hiTorque        = "550.0000";
                     loTorque        = "000.0000";
@@ -1285,16 +1285,16 @@ namespace Form_MAIN.Src.View.TCC_UI {
                 string stausMessageName = string.Empty;
 
                 switch (ST_Define.conn_valueStruct.CommConnectStru.LanguageType) {
-                    case (int)ST_Define.LanguageType.English:
+                    case (int)SmartToolsrDefine.LanguageType.English:
                     default:
                         stausMessageName = "Save failed";
                         break;
 
-                    case (int)ST_Define.LanguageType.Taiwan:
+                    case (int)SmartToolsrDefine.LanguageType.Taiwan:
                         stausMessageName = "儲存異常";
                         break;
 
-                    case (int)ST_Define.LanguageType.China:
+                    case (int)SmartToolsrDefine.LanguageType.China:
                         stausMessageName = "储存异常";
                         break;
                 }
