@@ -781,7 +781,7 @@ namespace Form_MAIN.Src.Controller
         /// Routes a read request by block number 1 to 8. Any other value sends nothing and uses no
         /// serial.
         /// </summary>
-        public void PTM_SendCMD204(int bkNumber, int packetNum)
+        public void PTM_SendCMD204(int bkNumber, int packetNum = 0)
         {
             switch (bkNumber)
             {

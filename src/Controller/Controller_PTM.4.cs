@@ -573,8 +573,10 @@ namespace Form_MAIN.Src.Controller
                             retSeq.PadLeft(3, '0') + list[17].Substring(0, 2) + list[17].Substring(2, 2) +
                                  SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_CMDStru.BarcodeList[retSeqPos].Substring(7);
 
-                    // SetBarcodeData runs after the entry is rebuilt, so it sees the new value.
+                    // SetBarcodeData runs after the entry is rebuilt, so it sees the new value. The
+                    // barcode selection ends with this reply, so later SEQ reads use StartSEQ again.
                     SetBarcodeData();
+                    ST_Define.ptm_ValueStruct.PTM_CMDStru.CurrSelBarcodeSeqFlag = false;
                     //根據狀態決定是否更新UI畫面
                     if (!SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.IsUpdateCommandBarFlag) return;
                     SmartTools_Form.Instance().Invoke(new EventHandler(delegate
@@ -692,7 +694,7 @@ namespace Form_MAIN.Src.Controller
             }
 
             //目前使用組別
-            int intGroup = Convert.ToInt32(SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputGroup);
+            int intGroup = Convert.ToInt32(SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputCurrGroup);
 
             //依目前組態取得PIN碼脈衝數與組別數
             SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputPinValue = SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputPinAllList[intGroup];
@@ -738,13 +740,13 @@ namespace Form_MAIN.Src.Controller
         }
 
         /// <summary>
-        /// Returns false for a null list, a negative index or one at or past Count, so the copy
-        /// loops stop instead of throwing.
+        /// Returns false for a null dictionary or a key it does not hold, so the copy loops stop
+        /// instead of throwing.
         /// </summary>
-        private static bool IsIndexInRange<T>(IList<T> target, int index)
+        private static bool IsIndexInRange<T>(Dictionary<int, T> target, int index)
         {
-            // The null check comes first, so Count is never read on a null list.
-            return target != null && index >= 0 && index < target.Count;
+            // The null check comes first, so ContainsKey is never called on a null dictionary.
+            return target != null && target.ContainsKey(index);
         }
 
         #endregion

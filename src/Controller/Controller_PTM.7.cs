@@ -11,6 +11,8 @@ namespace Form_MAIN.Src.Controller
 {
     partial class Controller_PTM
     {
+        static ref PTM_ValueStruct ptm_ValueStruct => ref ST_Define.ptm_ValueStruct;
+
         /// <summary>
         /// Dispatches one received frame split into fields: list[0] is the frame tag, list[14] the
         /// block or command number, and list[15] and list[16] the part markers. Answers for blocks
@@ -367,8 +369,6 @@ namespace Form_MAIN.Src.Controller
             DefautltEthernet = 2,
             DefautltControlAndEhternet = 3
         }
-
-        static readonly CommFunction commFunc = new CommFunction(); //通讯接收到的底层数据的判断，处理，转换
 
         #endregion
 

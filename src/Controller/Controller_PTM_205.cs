@@ -33,10 +33,9 @@ namespace Form_MAIN.Src.Controller
                 ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputPinAllList[i] = list[17 + i]; // 取得指定輸出群組
 
             }
-            // The group is chosen by the stored OutputGroup, not by list[17] just received. Only
-            // slots 1 to 5 are filled by this reply, so OutputGroup has to be 1 to 5 to get a
-            // value from it.
-            int groupNum = Convert.ToInt32(ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputGroup);
+            // The group is the one in use, list[17] just received. Only slots 1 to 5 are filled by
+            // this reply, so it has to be 1 to 5 to get a value from it.
+            int groupNum = Convert.ToInt32(ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputCurrGroup);
             ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputPinValue = ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputPinAllList[groupNum]; // 取得指定輸出群組
             string outPutPinStr = ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputPinValue;
             Console.WriteLine("OutputPin:{0}", outPutPinStr);
@@ -180,7 +179,7 @@ namespace Form_MAIN.Src.Controller
                 // The loop stops at the first slot outside ProgramNameList or once the reply runs
                 // out of entries. A short or oversized batch fills only what fits and does not
                 // index past either array.
-                if (index < 0 || index >= ST_Define.ptm_ValueStruct.PTM_CMDStru.ProgramNameList.Length || 17 + i >= list.Length)
+                if (!ST_Define.ptm_ValueStruct.PTM_CMDStru.ProgramNameList.ContainsKey(index) || 17 + i >= list.Length)
                     break;
                 ST_Define.ptm_ValueStruct.PTM_CMDStru.ProgramNameList[index] = list[17 + i];
             }

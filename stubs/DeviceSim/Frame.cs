@@ -89,14 +89,6 @@ namespace DeviceSim
         }
 
         /// <summary>
-        /// The text of a value for a field: the separators ',', '{' and '}' become '_'.
-        /// </summary>
-        public static string Field(string value)
-        {
-            return (value ?? string.Empty).Replace(',', '_').Replace('{', '_').Replace('}', '_');
-        }
-
-        /// <summary>
         /// A binary PTT frame 3B 2C LEN CMD DATA.. CS AA BB, where LEN counts the bytes after it up
         /// to CS and CS = (LEN + CMD + DATA..) &amp; 0xFF, as Controller_PTT.IsMatchCheckSum checks.
         /// Returns null when the bytes from LEN to CS hold 3B 2C or AA BB, which the program's
@@ -159,6 +151,11 @@ namespace DeviceSim
 
         public void Append(byte[] bytes, int count)
         {
+            if (buffer.Count > 65536)
+            {
+                // A frame that never ends: give it up.
+                buffer.Clear();
+            }
             for (int i = 0; i < count; i++)
             {
                 buffer.Add(bytes[i]);

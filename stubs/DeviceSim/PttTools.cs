@@ -228,18 +228,22 @@ namespace DeviceSim
 
         private void OnBinary(byte[] frame)
         {
-            Frame.Log(who, "> " + Frame.Hex(frame));
             byte cmd = frame.Length > 3 ? frame[3] : (byte)0;
             switch (cmd)
             {
                 case 0x10:
-                    Tighten(false);
+                    // The program may send this every 40 ms: shown only when it starts a curve.
+                    if (Tighten(false))
+                    {
+                        Frame.Log(who, "> " + Frame.Hex(frame) + " (curve request)");
+                    }
                     break;
                 case 0x01:
                     // "Setup Tool" (3B 2C 03 01 01 05): nothing to send back.
+                    Frame.Log(who, "> " + Frame.Hex(frame) + " (setup tool)");
                     break;
                 default:
-                    Frame.Log(who, "binary command " + cmd.ToString("X2") + " not known");
+                    Frame.Log(who, "> " + Frame.Hex(frame) + " (not known)");
                     break;
             }
         }
@@ -247,25 +251,26 @@ namespace DeviceSim
         /// <summary>
         /// Runs one tightening and sends its curve on a thread of its own. A request while a curve
         /// runs, or sooner than PauseSeconds after the last one, is let go; force (the console's
-        /// 'data') only waits for a running curve.
+        /// 'data') only waits for a running curve. True when a curve starts.
         /// </summary>
-        public void Tighten(bool force)
+        public bool Tighten(bool force)
         {
             lock (sync)
             {
                 if (link == null || !link.IsOpen || curveRunning)
                 {
-                    return;
+                    return false;
                 }
                 if (!force && (PauseSeconds <= 0 || DateTime.Now < lastCurveEnd.AddSeconds(PauseSeconds)))
                 {
-                    return;
+                    return false;
                 }
                 curveRunning = true;
             }
             Thread thread = new Thread(SendCurve);
             thread.IsBackground = true;
             thread.Start();
+            return true;
         }
 
         /// <summary>

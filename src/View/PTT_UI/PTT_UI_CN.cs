@@ -12,6 +12,7 @@ using DevComponents.DotNetBar.Controls;
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.Comm;
+using FileTimeInfo = Form_MAIN.Src.View.PTT_UI.PTT_UI.FileTimeInfo;
 
 namespace Form_MAIN.Src.View.PTT_UI
 {
