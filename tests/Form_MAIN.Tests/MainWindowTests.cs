@@ -1,0 +1,194 @@
+using Form_MAIN.Src.Controller;
+using Form_MAIN.Src.Model;
+using Form_MAIN.Src.View;
+using Form_MAIN.Src.View.PTT_UI;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Form_MAIN.Tests
+{
+    /// <summary>
+    /// The main window's jobs, driven through its own handlers as a user's clicks run them.
+    /// </summary>
+    public class MainWindowTests
+    {
+        private static readonly IniSetup ini = new IniSetup();
+        private static string Dir => Application.StartupPath;
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static void ChooseProduct(string handler)
+        {
+            UiThread.Raise(handler);
+        }
+
+        private static Control ShownPage()
+        {
+            return UiThread.Do(f =>
+            {
+                var panel = (Panel)typeof(SmartTools_Form).GetField("Comm_ShowUI_panel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                return panel.Controls.Cast<Control>().Single();
+            });
+        }
+
+        private static void SetEthernet(string ip, string port)
+        {
+            UiThread.Do(f =>
+            {
+                f.Conn_Connection_Type_comboBox.SelectedIndex = 1;
+                f.Conn_IP_textBox1.Text = ip;
+                f.Conn_Port_textBox.Text = port;
+            });
+        }
+
+        [Fact]
+        public void Start_WritesDefaultSettingsAndOffersTheThreeProducts()
+        {
+            SmartTools_Form form = UiThread.Form;
+
+            Assert.True(File.Exists(Path.Combine(Dir, "CommonConfig.ini")));
+            Assert.True(File.Exists(Path.Combine(Dir, "CommonPassword.ini")));
+            Assert.NotEqual("", ini.IniReadValue("Common", "Language", Dir, "CommonConfig.ini"));
+            Assert.Equal(new[] { "KL-WSCBSN-PTM", "KL-TCC", "KL-PTT" },
+                UiThread.Do(f => new[] { f.RadialMenuItem_pos2.Text, f.RadialMenuItem_pos3.Text, f.RadialMenuItem_pos4.Text }));
+            Assert.NotNull(UiThread.Do(f => f.Home_pictureBox.BackgroundImage));
+
+            // The splash takes its logo from [Common] Logo.
+            string logo = ini.IniReadValue("Common", "Logo", Dir, "CommonConfig.ini");
+            ini.IniWriteValue("Common", "Logo", Dir, "CommonConfig.ini", "Weldarix", "");
+            Assert.Equal(2, SplashScreen.ReadDistributorTypeFormINI());
+            ini.IniWriteValue("Common", "Logo", Dir, "CommonConfig.ini", logo, "");
+        }
+
+        [Fact]
+        public void ChoosingAProduct_OpensConnectAndPutsItsPageUnderComm()
+        {
+            ChooseProduct("RadialMenuItem_pos4_Click");
+            Assert.Equal("KL-PTT", UiThread.Do(f => f.Conn_ProductType_label.Text));
+            Assert.Same(UiThread.Do(f => f.Connect_sideNavItem), UiThread.Do(f => f.sideNav1.SelectedItem));
+            Assert.Same(PTT_FastenUI_SelTools.Instance(), ShownPage());
+
+            ChooseProduct("RadialMenuItem_pos2_Click");
+            Assert.Equal("KL-WSCBSN-PTM", UiThread.Do(f => f.Conn_ProductType_label.Text));
+            Assert.IsAssignableFrom<Form_MAIN.Src.View.PTM_UI.PTM_UI>(ShownPage());
+        }
+
+        [Fact]
+        public void EthernetForTcc_ListensAndRegistersTheController_ThenCloses()
+        {
+            ChooseProduct("RadialMenuItem_pos3_Click");
+            int port = FreePort();
+            SetEthernet("127.0.0.1", port.ToString());
+            UiThread.Raise("Conn_Ethernet_Open_button_Click");
+            Assert.True(MainController.Instance().CheckSocketStatus());
+            Assert.True(UiThread.Do(f => f.RefreshTimer.Enabled && !f.Conn_Ethernet_Open_button.Enabled));
+
+            using (var controller = new TcpClient("127.0.0.1", port))
+            {
+                UiThread.Pump();
+                var sockets = new Dictionary<int, Socket>();
+                UiThread.Do(f => MainController.Instance().TCC_GetSocketList(0, ref sockets));
+                Assert.Contains(sockets.Values, s => s.RemoteEndPoint.ToString() == controller.Client.LocalEndPoint.ToString());
+            }
+
+            UiThread.Raise("Conn_Ethernet_Close_button_Click");
+            Assert.False(MainController.Instance().CheckSocketStatus());
+            Assert.True(UiThread.Do(f => !f.RefreshTimer.Enabled && f.Conn_Ethernet_Open_button.Enabled));
+        }
+
+        [Fact]
+        public void EthernetForPtm_ConnectsAsClient_AndAnEmptyAddressGetsTheMessage()
+        {
+            ChooseProduct("RadialMenuItem_pos2_Click");
+            var peer = new TcpListener(IPAddress.Loopback, 0);
+            peer.Start();
+            try
+            {
+                SetEthernet("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port.ToString());
+                UiThread.Raise("Conn_Ethernet_Open_button_Click");
+                Assert.True(peer.Pending());
+                Assert.True(MainController.Instance().CheckSocketStatus());
+                UiThread.Raise("Conn_Ethernet_Close_button_Click");
+                Assert.False(MainController.Instance().CheckSocketStatus());
+            }
+            finally
+            {
+                peer.Stop();
+            }
+
+            SetEthernet("", "23");
+            UiThread.Post("Conn_Ethernet_Open_button_Click");
+            // Mono's ping answers for an empty host, so the connect itself fails and says so.
+            Assert.NotNull(UiThread.CloseMessageBox());
+            Assert.False(MainController.Instance().CheckSocketStatus());
+        }
+
+        [Fact]
+        public void SerialPortList_ShowsThisMachinesPorts()
+        {
+            UiThread.Do(f => f.Conn_Connection_Type_comboBox.SelectedIndex = 0);
+            UiThread.Raise("Common_Port_comboBox_DropDown");
+            string[] ports = SerialPort.GetPortNames();
+            Assert.Equal(ports.OrderBy(p => p), UiThread.Do(f => f.Conn_Port_comboBox.Items.Cast<string>().OrderBy(p => p).ToArray()));
+        }
+
+        [Fact]
+        public void Remember_WritesTheConnectionSettings_ThatTheNextStartReads()
+        {
+            ChooseProduct("RadialMenuItem_pos3_Click");
+            SetEthernet("127.0.0.1", "4567");
+            UiThread.Post("CommSave_button_Click");
+            Assert.NotNull(UiThread.CloseMessageBox());
+            Assert.Equal("127.0.0.1", ini.IniReadValue("Ethernet", "IP", Dir, "CommonConfig.ini"));
+            Assert.Equal("4567", ini.IniReadValue("Ethernet", "Port", Dir, "CommonConfig.ini"));
+            Assert.Equal("Ethernet", ini.IniReadValue("Common", "CommnetType", Dir, "CommonConfig.ini"));
+
+            SmartToolsrDefine.ST_Define.conn_valueStruct.EhternetStru.Port = "";
+            UiThread.Do(f => MainController.Instance().LoadCommConfig());
+            Assert.Equal("4567", SmartToolsrDefine.ST_Define.conn_valueStruct.EhternetStru.Port);
+        }
+
+        [Fact]
+        public void Language_SwitchesTextsAndPageAndIsSaved()
+        {
+            ChooseProduct("RadialMenuItem_pos3_Click");
+            UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 2);
+            UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 0);
+            Assert.StartsWith("Data Acquisition System II", UiThread.Do(f => f.Text));
+            Assert.Equal("EN", ini.IniReadValue("Common", "Language", Dir, "CommonConfig.ini"));
+            Assert.IsType<Form_MAIN.Src.View.TCC_UI.TCC_UI>(ShownPage());
+
+            UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 1);
+            Assert.Equal("TW", ini.IniReadValue("Common", "Language", Dir, "CommonConfig.ini"));
+            Assert.IsType<Form_MAIN.Src.View.TCC_UI.TCC_UI_TW>(ShownPage());
+            Assert.DoesNotContain("Data Acquisition System II", UiThread.Do(f => f.Text));
+        }
+
+        [Fact]
+        public void CoInfoBar_DrivesTheBrowser()
+        {
+            // Mono's WebBrowser renders no page; each handler must run without an error.
+            UiThread.Do(f => f.Info_textBoxItem1.Text = "http://127.0.0.1:9/");
+            UiThread.Raise("Info_textBoxItem1_KeyDown", new KeyEventArgs(Keys.Enter));
+            UiThread.Raise("Info_Back_buttonItem_Click");
+            UiThread.Raise("Info_Forward_buttonItem_Click");
+            UiThread.Raise("Info_Update_buttonItem_Click");
+            UiThread.Raise("Info_Home_buttonItem_Click");
+        }
+    }
+}
