@@ -67,6 +67,7 @@ namespace DeviceSim
         private Timer heartbeatTimer;
         private Timer dataTimer;
         private int autoSeconds = 5;
+        private volatile bool stopped;
 
         // What the controller holds: the eight blocks.
         private readonly string[] controller = new string[25];
@@ -110,6 +111,7 @@ namespace DeviceSim
 
         public void Stop()
         {
+            stopped = true;
             heartbeatTimer?.Dispose();
             dataTimer?.Dispose();
             listener?.Stop();
@@ -249,7 +251,10 @@ namespace DeviceSim
             }
             catch (Exception ex)
             {
-                Frame.Log(Who, "listener stopped: " + ex.Message);
+                if (!stopped)
+                {
+                    Frame.Log(Who, "listener stopped: " + ex.Message);
+                }
             }
         }
 

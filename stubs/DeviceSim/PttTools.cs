@@ -10,11 +10,13 @@ using System.Threading;
 namespace DeviceSim
 {
     /// <summary>
-    /// Several PTT tools, each its own TCP client of the program's server.
+    /// Several PTT tools, each its own TCP client of the program's server. A tightening (a curve)
+    /// runs on the program's request, on 'data', and every few seconds after 'auto'.
     /// </summary>
     internal class PttTools : ISimDevice
     {
         private readonly List<PttTool> tools = new List<PttTool>();
+        private Timer autoTimer;
 
         public PttTools(string host, int port, int count)
         {
@@ -30,10 +32,20 @@ namespace DeviceSim
             {
                 tool.Start();
             }
+            autoTimer = new Timer(_ => TightenAll(), null, Timeout.Infinite, Timeout.Infinite);
+        }
+
+        private void TightenAll()
+        {
+            foreach (PttTool tool in tools)
+            {
+                tool.Tighten();
+            }
         }
 
         public void Stop()
         {
+            autoTimer?.Dispose();
             foreach (PttTool tool in tools)
             {
                 tool.Stop();
@@ -45,18 +57,17 @@ namespace DeviceSim
             switch (words[0].ToLowerInvariant())
             {
                 case "data":
-                    foreach (PttTool tool in tools)
-                    {
-                        tool.Tighten(true);
-                    }
+                    TightenAll();
                     return true;
                 case "auto":
-                    int seconds = words.Length > 1 ? Math.Max(0, int.Parse(words[1], CultureInfo.InvariantCulture)) : 0;
-                    foreach (PttTool tool in tools)
+                    int seconds;
+                    if (words.Length < 2 || !int.TryParse(words[1], out seconds) || seconds < 0)
                     {
-                        tool.PauseSeconds = seconds;
+                        seconds = 0;
                     }
-                    Frame.Log("PTT", seconds > 0 ? "a curve per request, at least " + seconds + " s apart" : "curves only on 'data'");
+                    int period = seconds > 0 ? seconds * 1000 : Timeout.Infinite;
+                    autoTimer.Change(period, period);
+                    Frame.Log("PTT", seconds > 0 ? "a curve every " + seconds + " s" : "curves on the program's request and on 'data'");
                     return true;
                 case "status":
                     foreach (PttTool tool in tools)
@@ -113,13 +124,6 @@ namespace DeviceSim
         private int currentSeq = 1;
         private int tightenings;
         private bool curveRunning;
-        private DateTime lastCurveEnd = DateTime.MinValue;
-
-        /// <summary>
-        /// Least time between a curve's end and the next one the program's request starts (the
-        /// program may repeat the request every 40 ms); 0 = only on 'data'.
-        /// </summary>
-        public int PauseSeconds = 3;
 
         public PttTool(int number, string host, int port)
         {
@@ -232,11 +236,9 @@ namespace DeviceSim
             switch (cmd)
             {
                 case 0x10:
-                    // The program may send this every 40 ms: shown only when it starts a curve.
-                    if (Tighten(false))
-                    {
-                        Frame.Log(who, "> " + Frame.Hex(frame) + " (curve request)");
-                    }
+                    // Sent to every taken tool when the user takes tools ("Turn Tool").
+                    Frame.Log(who, "> " + Frame.Hex(frame) + " (curve request)");
+                    Tighten();
                     break;
                 case 0x01:
                     // "Setup Tool" (3B 2C 03 01 01 05): nothing to send back.
@@ -249,28 +251,22 @@ namespace DeviceSim
         }
 
         /// <summary>
-        /// Runs one tightening and sends its curve on a thread of its own. A request while a curve
-        /// runs, or sooner than PauseSeconds after the last one, is let go; force (the console's
-        /// 'data') only waits for a running curve. True when a curve starts.
+        /// Runs one tightening and sends its curve on a thread of its own; nothing while a curve
+        /// is still being sent or the tool isn't connected.
         /// </summary>
-        public bool Tighten(bool force)
+        public void Tighten()
         {
             lock (sync)
             {
                 if (link == null || !link.IsOpen || curveRunning)
                 {
-                    return false;
-                }
-                if (!force && (PauseSeconds <= 0 || DateTime.Now < lastCurveEnd.AddSeconds(PauseSeconds)))
-                {
-                    return false;
+                    return;
                 }
                 curveRunning = true;
             }
             Thread thread = new Thread(SendCurve);
             thread.IsBackground = true;
             thread.Start();
-            return true;
         }
 
         /// <summary>
@@ -308,7 +304,6 @@ namespace DeviceSim
             lock (sync)
             {
                 curveRunning = false;
-                lastCurveEnd = DateTime.Now;
             }
         }
 
