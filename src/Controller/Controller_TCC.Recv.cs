@@ -230,7 +230,6 @@ namespace Form_MAIN.Src.Controller
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.JobNameList[jobID] = p[1];
             int seqStart = ToInt(p[5], 1);
             StoreSeqBlocks(jobID, p, 7, ToInt(p[6]));
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.JobIDLoad = jobID.ToString();
             AfterSeqPacket(129, jobID, seqStart);
         }
 
@@ -588,6 +587,9 @@ namespace Form_MAIN.Src.Controller
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsUpdateCommandBarFlag = true;
         }
 
+        /// <summary>Live curves kept in CurveDataList.</summary>
+        private const int MaxCurves = 500;
+
         /// <summary>Number of cells in a data row (TCC_UI data grid).</summary>
         private const int TccPage_DataColumns = 11;
 
@@ -609,6 +611,14 @@ namespace Form_MAIN.Src.Controller
             Dictionary<Int64, Dictionary<int, TCC_GraphData_Struct>> curves = ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.CurveDataList;
             if (packetNo <= 1 || !curves.ContainsKey(graphNo))
             {
+                // Keeps the newest MaxCurves curves (graph numbers grow with each result).
+                while (curves.Count >= MaxCurves)
+                {
+                    long oldest = long.MaxValue;
+                    foreach (long key in curves.Keys)
+                        oldest = Math.Min(oldest, key);
+                    curves.Remove(oldest);
+                }
                 curves[graphNo] = new Dictionary<int, TCC_GraphData_Struct>();
                 curvePointCount[graphNo] = 0;
             }

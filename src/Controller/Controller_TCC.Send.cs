@@ -538,6 +538,7 @@ namespace Form_MAIN.Src.Controller
             if (!HasTarget())
             {
                 System.Windows.Forms.MessageBox.Show(L("No controller connected!", "控制器未連線!", "控制器未连线!"), L("Export", "匯出", "汇出"));
+                GetPage()?.SetCommandBarButton(true);
                 return;
             }
             exportSfd = sfd;

@@ -55,8 +55,10 @@
  *    135   JobID, SeqStart  (read sequences)            JobID, SeqStart, SeqCount, SeqCount x seq block
  *    134   JobID, SeqStart, SeqCount,                   -
  *          SeqCount x seq block  (write sequences)
- *    128   JobID, SeqID, StepNo (read one step)         step block ("0/0" = sequence has no step)
- *    132   step block (write one step)                  -
+ *    128   JobID, SeqID, StepNo (read one step)         step block; a sequence without steps
+ *                                                       answers "0/0" (all 19 fields still sent)
+ *    132   step block (write one step; "n/total", the   -
+ *          controller keeps steps 1..total only)
  *    131   -  (read job names)                          JobCount, JobCount x JobName
  *    130   JobCount, JobCount x JobName                 -
  *    127   -  (read barcodes)                           Count, Count x (Text, JobID, Start, Length)
@@ -67,8 +69,9 @@
  *
  *  Multi-packet flows: job/sequence reads and writes go as three packets, SeqStart 1, 6, 11
  *  (5 sequences each, 15 per job); the next packet is sent when the answer to the previous one
- *  arrives. Steps go one per packet, step 1..total. The start-up read after a connection is
- *  108 then 131. Jobs are 1..JobMaxCount (10).
+ *  arrives. Steps go one per packet, step 1..total. The start-up read after a connection (and
+ *  after the answer to 151 function 4) is 108 then 131. Jobs are 1..JobMaxCount (10).
+ *  An answer must come within 3 s, or the waiting form shows a timeout.
  *
  *  Controller-initiated frames (no answer expected), same header, F10 = controller's own
  *  running number, F11 = "00":
@@ -79,8 +82,12 @@
  *             then k x (Time, Torque, Angle); points are numbered across packets and the curve
  *             is complete when PacketNo == PacketTotal
  *
- *  Example: {CMD129,2024,05,01,10,20,30,2120,7558,0ab3,1,6,17}
- *           {ANS129,2024,05,01,10,20,31,2121,7559,1c0d,17,00,1,JOB1,1,5,5,6,5,6,SEQ6,1,0,1,...}
+ *  Checksum: CheckSumFunc = sum of the UTF-8 bytes mod 0x10000 as 4 upper-case hex digits.
+ *  Examples (complete frames):
+ *    {CMD108,2024,05,01,10,20,30,2090,7528,0093,16}
+ *    {ANS108,2024,05,01,10,20,31,2091,7529,0992,16,00,4,1,0,1,0,1,0,1,2,1,1,0,SN123,V1.0,TOOL9}
+ *    {CMD129,2024,05,01,10,20,32,2092,7530,0153,1,6,17}      (job 1, sequences 6..10)
+ *    {ANS133,2024,05,01,10,20,33,2093,7531,0121,18,00}       (write acknowledged)
  * ============================================================================================
  */
 using Form_MAIN.Src.Model;
@@ -277,7 +284,9 @@ namespace Form_MAIN.Src.Controller
         /// <summary>Runs the action on the UI thread (directly when already there).</summary>
         private static void RunOnUI(Action action)
         {
-            Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            Control main = TccPage.ActivePage;
+            if (main == null || !main.IsHandleCreated)
+                main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
             if (main != null && main.IsHandleCreated && main.InvokeRequired)
                 main.Invoke(action);
             else
@@ -348,7 +357,9 @@ namespace Form_MAIN.Src.Controller
         }
 
         /// <summary>
-        /// true shows the modal progress dialog on its own thread; false ends that thread.
+        /// true shows the modal progress dialog on its own thread (as controller_PTM does);
+        /// false closes it. The dialog is closed on its own thread rather than by aborting the
+        /// thread, so a later run can show a new one.
         /// </summary>
         public void IsOpenCircularProgress(bool isOpen)
         {
@@ -356,17 +367,19 @@ namespace Form_MAIN.Src.Controller
             {
                 if (isOpen)
                 {
+                    progressWanted = true;
+                    if (ProgressBarThread != null && ProgressBarThread.IsAlive)
+                        return;
                     ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
-                    ProgressBarThread.Start();
                     ProgressBarThread.IsBackground = true;
+                    ProgressBarThread.Start();
                 }
                 else
                 {
-                    if (ProgressBarThread != null)
-                    {
-                        if (ProgressBarThread.ThreadState != System.Threading.ThreadState.Stopped)
-                            ProgressBarThread.Abort();
-                    }
+                    progressWanted = false;
+                    ProgressBarDialog_Form form = progressForm;
+                    if (form != null && form.IsHandleCreated && !form.IsDisposed)
+                        form.BeginInvoke(new MethodInvoker(form.Close));
                 }
             }
             catch
@@ -378,9 +391,32 @@ namespace Form_MAIN.Src.Controller
             }
         }
 
+        private volatile bool progressWanted;
+        private volatile ProgressBarDialog_Form progressForm;
+
         public void ShowDialog()
         {
-            ProgressBarDialog_Form.Instance().ShowDialog();
+            try
+            {
+                ProgressBarDialog_Form form = ProgressBarDialog_Form.Instance();
+                progressForm = form;
+                // A close request that came before the window existed is honoured here.
+                form.Shown += (s, e) =>
+                {
+                    if (!progressWanted)
+                        form.Close();
+                };
+                if (progressWanted)
+                    form.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("TCC progress dialog: " + ex.Message);
+            }
+            finally
+            {
+                progressForm = null;
+            }
         }
 
         /// <summary>

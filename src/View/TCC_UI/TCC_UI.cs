@@ -278,7 +278,8 @@ namespace Form_MAIN.Src.View.TCC_UI
                 {
                     Name = "col" + i,
                     HeaderText = ColumnNames[i, lang],
-                    SortMode = DataGridViewColumnSortMode.NotSortable
+                    SortMode = DataGridViewColumnSortMode.NotSortable,
+                    Width = i == 1 ? 150 : 80
                 };
                 dataGridView1.Columns.Add(column);
             }
