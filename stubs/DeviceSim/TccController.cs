@@ -9,7 +9,7 @@ using System.Threading;
 namespace DeviceSim
 {
     /// <summary>
-    /// A TCC controller, laid out as the comment at the top of Controller_TCC.cs describes. It
+    /// A TCC controller, laid out as README.md, "TCC frames", describes. It
     /// connects to the program's server (again every 2 s while it can't), answers every command
     /// from the settings it holds and is written, and sends a tightening result (DATA300) with
     /// its curve (DATA301) every few seconds.

@@ -1,15 +1,19 @@
+using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Form_MAIN.Src.View.Comm
 {
     /// <summary>
     /// The busy dialog that the controllers show on its own thread while an export or import runs;
-    /// they end it by stopping that thread.
+    /// they end it by stopping that thread, after which the dialog disposes itself (Mono leaves
+    /// a dialog whose thread was aborted on screen).
     /// </summary>
     public class ProgressBarDialog_Form : Form
     {
         private static ProgressBarDialog_Form _singleton;
+        private System.Threading.Timer threadWatch;
 
         public static ProgressBarDialog_Form Instance()
         {
@@ -34,6 +38,18 @@ namespace Form_MAIN.Src.View.Comm
                 Location = new Point(20, 20),
                 Size = new Size(280, 30)
             });
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Thread shownOn = Thread.CurrentThread;
+            threadWatch = new System.Threading.Timer(_ =>
+            {
+                if (shownOn.IsAlive) return;
+                threadWatch.Dispose();
+                Dispose();
+            }, null, 200, 200);
         }
     }
 }
