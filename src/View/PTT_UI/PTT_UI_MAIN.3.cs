@@ -314,8 +314,8 @@ namespace Form_MAIN.Src.View.PTT_UI
                     this.My_PointNo = 0;
                     this.MultiPointList = new System.Collections.Generic.Dictionary<int, PTT_GraphData_Struct>();
                     this.MultiPointList.Clear();
-                    ChartXy ch1 = (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl1.ChartPanel.ChartContainers[0];
-                    ChartXy ch2 = (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl2.ChartPanel.ChartContainers[0];
+                    ChartXy ch1 = (ChartXy)this.My_Curve_patn01.ChartControl1.ChartPanel.ChartContainers[0];
+                    ChartXy ch2 = (ChartXy)this.My_Curve_patn01.ChartControl2.ChartPanel.ChartContainers[0];
                     this.My_Curve_patn01.RealData_ClearAllGraph(ch1, ch2);
                     this.GraphNumber = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 }
