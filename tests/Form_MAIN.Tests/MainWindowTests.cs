@@ -139,12 +139,21 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void SerialPortList_ShowsThisMachinesPorts()
+        public void Serial_ListsThisMachinesPorts_AndOpensAndClosesOne()
         {
+            ChooseProduct("RadialMenuItem_pos3_Click");
             UiThread.Do(f => f.Conn_Connection_Type_comboBox.SelectedIndex = 0);
             UiThread.Raise("Common_Port_comboBox_DropDown");
-            string[] ports = SerialPort.GetPortNames();
-            Assert.Equal(ports.OrderBy(p => p), UiThread.Do(f => f.Conn_Port_comboBox.Items.Cast<string>().OrderBy(p => p).ToArray()));
+            string[] ports = SerialPort.GetPortNames().OrderBy(p => p).ToArray();
+            Assert.Equal(ports, UiThread.Do(f => f.Conn_Port_comboBox.Items.Cast<string>().OrderBy(p => p).ToArray()));
+            if (ports.Length == 0) return;
+
+            UiThread.Do(f => f.Conn_Port_comboBox.Text = ports[0]);
+            UiThread.Raise("Comm_Comport_Open_button_Click");
+            Assert.True(MainController.Instance().GetCurrentComport().IsOpen);
+            Assert.False(UiThread.Do(f => f.Conn_Comport_Open_button.Enabled));
+            UiThread.Raise("Conn_Comport_Close_button_Click");
+            Assert.Null(MainController.Instance().GetCurrentComport());
         }
 
         [Fact]
