@@ -199,5 +199,13 @@ namespace Form_MAIN.Tests
             UiThread.Raise("Info_Update_buttonItem_Click");
             UiThread.Raise("Info_Home_buttonItem_Click");
         }
+
+        [Fact]
+        public void Exit_AsksFirst_AndNoKeepsTheProgram()
+        {
+            UiThread.Post("MenuExit_Click");
+            Assert.NotNull(UiThread.CloseMessageBox(DialogResult.No));
+            Assert.True(UiThread.Do(f => f.Visible));
+        }
     }
 }
