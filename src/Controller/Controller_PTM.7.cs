@@ -128,14 +128,12 @@ namespace Form_MAIN.Src.Controller
                 {
                     case (int)CMD205.EnterSettingMode:
                         PTM_RecvANS205((int)CMD205.EnterSettingMode, list);
-                        // A pending save or CSV import resumes from the setting-mode answer.
+                        // A pending save or CSV import (which sets SaveFlag too) resumes from the
+                        // setting-mode answer; the import's ANS203 answers then go to
+                        // ImportCsvCmdProcess below.
                         if (ptm_ValueStruct.PTM_CtrlProc_Stru.SaveFlag >= 1)
                         {
                             SaveProcessControl();
-                        }
-                        if (ptm_ValueStruct.PTM_CMDStru.IsImportCSVConfigFlag)
-                        {
-                            ImportCsvCmdProcess(list);
                         }
                         break;
                     case (int)CMD205.ReturnDefault:

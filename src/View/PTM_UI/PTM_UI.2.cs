@@ -847,8 +847,10 @@ namespace Form_MAIN.Src.View.PTM_UI
                 return T("Program: the program to read must be a number.", "程序：讀取程序必須是數字。", "程序：读取程序必须是数字。");
             if (!requestOnly && bk == 4)
                 for (int i = 0; i < 9; i++)
-                    if (values[i].Length < 11)
-                        return fields[i].Name + T(": a barcode has at least 11 characters.", "：條碼至少 11 個字元。", "：条码至少 11 个字元。");
+                    if (values[i].Length < 11 || values[i].Length > 27 || !int.TryParse(values[i].Substring(7, 4), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out _))
+                        return fields[i].Name + T(": SEQ(3) Prog(2) Tool(2) hex mask(4), then up to 16 characters of text.",
+                                                  "：工序(3) 程序(2) 工具(2) 十六進位遮罩(4)，再接最多 16 個字元的文字。",
+                                                  "：工序(3) 程序(2) 电批(2) 十六进位遮罩(4)，再接最多 16 个字元的文字。");
 
             for (int i = 0; i < fields.Count; i++)
                 if (fields[i].Set != null && (!requestOnly || fields[i].Request)) fields[i].Set(values[i]);

@@ -183,7 +183,13 @@ namespace Form_MAIN.Src.View.PTM_UI
 
         private void BuildDataTab(Control page)
         {
-            fasten_panel = new Panel { Name = "PTM_Fasten_panel", Dock = DockStyle.Top, Height = 260 };
+            // The fastening display is drawn for 419 pixels of height; the splitter lets the grid
+            // take more room.
+            var split = new SplitContainer { Orientation = Orientation.Horizontal, Size = new Size(1000, 900), FixedPanel = FixedPanel.Panel1 };
+            split.SplitterDistance = 419;
+            split.Dock = DockStyle.Fill;
+            fasten_panel = new Panel { Name = "PTM_Fasten_panel", Dock = DockStyle.Fill };
+            split.Panel1.Controls.Add(fasten_panel);
 
             var totals = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = true, Padding = new Padding(2) };
             ok_label = TotalLabel();
@@ -201,7 +207,7 @@ namespace Form_MAIN.Src.View.PTM_UI
                 Caption(T("Trend", "趨勢", "趋势")), trend_comboBox, autoSave_checkBox, csv_label
             });
 
-            trend_panel = new TrendPanel { Dock = DockStyle.Bottom, Height = 110 };
+            trend_panel = new TrendPanel { Dock = DockStyle.Bottom, Height = 90 };
 
             data_dataGridView = new DataGridView
             {
@@ -212,17 +218,17 @@ namespace Form_MAIN.Src.View.PTM_UI
                 AllowUserToDeleteRows = false,
                 RowHeadersVisible = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells
             };
             foreach (string header in DataHeaders())
             {
                 data_dataGridView.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = header, SortMode = DataGridViewColumnSortMode.NotSortable });
             }
 
-            page.Controls.Add(data_dataGridView);
-            page.Controls.Add(trend_panel);
-            page.Controls.Add(totals);
-            page.Controls.Add(fasten_panel);
+            split.Panel2.Controls.Add(data_dataGridView);
+            split.Panel2.Controls.Add(trend_panel);
+            split.Panel2.Controls.Add(totals);
+            page.Controls.Add(split);
         }
 
         private static Label TotalLabel()
