@@ -437,6 +437,7 @@ namespace Form_MAIN.Src.Controller
 
         public void ExportProcess(SaveFileDialog sfd)
         {
+            exportSfd = sfd;
             ReadAllProcessControl(sfd);
             // ReadAllProcessControl is called before the progress indicator opens, and ConfToCSV
             // is what closes it.

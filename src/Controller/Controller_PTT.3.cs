@@ -515,6 +515,9 @@ namespace Form_MAIN.Src.Controller
         //selected Job Seq
         public void GoToJobSeq(string job,string seq)
         {
+            // Recv_Write_GotoJobSeq shows these once the tool answers.
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.JobSel = job;
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.SeqSel = seq;
             Send_Write_CMD104_GoJobSeq(job,seq);
         }
 

@@ -11,29 +11,36 @@ namespace Form_MAIN.Src.Controller
 {
     internal partial class Controller_PTT
     {
-        public void LinkSetupSeries(long graphNo, bool isSelected)
+        /// <summary>
+        /// The tool page whose charts the series and reload helpers below draw on, set by each of
+        /// them from the page that called.
+        /// </summary>
+        private PTT_UI_MAIN curvePage;
+
+        public void LinkSetupSeries(long graphNo, bool isSelected, PTT_UI_MAIN page)
         {
+            curvePage = page;
             Console.WriteLine(string.Format("LinkSetupSeries-> graphNo:{0} isSelected:{1}", graphNo, isSelected));
             var curveDataList = ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList[graphNo];
-            var torqueChartXy = (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl1.ChartPanel
+            var torqueChartXy = (ChartXy)curvePage.My_Curve_patn01.ChartControl1.ChartPanel
                 .ChartContainers[0];
-            var angleChartXy = (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl2.ChartPanel
+            var angleChartXy = (ChartXy)curvePage.My_Curve_patn01.ChartControl2.ChartPanel
                 .ChartContainers[0];
             var torqueSeries = torqueChartXy.ChartSeries;
             var angleSeries = angleChartXy.ChartSeries;
-            var selCount = PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.RealDataSelCount;
+            var selCount = curvePage.My_Curve_patn01.RealDataSelCount;
             if (isSelected)
             {
-                PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.RealDataSelCount = selCount + 1;
+                curvePage.My_Curve_patn01.RealDataSelCount = selCount + 1;
             }
             else
             {
-                PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.RealDataSelCount = selCount - 1;
+                curvePage.My_Curve_patn01.RealDataSelCount = selCount - 1;
             }
 
             // When the selection count reaches zero, every series on both charts is cleared,
             // whatever the names.
-            if (PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.RealDataSelCount == 0)
+            if (curvePage.My_Curve_patn01.RealDataSelCount == 0)
             {
                 torqueSeries.RemoveRange(0, torqueSeries.Count);
                 angleSeries.RemoveRange(0, angleSeries.Count);
@@ -42,9 +49,14 @@ namespace Form_MAIN.Src.Controller
 
             if (isSelected)
             {
-                // The first selection adds no series here, because DrawOnePointInfo creates one
-                // when the chart is empty.
-                if (PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.RealDataSelCount > 1)
+                // The first selection takes the live curve off the charts and adds no series here,
+                // because DrawOnePointInfo creates one when the chart is empty.
+                if (curvePage.My_Curve_patn01.RealDataSelCount == 1)
+                {
+                    torqueSeries.Clear();
+                    angleSeries.Clear();
+                }
+                if (curvePage.My_Curve_patn01.RealDataSelCount > 1)
                 {
                     torqueSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
                     angleSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
@@ -56,7 +68,7 @@ namespace Form_MAIN.Src.Controller
                     // Points are keyed from 1 to Count. They go into series index selCount - 1,
                     // the newest series.
                     DrawOnePointInfo(torqueChartXy, angleChartXy, curveDataList[pointNo],
-                        PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.RealDataSelCount - 1);
+                        curvePage.My_Curve_patn01.RealDataSelCount - 1);
                     pointNo++;
                 }
 
@@ -73,8 +85,9 @@ namespace Form_MAIN.Src.Controller
         }
 
         //重新載入曲線資料
-        public void ReloadCurveData(int count, List<string> myList)
+        public void ReloadCurveData(int count, List<string> myList, PTT_UI_MAIN page)
         {
+            curvePage = page;
             var curveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
             // The global list is replaced before parsing, so curves loaded earlier are gone even
             // if parsing throws.
@@ -82,10 +95,10 @@ namespace Form_MAIN.Src.Controller
                 new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList.Clear();
             var torqueChartXy =
-                (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl1.ChartPanel
+                (ChartXy)curvePage.My_Curve_patn01.ChartControl1.ChartPanel
                     .ChartContainers[0];
             var angleChartXy =
-                (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl2.ChartPanel
+                (ChartXy)curvePage.My_Curve_patn01.ChartControl2.ChartPanel
                     .ChartContainers[0];
             var lineNo = 0;
             for (var i = 0; i < count; i++)
@@ -160,40 +173,41 @@ namespace Form_MAIN.Src.Controller
             // the point's curve number.
             var torqueSeries = chartXy1.ChartSeries[seriesNo];
             torqueSeries.Name = graphNo;
-            PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.AddXY(torqueSeries, time, torque);
+            curvePage.My_Curve_patn01.AddXY(torqueSeries, time, torque);
 
             var angleSeries = chartXy2.ChartSeries[seriesNo];
             angleSeries.Name = graphNo;
-            PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.AddXY(angleSeries, time, angle);
+            curvePage.My_Curve_patn01.AddXY(angleSeries, time, angle);
         }
 
-        public void ReadFileLinkSetupSeries(long graphNo, bool isSelected)
+        public void ReadFileLinkSetupSeries(long graphNo, bool isSelected, PTT_UI_MAIN page)
         {
+            curvePage = page;
             Console.WriteLine(string.Format("ReadFileLinkSetupSeries-> graphNo:{0} isSelected:{1}", graphNo,
                 isSelected));
             var curveDataList = ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFileCurveDataList[graphNo];
             var torqueChartXy =
-                (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl3.ChartPanel
+                (ChartXy)curvePage.My_Curve_patn01.ChartControl3.ChartPanel
                     .ChartContainers[0];
             var angleChartXy =
-                (ChartXy)PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ChartControl4.ChartPanel
+                (ChartXy)curvePage.My_Curve_patn01.ChartControl4.ChartPanel
                     .ChartContainers[0];
             var torqueSeries = torqueChartXy.ChartSeries;
             var angleSeries = angleChartXy.ChartSeries;
             var readFileSelCount =
-                PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ReadFileSelCount;
+                curvePage.My_Curve_patn01.ReadFileSelCount;
             if (isSelected)
             {
-                PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ReadFileSelCount =
+                curvePage.My_Curve_patn01.ReadFileSelCount =
                     readFileSelCount + 1;
             }
             else
             {
-                PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ReadFileSelCount =
+                curvePage.My_Curve_patn01.ReadFileSelCount =
                     readFileSelCount - 1;
             }
 
-            if (PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ReadFileSelCount == 0)
+            if (curvePage.My_Curve_patn01.ReadFileSelCount == 0)
             {
                 torqueSeries.RemoveRange(0, torqueSeries.Count);
                 angleSeries.RemoveRange(0, angleSeries.Count);
@@ -204,7 +218,7 @@ namespace Form_MAIN.Src.Controller
             {
                 // These lines repeat the live-data logic on ChartControl3/4. They count selections
                 // with ReadFileSelCount, separate from RealDataSelCount.
-                if (PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ReadFileSelCount > 1)
+                if (curvePage.My_Curve_patn01.ReadFileSelCount > 1)
                 {
                     torqueSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
                     angleSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
@@ -214,7 +228,7 @@ namespace Form_MAIN.Src.Controller
                 while (pointNo <= curveDataList.Count)
                 {
                     DrawOnePointInfo(torqueChartXy, angleChartXy, curveDataList[pointNo],
-                        PTT_FastenUI_SelTools.Instance().PTT_UI_UC01.My_Curve_patn01.ReadFileSelCount -
+                        curvePage.My_Curve_patn01.ReadFileSelCount -
                         1);
                     pointNo++;
                 }
@@ -230,8 +244,9 @@ namespace Form_MAIN.Src.Controller
         }
 
         //重新載入讀取資料曲線資料
-        public void ReadFileReloadCurveData(int count, List<string> myList)
+        public void ReadFileReloadCurveData(int count, List<string> myList, PTT_UI_MAIN page)
         {
+            curvePage = page;
             var curveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFileCurveDataList =
                 new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();

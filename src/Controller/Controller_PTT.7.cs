@@ -167,6 +167,13 @@ namespace Form_MAIN.Src.Controller
             if (list[0].Contains(Recv_ANS_Dict[(int) RecvANS.Read_SettingStep]) == true)
             {
                 PTT_RecvReadANS((int) RecvANS.Read_SettingStep, list);
+                // A sequence's steps come one answer each ("kkkk/nnnn"); the next request waits
+                // for the last of them.
+                string[] stepCount = list[12].Split('/');
+                if (Convert.ToInt32(stepCount[0]) != Convert.ToInt32(stepCount[1]))
+                {
+                    return;
+                }
 
                 if (list[10] != seqMaxCount.ToString())
                 {
@@ -196,6 +203,47 @@ namespace Form_MAIN.Src.Controller
             if (isMatchCmd)
             {
                 ReadAllProcessControl(ExportImportSfd);
+            }
+        }
+
+        /// <summary>
+        /// The dialog the running profile export writes to (from ExportProcess).
+        /// </summary>
+        private SaveFileDialog exportSfd;
+
+        /// <summary>
+        /// An ASCII frame from a tool, split at ','. On the server path the first field keeps its
+        /// "{" and the last its "}". Answers go to the Recv_* parsers: to the export or import
+        /// chain while one runs, otherwise to the read and write answer parsers.
+        /// </summary>
+        public void ReceiveData(string[] list)
+        {
+            try
+            {
+                list[0] = list[0].TrimStart('{');
+                list[list.Length - 1] = list[list.Length - 1].TrimEnd('}');
+                if (!list[0].StartsWith("ANS"))
+                {
+                    return;
+                }
+                CmdCheckOpenOrClose(false);
+                if (PTT_CMDStru.IsExportCSVConfigFlag)
+                {
+                    ExportCsvCmdProcess(list, exportSfd);
+                    return;
+                }
+                if (PTT_CMDStru.IsImportCSVConfigFlag)
+                {
+                    ImportCsvCmdProcess(list);
+                    return;
+                }
+                int code = Convert.ToInt32(list[0].Substring(3));
+                PTT_RecvReadANS(code, list);
+                PTT_RecvWriteANS(code, list);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("PTT ReceiveData {0}: {1}", list[0], ex.Message);
             }
         }
 
@@ -401,6 +449,7 @@ namespace Form_MAIN.Src.Controller
                 {
                     isMatch = true;
                     string ipPort = socketClient.RemoteEndPoint.ToString();
+                    endPoints[socketClient] = ipPort;
                     PTT_CMDStru.UnknownStruct.ConnectedCount++;
                     PTT_CMDStru.UnknownStruct.SocketList[i] = socketClient;
                     PTT_CMDStru.UnknownStruct.CheckList[i] = false;
@@ -484,7 +533,9 @@ namespace Form_MAIN.Src.Controller
                         {
                             if (dictItemName[j]!=string.Empty)
                             {
-                                PTT_FastenUI_SelTools.Instance().CommCheckedListboxItemAdd(listType,dictItemName[j]);
+                                // The list shows "ip:port"; the name list holds the tool's name
+                                // once it has sent one.
+                                PTT_FastenUI_SelTools.Instance().CommCheckedListboxItemAdd(listType, PTT_CMDStru.ToolsStruct.SocketList[j].RemoteEndPoint.ToString());
                                 PTT_FastenUI_SelTools.Instance().CListBox2.SetItemChecked(++index, dictCheck[j]);
                             }
                         }
@@ -551,7 +602,7 @@ namespace Form_MAIN.Src.Controller
             int index = -1;
             for (int i = 1; i <= socketClient.Count; i++)
             {
-                if (socketClient[i]!= null && socketClient[i].RemoteEndPoint.ToString()== ipAndPort)
+                if (socketClient[i]!= null && endPoints[socketClient[i]]== ipAndPort)
                 {
                     index = i;
                     break;
@@ -625,6 +676,12 @@ namespace Form_MAIN.Src.Controller
                 if (isTurnClear)
                 {
                     IdxRemoveDict(listType,idx,false);
+                    string[] nameFrame;
+                    if (turnType == 2 && unknownNameFrames.TryGetValue(socketClient2, out nameFrame))
+                    {
+                        unknownNameFrames.Remove(socketClient2);
+                        PTT_FastenUI_SelTools.Instance().RecvHexData(ItemSocketFindListIndex((int)ListType.Tools, socketClient2), socketClient2, nameFrame);
+                    }
                 }
             }
 
@@ -760,6 +817,13 @@ namespace Form_MAIN.Src.Controller
             int idx = ItemIpFindListIndex((int)ListType.Tools, ipPort);
             if (idx == -1)
             {
+                // A tool still in the Unknown list sends its name on connecting: it is kept until
+                // the tool is moved to the Tools list.
+                if (list[3] == "0A" && ItemSocketFindListIndex((int)ListType.Unknown, socket) != -1)
+                {
+                    unknownNameFrames[socket] = list;
+                    return;
+                }
                 Console.WriteLine(" ~~~~~~~~~~~~ 找不到工具編號 ~~~~~~~~~~~~ ");
                 return;
             }
@@ -771,6 +835,17 @@ namespace Form_MAIN.Src.Controller
         }
 
         private static readonly CommFunction commFunc = new CommFunction();
+
+        /// <summary>
+        /// "ip:port" of each accepted socket, so that a socket the transport has already closed
+        /// (it no longer tells its end point) is still found by it.
+        /// </summary>
+        private readonly Dictionary<Socket, string> endPoints = new Dictionary<Socket, string>();
+
+        /// <summary>
+        /// The name frame (0x0A) of each tool still in the Unknown list.
+        /// </summary>
+        private readonly Dictionary<Socket, string[]> unknownNameFrames = new Dictionary<Socket, string[]>();
         public enum BlockID
         {
             SetupJobSeq = 1, /* Current User Job/sequence/station bank settings*/

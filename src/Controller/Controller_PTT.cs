@@ -90,6 +90,29 @@ namespace Form_MAIN.Src.Controller
             CreateUnknownConnectCount();
             CreateClientConnectCount();
             CreateToolsConnectCount();
+            CreateProcessLists();
+        }
+        /// <summary>
+        /// Jobs 1..20 (CMD130 and ANS131 carry 20 names), 15 sequences per job (three packets of
+        /// five, starting at 1, 6 and 11). Commands go to the ticked tools. The tables the reads,
+        /// the profile import and the curves fill are created here.
+        /// </summary>
+        private void CreateProcessLists()
+        {
+            ST_Define.ptt_ValueStruct.PTT_CMDStru.JobMaxCount = 20;
+            ST_Define.ptt_ValueStruct.PTT_CMDStru.SeqMaxCount = 15;
+            ST_Define.ptt_ValueStruct.PTT_CMDStru.SendPersonType = (int)ListType.Tools;
+            ST_Define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList = new Dictionary<int, bool>();
+            for (int iBK = 1; iBK <= BK_MAX; iBK++)
+            {
+                ST_Define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[iBK] = false;
+            }
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.JobList = new Dictionary<int, PTT_Job_Struct>();
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.SeqList = new Dictionary<int, PTT_Seq_Struct>();
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.StepList = new Dictionary<int, PTT_Step_Struct>();
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.JobNameList = new Dictionary<int, string>();
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFileCurveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
         }
         private void CreateUnknownConnectCount()
         {

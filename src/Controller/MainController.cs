@@ -524,13 +524,16 @@ namespace Form_MAIN.Src.Controller
                                     Console.WriteLine("ASCII Recv = " + strAsc);
                                     WriteLogToFile(strAsc);
 
-                                    // On the server path only TCC receives ASCII frames. For every
+                                    // On the server path TCC and PTT receive ASCII frames. For every
                                     // other product they are only logged.
                                     string[] split = strAsc.Split(',');
                                     switch (currProductType)
                                     {
                                         case (int)ProductType.ProductType_TCC:
                                             controller_TCC.ReceiveData(split);
+                                            break;
+                                        case (int)ProductType.ProductType_PTT:
+                                            controller_PTT.ReceiveData(split);
                                             break;
                                         default:
                                             break;
@@ -1443,11 +1446,14 @@ namespace Form_MAIN.Src.Controller
         /// 4 Connect controller (Now only Force Connect)
         public void CommandBarToolControl(int functionNum)
         {
-            // Only TCC handles toolbar functions. Other products ignore the call.
+            // Only TCC and PTT handle toolbar functions. Other products ignore the call.
             switch (currProductType)
             {
                 case (int)ProductType.ProductType_TCC:
                     controller_TCC.CommandBarToolControl(functionNum);
+                    break;
+                case (int)ProductType.ProductType_PTT:
+                    controller_PTT.CommandBarToolControl(functionNum);
                     break;
                 default:
                     break;
@@ -1470,6 +1476,7 @@ namespace Form_MAIN.Src.Controller
                     CommandBarToolControl(4);
                     break;
                 case (int)ProductType.ProductType_PTT:
+                    CommandBarToolControl((int)SmartToolsrDefine.ComandBarTool_Conrtol.ResetController);
                     break;
                 default:
                     break;
@@ -1939,13 +1946,16 @@ namespace Form_MAIN.Src.Controller
         /// <summary>
         /// 根據勾選後的值初始化序列名稱 -PTT-
         /// </summary>
-        public void PTT_SetupSeries(long graphNo, bool isSelected, int dtNum = 1)
+        public void PTT_SetupSeries(long graphNo, bool isSelected, int dtNum = 1, PTT_UI_MAIN page = null)
         {
-            // Only dtNum 1 sets up PTT series. Other values do nothing.
+            // dtNum 1 is the live curves, 2 the curves read from a file. Other values do nothing.
             switch (dtNum)
             {
                 case 1:
-                    controller_PTT.LinkSetupSeries(graphNo, isSelected);
+                    controller_PTT.LinkSetupSeries(graphNo, isSelected, page);
+                    break;
+                case 2:
+                    controller_PTT.ReadFileLinkSetupSeries(graphNo, isSelected, page);
                     break;
                 default:
                     break;
@@ -1955,11 +1965,15 @@ namespace Form_MAIN.Src.Controller
         /// <summary>
         /// 根據勾選後的值重載表格數據 -PTT-
         /// </summary>
-        public void PTT_ReloadCurveData(int count, List<string> myList, int dtNum = 1)
+        public void PTT_ReloadCurveData(int count, List<string> myList, int dtNum = 1, PTT_UI_MAIN page = null)
         {
             switch (dtNum)
             {
                 case 1:
+                    controller_PTT.ReloadCurveData(count, myList, page);
+                    break;
+                case 2:
+                    controller_PTT.ReadFileReloadCurveData(count, myList, page);
                     break;
                 default:
                     break;

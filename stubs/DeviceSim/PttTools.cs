@@ -273,7 +273,7 @@ namespace DeviceSim
         /// The curve of the running job and sequence (Tightening.Curve: the first step's speed,
         /// the last step's target torque), sent as 0x09 points: time in ms, torque in 1/100 of
         /// the unit, angle in degrees (each 16 bits, high byte first). The name goes first, so the
-        /// program (which drops frames from tools it hasn't taken yet) learns it.
+        /// program learns it even when it missed the one sent on connecting.
         /// </summary>
         private void SendCurve()
         {

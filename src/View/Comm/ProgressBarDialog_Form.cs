@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -7,8 +9,8 @@ namespace Form_MAIN.Src.View.Comm
 {
     /// <summary>
     /// The busy dialog that the controllers show on its own thread while an export or import runs;
-    /// they end it by stopping that thread, after which the dialog disposes itself (Mono leaves
-    /// a dialog whose thread was aborted on screen).
+    /// they end it by stopping that thread, after which the dialog re-enables the windows it
+    /// disabled and disposes itself (Mono leaves both as they were when a ShowDialog is stopped).
     /// </summary>
     public class ProgressBarDialog_Form : Form
     {
@@ -44,10 +46,16 @@ namespace Form_MAIN.Src.View.Comm
         {
             base.OnShown(e);
             Thread shownOn = Thread.CurrentThread;
+            // The windows that this modal dialog disabled; a stopped ShowDialog leaves them so.
+            List<Form> disabled = Application.OpenForms.Cast<Form>().Where(f => f != this && !f.Enabled).ToList();
             threadWatch = new System.Threading.Timer(_ =>
             {
                 if (shownOn.IsAlive) return;
                 threadWatch.Dispose();
+                foreach (Form form in disabled)
+                {
+                    form.BeginInvoke(new Action(() => form.Enabled = true));
+                }
                 Dispose();
             }, null, 200, 200);
         }

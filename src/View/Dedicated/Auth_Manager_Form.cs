@@ -306,6 +306,13 @@ namespace Form_MAIN.Src.View.Dedicated
                     }
                     break;
                 case "PTT":
+                    // The program's PTT pages are PTT_UI_MAIN, one per tool.
+                    if (Product_UI is PTT_UI_MAIN product_main_ui)
+                    {
+                        product_main_ui.SetLockStatus(lockStatus);
+                        product_main_ui.AuthorityUpdate();
+                        break;
+                    }
                     switch (My_Language)
                     {
                         case 0:
@@ -367,6 +374,11 @@ namespace Form_MAIN.Src.View.Dedicated
                     }
                     break;
                 case "PTT":
+                    if (Product_UI is PTT_UI_MAIN product_main_ui)
+                    {
+                        product_main_ui.SetIdentityDisplay();
+                        break;
+                    }
                     switch (My_Language)
                     {
                         case 0:

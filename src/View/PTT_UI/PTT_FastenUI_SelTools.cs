@@ -126,6 +126,9 @@ namespace Form_MAIN.Src.View.PTT_UI
         public void ConnectedSetting()
         {
             SmartTools_Form.Instance().sideNav1.SelectedItem = SmartTools_Form.Instance().Comm_sideNavItem;
+            // The server's address as opened; the tool pages show it.
+            Conn_IP_textBox1.Text = SmartTools_Form.Instance().Conn_IP_textBox1.Text;
+            Conn_Port_textBox.Text = SmartTools_Form.Instance().Conn_Port_textBox.Text;
             DateTime now = DateTime.Now;
             DL_DateTimePicker1.Value = now;
             define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveWriteTime = now;
@@ -589,9 +592,9 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (itemIndex != -1)
             {
                 // Frees the tool slot in place: the socket becomes null, the slot is unchecked,
-                // the name is blanked, and the connected count drops by one.
-                string remoteEndPoint = SmartToolsrDefine.ST_Define.ptt_ValueStruct.PTT_CMDStru.ToolsStruct.ItemNameList[itemIndex];
-                CommCheckedListboxItemRemove(listType, remoteEndPoint);
+                // the name is blanked, and the connected count drops by one. The list shows
+                // "ip:port" (the name list holds the tool's name once it has sent one).
+                CommCheckedListboxItemRemove(listType, ip);
                 SmartToolsrDefine.ST_Define.ptt_ValueStruct.PTT_CMDStru.ToolsStruct.ConnectedCount--;
                 SmartToolsrDefine.ST_Define.ptt_ValueStruct.PTT_CMDStru.ToolsStruct.SocketList[itemIndex] = null;
                 SmartToolsrDefine.ST_Define.ptt_ValueStruct.PTT_CMDStru.ToolsStruct.CheckList[itemIndex] = false;

@@ -65,6 +65,17 @@ namespace Form_MAIN.Src.View.PTT_UI
             }
         }
 
+        /// <summary>
+        /// Shows the identity and nickname the authority form set, and writes them to the
+        /// authority INI.
+        /// </summary>
+        public void SetIdentityDisplay()
+        {
+            this.PTT_Identity_textBox.Text = define.ptt_ValueStruct.PTT_Aut_Stru.Identity;
+            this.PTT_NickName_textBox.Text = define.ptt_ValueStruct.PTT_Aut_Stru.NickName;
+            MainController.Instance().WriteCommAuthorityConfigINI();
+        }
+
         public void CheckAutoSaveToCSV()
         {
             // Auto-save runs only while both check boxes are ticked.
@@ -575,8 +586,10 @@ namespace Form_MAIN.Src.View.PTT_UI
                             varstr = varstr1.Split(',');
                             double num;
                             // Only lines whose first field parses as a number are added, so header
-                            // or text lines are skipped. Rows go to dataGridView2, not to dt.
-                            if (double.TryParse(varstr[0].ToString(), out num)) dataGridView2.Rows.Add(varstr);
+                            // or text lines are skipped. Rows go to dataGridView2, not to dt. The
+                            // empty field after a line's last comma is no cell (Mono's grid throws
+                            // on more values than columns).
+                            if (double.TryParse(varstr[0].ToString(), out num)) dataGridView2.Rows.Add(varstr.Take(dataGridView2.ColumnCount).ToArray());
                         }
                     }
 
@@ -636,7 +649,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                 sr.Close();
 
                 My_Curve_patn01.ReadFile_CurveInit();
-                MainController.Instance().PTT_ReloadCurveData(graphListStr.Count, graphListStr, 2);
+                MainController.Instance().PTT_ReloadCurveData(graphListStr.Count, graphListStr, 2, this);
                 #endregion
 
                 return true;

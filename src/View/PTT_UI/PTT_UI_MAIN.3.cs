@@ -317,10 +317,56 @@ namespace Form_MAIN.Src.View.PTT_UI
                     ChartXy ch1 = (ChartXy)this.My_Curve_patn01.ChartControl1.ChartPanel.ChartContainers[0];
                     ChartXy ch2 = (ChartXy)this.My_Curve_patn01.ChartControl2.ChartPanel.ChartContainers[0];
                     this.My_Curve_patn01.RealData_ClearAllGraph(ch1, ch2);
+                    this.My_Curve_patn01.RealData_GraphSelInit();
                     this.GraphNumber = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 }
                 this.PTT_Recv_CurveData(list);
+                this.My_LastPointTime = DateTime.Now;
                 return;
+            }
+        }
+
+        /// <summary>
+        /// A curve is over once no point has come for half a second (PTT_RefreshUI checks). It is
+        /// kept under its graph number for the grid's first column, gets its result row (graph
+        /// number, receive number and time, tool, and time, torque and angle of its peak torque),
+        /// the trend chart is redrawn, and row and curve are auto-saved.
+        /// </summary>
+        private void EndOfCurve()
+        {
+            this.My_IsDataGraphRunning = false;
+            if (this.My_PointNo == 0)
+            {
+                return;
+            }
+            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList[Convert.ToInt64(this.GraphNumber)] = this.MultiPointList;
+            PTT_GraphData_Struct peak = this.MultiPointList[1];
+            foreach (PTT_GraphData_Struct point in this.MultiPointList.Values)
+            {
+                if (Convert.ToDouble(point.Torque) > Convert.ToDouble(peak.Torque))
+                {
+                    peak = point;
+                }
+            }
+            this.ReceivedTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
+            string[] row = new string[this.dataGridView1.ColumnCount];
+            for (int i = 0; i < row.Length; i++)
+            {
+                row[i] = string.Empty;
+            }
+            row[0] = this.GraphNumber;
+            row[1] = (++this.RecvivedNo).ToString();
+            row[2] = this.ReceivedTime;
+            row[4] = this.ToolName;
+            row[5] = peak.Time;
+            row[7] = peak.Torque;
+            row[8] = peak.Angle;
+            this.dataGridView1.Rows.Add(row);
+            this.SetChart1(PTT_UI_Common.Instance().GetSelChartTypeText(My_Language, this.TS_Fasten_comboBox.SelectedIndex));
+            this.CheckAutoSaveToCSV();
+            if (this.DL_Title_checkBox.Checked && this.DL_RealTime_checkBox.Checked)
+            {
+                this.AutoSaveGraph(this.MultiPointList);
             }
         }
 
@@ -434,10 +480,22 @@ namespace Form_MAIN.Src.View.PTT_UI
 
         private void PTT_Disable_buttonX_Click(object sender, EventArgs e)
         {
+            MainController.Instance().CommandBarToolControl((int)ComandBarTool_Conrtol.Disable);
         }
 
         private void PTT_Enable_buttonX_Click(object sender, EventArgs e)
         {
+            MainController.Instance().CommandBarToolControl((int)ComandBarTool_Conrtol.Enable);
+        }
+
+        private void PTT_Clear_buttonX_Click(object sender, EventArgs e)
+        {
+            MainController.Instance().CommandBarToolControl((int)ComandBarTool_Conrtol.Clear);
+        }
+
+        private void PTT_Confirm_buttonX_Click(object sender, EventArgs e)
+        {
+            MainController.Instance().CommandBarToolControl((int)ComandBarTool_Conrtol.Confirm);
         }
 
         private void PTT_ResetController_buttonX_Click(object sender, EventArgs e)
@@ -450,7 +508,10 @@ namespace Form_MAIN.Src.View.PTT_UI
             string caption = string.Empty;
             int errorNo = 8;
             PTT_UI_Common.Instance().MessageBoxMsg(My_Language, errorNo, ref text, ref caption);
-            MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+            if (MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            {
+                MainController.Instance().ResetOnlyController();
+            }
         }
 
         private void PTT_Quit_buttonX_Click(object sender, EventArgs e)
@@ -522,6 +583,15 @@ namespace Form_MAIN.Src.View.PTT_UI
 
         private void PTT_CSVToConf_buttonX_Click(object sender, EventArgs e)
         {
+            OpenFileDialog ofd = new OpenFileDialog
+            {
+                Filter = "CSV (*.csv)|*.csv"
+            };
+            if (ofd.ShowDialog() == DialogResult.OK)
+            {
+                this.SetCommandBarButton(false);
+                MainController.Instance().CSVToConf(ofd.FileName);
+            }
         }
 
         private void RDL_button1_Click(object sender, EventArgs e)
@@ -750,7 +820,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                         nowColor = (nowColor == chooseColor ? Color.White : chooseColor);
                         this.dataGridView1.Rows[e.RowIndex].DefaultCellStyle.BackColor = nowColor;
                         bool colorEnable = (nowColor == chooseColor ? true : false);
-                        MainController.Instance().PTT_SetupSeries(graphNo, colorEnable, 1);
+                        MainController.Instance().PTT_SetupSeries(graphNo, colorEnable, 1, this);
                     }
                 }
             }

@@ -38,7 +38,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                         // True when the row has just turned SkyBlue, so the series is shown. White
                         // means it is hidden.
                         var ShowOrhide = RowColor == DefaultColor ? true : false;
-                        MainController.Instance().PTT_SetupSeries(ReadFileName, ShowOrhide, 2);
+                        MainController.Instance().PTT_SetupSeries(ReadFileName, ShowOrhide, 2, this);
                     }
             }
         }

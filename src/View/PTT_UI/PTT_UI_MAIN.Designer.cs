@@ -1993,6 +1993,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_Lock_buttonX.Symbol = "\uF007";
             PTT_Lock_buttonX.SymbolColor = Color.Green;
             PTT_Lock_buttonX.TabIndex = 64;
+            PTT_Lock_buttonX.Click += PTT_Lock_buttonX_Click;
             // 
             // PTT_Guide_buttonX6
             // 
@@ -2110,6 +2111,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_CSVToConf_buttonX.TabIndex = 56;
             PTT_CSVToConf_buttonX.Text = "匯入設定檔";
             PTT_CSVToConf_buttonX.Tooltip = "Import CSV configuration profile";
+            PTT_CSVToConf_buttonX.Click += PTT_CSVToConf_buttonX_Click;
             // 
             // PTT_SeqID_textBox
             // 
@@ -2133,6 +2135,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_ConfToCSV_buttonX.TabIndex = 55;
             PTT_ConfToCSV_buttonX.Text = "匯出設定檔";
             PTT_ConfToCSV_buttonX.Tooltip = "Export settings CSV profile";
+            PTT_ConfToCSV_buttonX.Click += PTT_ConfToCSV_buttonX_Click;
             // 
             // PTT_Quit_buttonX
             // 
@@ -2160,6 +2163,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_Clear_buttonX.Style = eDotNetBarStyle.StyleManagerControlled;
             PTT_Clear_buttonX.TabIndex = 10;
             PTT_Clear_buttonX.Text = "清除";
+            PTT_Clear_buttonX.Click += PTT_Clear_buttonX_Click;
             // 
             // PTT_ResetController_buttonX
             // 
@@ -2201,6 +2205,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_Enable_buttonX.Style = eDotNetBarStyle.StyleManagerControlled;
             PTT_Enable_buttonX.TabIndex = 16;
             PTT_Enable_buttonX.Text = "允許";
+            PTT_Enable_buttonX.Click += PTT_Enable_buttonX_Click;
             // 
             // PTT_Confirm_buttonX
             // 
@@ -2214,6 +2219,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_Confirm_buttonX.Style = eDotNetBarStyle.StyleManagerControlled;
             PTT_Confirm_buttonX.TabIndex = 8;
             PTT_Confirm_buttonX.Text = "確認";
+            PTT_Confirm_buttonX.Click += PTT_Confirm_buttonX_Click;
             // 
             // PTT_Copy_buttonX
             // 
@@ -2255,6 +2261,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_Disable_buttonX.Style = eDotNetBarStyle.StyleManagerControlled;
             PTT_Disable_buttonX.TabIndex = 12;
             PTT_Disable_buttonX.Text = "禁止";
+            PTT_Disable_buttonX.Click += PTT_Disable_buttonX_Click;
             // 
             // PTT_UI_MAIN
             // 

@@ -65,6 +65,11 @@ namespace Form_MAIN.Src.View.PTT_UI
     private bool My_IsDataGraphRunning;
 
     /// <summary>
+    /// When the last curve point came
+    /// </summary>
+    private DateTime My_LastPointTime;
+
+    /// <summary>
     /// 用來儲存GraphName的string Array
     /// </summary>
     public string[] GraphNameArray = new string[] { "Graph No", "Point No", "Time", "Torque", "Angle" };
@@ -246,7 +251,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         int length = this.LastFileReadLine(fileTimeDay, ref csvCollect);
 
         // The line count and the trimmed, non-empty lines are passed on together.
-        MainController.Instance().PTT_ReloadCurveData(length, csvCollect, 1);
+        MainController.Instance().PTT_ReloadCurveData(length, csvCollect, 1, this);
       }
       else
       {
@@ -763,6 +768,20 @@ namespace Form_MAIN.Src.View.PTT_UI
       // Passing true always shows the link and status boxes in green with the connected texts,
       // whatever the actual link state.
       this.Display_ToolInfo(true);
+      if (this.My_IsDataGraphRunning && (DateTime.Now - this.My_LastPointTime).TotalMilliseconds > 500)
+      {
+        this.EndOfCurve();
+      }
+      // A finished profile export (IsLoad) or import (IsSave) gives the command bar back.
+      if (define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad || define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave)
+      {
+        define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = false;
+        define.ptt_ValueStruct.PTT_CMDStru.IsImportCSVConfigFlag = false;
+        this.SetCommandBarButton(true);
+        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = false;
+        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad = false;
+        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave = false;
+      }
     }
     #region Investigate
     /// <summary>
@@ -777,6 +796,7 @@ namespace Form_MAIN.Src.View.PTT_UI
       this.PTT_JobID_textBox.Text = currJob;
       this.PTT_SeqID_textBox.Text = currSeq;
       this.PTT_ToolID_textBox.Text = currToolID;
+      this.PTT_ToolName_textBox.Text = currToolName;
     }
 
     /// <summary>
