@@ -9,7 +9,7 @@ namespace Form_MAIN.Src.Controller
 {
     /// <summary>
     /// Command side: frame building, the read/write commands, the start-up read and the
-    /// export/import runs. The frame layout is described at the top of Controller_TCC.cs.
+    /// export/import runs. The frame layout is in README.md, "TCC frames".
     /// </summary>
     partial class Controller_TCC
     {

@@ -1360,7 +1360,7 @@ namespace Form_MAIN.Src.View.TCC_UI {
         }
 
         private void Read_button_Click(object sender, EventArgs e) {
-            My_RowIndex = dataGridView1.CurrentRow.Index;
+            My_RowIndex = dataGridView1.CurrentRow?.Index ?? 0;
             // Rebuilding the columns empties the grid. Rows return when LoadingInit receives the
             // last packet.
             this.FormInitial();
@@ -1368,7 +1368,8 @@ namespace Form_MAIN.Src.View.TCC_UI {
         }
 
         private void INS_button_Click(object sender, EventArgs e) {
-            My_RowIndex = dataGridView1.CurrentRow.Index;
+            // A sequence without steps has no current row.
+            My_RowIndex = dataGridView1.CurrentRow?.Index ?? 0;
             this.FormInitial(false);
             // The new row gets default values, and then the whole table is validated and sent in
             // one step.

@@ -65,6 +65,8 @@ namespace Form_MAIN.Src.View.TCC_UI
         private Button openGraphFile_button;
 
         private LogDisplay_Form logForm;
+        /// <summary>Last SetCommandBarButton state (Enabled reads false while a dialog is modal).</summary>
+        private bool commandBarEnabled;
         private bool suppressReadFileCheck;
         private bool suppressConnCheck;
         #endregion
@@ -447,6 +449,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         /// <summary>Enables the buttons that need a connection (and, for import, the unlock).</summary>
         public void SetCommandBarButton(bool isEnable)
         {
+            commandBarEnabled = isEnable;
             TCC_GoJobSeq_button.Enabled = isEnable;
             TCC_Controller_button.Enabled = isEnable;
             TCC_Job_button.Enabled = isEnable;
@@ -652,7 +655,7 @@ namespace Form_MAIN.Src.View.TCC_UI
                 ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
             else
                 AuthorityUpdate();
-            TCC_ImportCSV_button.Enabled = TCC_ExportCSV_button.Enabled && !lockStatus;
+            TCC_ImportCSV_button.Enabled = commandBarEnabled && !lockStatus;
         }
 
         private void UpdateLockButtonText()
