@@ -297,12 +297,16 @@ namespace Form_MAIN.Src.Controller
                 }
                 if (MessageBox.Show(showSaveChecksumErrorSuccess_String, checksumErrorCaption_String, MessageBoxButtons.OK, MessageBoxIcon.Stop) == DialogResult.OK)
                 {
-                    // Invoke runs the navigation change and the close click on the form's UI
-                    // thread, so this works even if CheckRecvANS is called from another thread.
+                    // Invoke runs the navigation change and the close of the link in use on the
+                    // form's UI thread, so this works even if CheckRecvANS is called from another
+                    // thread.
                     SmartTools_Form.Instance().Invoke(new Action(delegate
                     {
                         SmartTools_Form.Instance().sideNav1.SelectedItem = SmartTools_Form.Instance().Connect_sideNavItem;
-                        SmartTools_Form.Instance().Conn_Comport_Close_button.PerformClick();
+                        if (MainController.Instance().ConnectType == "Ethernet")
+                            SmartTools_Form.Instance().CloseEthernetProcess();
+                        else
+                            SmartTools_Form.Instance().Conn_Comport_Close_button.PerformClick();
                     }));
                 }
                 // "01" is returned for a checksum mismatch, and the connection is closed once the

@@ -441,11 +441,11 @@ namespace Form_MAIN.Src.Controller
 
                 ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputCurrGroup = tempDic["InputGROUPUSE"];
 
-                // The group number comes from the InputGroup already in memory, not from the
-                // InputLW entry of the file. Only the entry whose index equals it is also copied
-                // into the current InputPinValue and InputSeqValue. A number outside 1 to 5 leaves
-                // those two unchanged.
-                int grp= System.Convert.ToInt32(ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputGroup);
+                // The group number is the group in use just read from the file (InputGROUPUSE),
+                // as block 5 answers select it. Only the entry whose index equals it is also
+                // copied into the current InputPinValue and InputSeqValue. A number outside 1 to 5
+                // leaves those two unchanged.
+                int grp= System.Convert.ToInt32(ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputCurrGroup);
 
                 for (int i = 1;i<=5;i++) {
                     ST_Define.ptm_ValueStruct.PTM_Ext_Stru.InputPinAllList[i] = tempDic["InputPinValue"+i.ToString()];
@@ -458,9 +458,9 @@ namespace Form_MAIN.Src.Controller
 
                 ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputCurrGroup = tempDic["OutputGROUPUSE"];
 
-                // This follows the same rule as the input side: the OutputGroup in memory picks
+                // This follows the same rule as the input side: the OutputGROUPUSE just read picks
                 // which of the five entries also becomes OutputPinValue.
-                int outputGrp = System.Convert.ToInt32(ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputGroup);
+                int outputGrp = System.Convert.ToInt32(ST_Define.ptm_ValueStruct.PTM_Ext_Stru.OutputCurrGroup);
 
                 for (int i = 1; i <= 5; i++)
                 {

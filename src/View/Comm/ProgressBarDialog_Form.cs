@@ -52,12 +52,12 @@ namespace Form_MAIN.Src.View.Comm
             {
                 if (shownOn.IsAlive) return;
                 threadWatch.Dispose();
-                foreach (Form form in disabled)
+                foreach (Form form in disabled.Where(f => f.IsHandleCreated && !f.IsDisposed))
                 {
                     form.BeginInvoke(new Action(() => form.Enabled = true));
                 }
                 Dispose();
-            }, null, 200, 200);
+            }, null, 50, 50);
         }
     }
 }

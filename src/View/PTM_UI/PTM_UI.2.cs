@@ -24,6 +24,8 @@ namespace Form_MAIN.Src.View.PTM_UI
 
         /// <summary>True between Edit and Quit: the controller is in setting mode.</summary>
         private bool editMode;
+        /// <summary>Set when the authority dialog unlocks the page; Edit goes on only then.</summary>
+        private bool signedIn;
         /// <summary>Text of the running read/write/export/import/reset, or null when idle.</summary>
         private string busyText;
         private DateTime busyStart;
@@ -475,10 +477,11 @@ namespace Form_MAIN.Src.View.PTM_UI
         public void ProgramWriteSuccess(bool ok) => BlockResult(7, ok, true);
         public void ProgNameWriteSuccess(bool ok) => BlockResult(8, ok, true);
 
-        /// <summary>Locked: only reading and viewing. Unlocking goes through the authority dialog.</summary>
+        /// <summary>Locked: Edit asks for a login first. Unlocking goes through the authority dialog.</summary>
         public void SetLockStatus(bool lockStatus)
         {
             V.CommBarStru.LockStatus = lockStatus;
+            if (!lockStatus) signedIn = true;
             lock_button.Text = lockStatus ? T("Unlock", "解鎖", "解锁") : T("Lock", "上鎖", "上锁");
             lock_button.ForeColor = lockStatus ? System.Drawing.Color.Red : System.Drawing.Color.Green;
             UpdateButtons();
@@ -513,23 +516,22 @@ namespace Form_MAIN.Src.View.PTM_UI
         {
             bool ready = V.PTM_CtrlProc_Stru.IsUpdateCommandBarFlag && !V.PTM_CtrlProc_Stru.IsResetRunning;
             bool idle = ready && busyText == null;
-            bool unlocked = !V.CommBarStru.LockStatus;
             bool admin = V.PTM_Aut_Stru.Identity != "GENERAL";
 
             quit_button.Enabled = idle && editMode;
             read_button.Enabled = idle;
-            write_button.Enabled = idle && editMode && unlocked;
+            write_button.Enabled = idle && editMode;
             export_button.Enabled = idle;
-            import_button.Enabled = idle && editMode && unlocked && admin;
+            import_button.Enabled = idle && editMode && admin;
             lock_button.Enabled = ready;
-            reset_button.Enabled = idle && editMode && unlocked && admin;
-            scanStart_button.Enabled = idle && editMode && unlocked;
-            scanStop_button.Enabled = ready && editMode && unlocked;
-            scanCopy_button.Enabled = editMode && unlocked;
+            reset_button.Enabled = idle && editMode && admin;
+            scanStart_button.Enabled = idle && editMode;
+            scanStop_button.Enabled = ready && editMode;
+            scanCopy_button.Enabled = editMode;
             barcodeSeq_button.Enabled = idle;
-            syncTools_checkBox.Enabled = editMode && unlocked;
+            syncTools_checkBox.Enabled = editMode;
             if (blockFields != null)
-                for (int bk = 1; bk <= 8; bk++) SetEditable(bk, editMode && unlocked, idle);
+                for (int bk = 1; bk <= 8; bk++) SetEditable(bk, editMode, idle);
         }
 
         private void SetEditable(int bk, bool editable, bool idle)
@@ -558,7 +560,7 @@ namespace Form_MAIN.Src.View.PTM_UI
             {
                 grid.Rows.Clear();
                 foreach (Field field in fields) grid.Rows.Add(field.Name, "", "");
-                SetEditable(bk, editMode && !V.CommBarStru.LockStatus, busyText == null);
+                SetEditable(bk, editMode, busyText == null);
             }
             for (int i = 0; i < fields.Count; i++)
             {
@@ -893,8 +895,11 @@ namespace Form_MAIN.Src.View.PTM_UI
         private void Edit_Click(object sender, EventArgs e)
         {
             if (!CanStart()) return;
-            if (V.CommBarStru.LockStatus) OpenAuthorityDialog();
-            if (V.CommBarStru.LockStatus) return;
+            // The dialog locks the page again when it closes (sign out), so Edit goes on when the
+            // page was unlocked or a login was made in the dialog; the edit mode is the unlock.
+            signedIn = !V.CommBarStru.LockStatus;
+            if (!signedIn) OpenAuthorityDialog();
+            if (!signedIn) return;
             editMode = true;
             PTM_Edit_buttonX.Enabled = false;
             MainController.Instance().GoToSettingMode();
@@ -925,7 +930,7 @@ namespace Form_MAIN.Src.View.PTM_UI
 
         private void Write_Click(object sender, EventArgs e)
         {
-            if (!CanStart() || !editMode || V.CommBarStru.LockStatus || !ApplySwitches()) return;
+            if (!CanStart() || !editMode || !ApplySwitches()) return;
             for (int bk = 1; bk <= 8; bk++)
                 if (block_checkBox[bk].Checked && !ApplyOrTell(bk, false)) return;
             MarkSelected(T("Writing...", "寫入中...", "写入中..."));
@@ -952,7 +957,7 @@ namespace Form_MAIN.Src.View.PTM_UI
 
         private void Import_Click(object sender, EventArgs e)
         {
-            if (!CanStart() || !editMode || V.CommBarStru.LockStatus) return;
+            if (!CanStart() || !editMode) return;
             var ofd = new OpenFileDialog { Filter = "CSV (*.csv)|*.csv", FilterIndex = 1 };
             if (ofd.ShowDialog() != DialogResult.OK) return;
             if (MessageBox.Show(T("Import the settings of this file into the controller?\n(Do not operate during the import.)",
@@ -980,7 +985,7 @@ namespace Form_MAIN.Src.View.PTM_UI
 
         private void Reset_Click(object sender, EventArgs e)
         {
-            if (!CanStart() || !editMode || V.CommBarStru.LockStatus) return;
+            if (!CanStart() || !editMode) return;
             if (MessageBox.Show(reset_comboBox.Text + "?", T("Reset", "重置", "重置"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes) return;
             StartBusy(T("Resetting...", "重置中...", "重置中..."));
             switch (reset_comboBox.SelectedIndex)
