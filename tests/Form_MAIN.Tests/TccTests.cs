@@ -57,7 +57,11 @@ namespace Form_MAIN.Tests
             });
             UiThread.Pump(100);
             foreach (FakeTcc c in controllers) c.Dispose();
-            UiThread.Do(f => f.TCC_UI.SetLockStatus(true));
+            UiThread.Do(f =>
+            {
+                f.TCC_UI.SetLockStatus(true);
+                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
+            });
             UiThread.Raise("Conn_Ethernet_Close_button_Click");
         }
 

@@ -446,7 +446,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         #endregion
 
         #region command bar
-        /// <summary>Enables the buttons that need a connection (and, for import, the unlock).</summary>
+        /// <summary>Enables the buttons that need a connection (and, for import, authority 0).</summary>
         public void SetCommandBarButton(bool isEnable)
         {
             commandBarEnabled = isEnable;
@@ -456,7 +456,7 @@ namespace Form_MAIN.Src.View.TCC_UI
             foreach (Button b in TCC_ToolControl_buttons)
                 b.Enabled = isEnable;
             TCC_ExportCSV_button.Enabled = isEnable;
-            TCC_ImportCSV_button.Enabled = isEnable && !ST_Define.tcc_ValueStruct.CommBarStru.LockStatus;
+            TCC_ImportCSV_button.Enabled = isEnable && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel == 0;
         }
 
         private void FillJobComboBox()
@@ -646,16 +646,11 @@ namespace Form_MAIN.Src.View.TCC_UI
             Auth_Manager_Form.Instance().ShowDialog();
         }
 
-        /// <summary>Locks (true) or unlocks the page; locked means read-only forms.</summary>
+        /// <summary>Locks (true) or unlocks the page; the authority comes from AuthorityUpdate.</summary>
         public void SetLockStatus(bool lockStatus)
         {
             ST_Define.tcc_ValueStruct.CommBarStru.LockStatus = lockStatus;
             UpdateLockButtonText();
-            if (lockStatus)
-                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
-            else
-                AuthorityUpdate();
-            TCC_ImportCSV_button.Enabled = commandBarEnabled && !lockStatus;
         }
 
         private void UpdateLockButtonText()
@@ -666,16 +661,12 @@ namespace Form_MAIN.Src.View.TCC_UI
         }
 
         /// <summary>
-        /// Authority from the identity: ADMIN 0 (may save), GENERAL 1, anything else or locked 2.
+        /// Authority from the identity shown on the page: ADMIN 0 (may save and import), GENERAL 1,
+        /// anything else 2.
         /// </summary>
         public void AuthorityUpdate()
         {
-            if (ST_Define.tcc_ValueStruct.CommBarStru.LockStatus)
-            {
-                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
-                return;
-            }
-            switch (ST_Define.tcc_ValueStruct.TCC_Aut_Stru.Identity)
+            switch (TCC_Identity_textBox.Text)
             {
                 case "ADMIN":
                     ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 0;
@@ -687,6 +678,7 @@ namespace Form_MAIN.Src.View.TCC_UI
                     ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
                     break;
             }
+            TCC_ImportCSV_button.Enabled = commandBarEnabled && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel == 0;
         }
 
         private void ShowIdentity()
