@@ -158,13 +158,15 @@ namespace Form_MAIN.Src.Controller
         }
         /// <summary>
         /// true starts the modal progress dialog on its own thread, because ShowDialog blocks until
-        /// the dialog closes. false aborts that thread unless it has already stopped. Exceptions
-        /// from either branch are swallowed.
+        /// the dialog closes. false closes the dialog on that thread, which then ends (an aborted
+        /// thread leaves the program's windows broken under Mono). Exceptions from either branch
+        /// are swallowed.
         /// </summary>
         public void IsOpenCircularProgress(bool isOpen)
         {
             try
             {
+                progressWanted = isOpen;
                 if (isOpen == true)
                 {
                     ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
@@ -174,11 +176,10 @@ namespace Form_MAIN.Src.Controller
                 }
                 else
                 {
-                    if (ProgressBarThread != null)
-                    {
-                        if (ProgressBarThread.ThreadState != System.Threading.ThreadState.Stopped)
-                            ProgressBarThread.Abort();
-                    }
+                    ProgressBarDialog_Form form = progressForm;
+                    if (form != null && form.IsHandleCreated && !form.IsDisposed)
+                        form.BeginInvoke(new MethodInvoker(form.Close));
+                    ProgressBarThread?.Join(2000);
                 }
             }
             catch
@@ -192,9 +193,21 @@ namespace Form_MAIN.Src.Controller
                 GC.Collect(2, GCCollectionMode.Optimized);
             }
         }
+        private volatile bool progressWanted;
+        private volatile ProgressBarDialog_Form progressForm;
+
+        /// <summary>
+        /// The timer closes a dialog whose close came before it had a window.
+        /// </summary>
         public void ShowDialog()
         {
-            ProgressBarDialog_Form.Instance().ShowDialog();
+            ProgressBarDialog_Form form = ProgressBarDialog_Form.Instance();
+            progressForm = form;
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) => { if (!progressWanted) form.Close(); };
+            closer.Start();
+            if (progressWanted) form.ShowDialog();
+            closer.Dispose();
         }
         public void WriteLogToFile(ref string logFileName, string text)
         {

@@ -91,14 +91,19 @@ namespace Form_MAIN.Src.Controller
 
         /// <summary>
         /// Opens the progress dialog on its own thread, so the caller is not blocked by the modal
-        /// ShowDialog. Closing it stops that thread. Exceptions are swallowed, so a failed open or
-        /// close is silent. Either way, AllowExportImportCount is reset to 0.
+        /// ShowDialog. Closing it closes the dialog on that thread, which ends the thread (an
+        /// aborted thread leaves the dialog on screen under Mono); a close that comes before the
+        /// dialog has a window is done by the dialog's timer. The close waits up to 2 s for the
+        /// thread, so a message box shown next is not covered by the dialog. Exceptions are
+        /// swallowed, so a failed open or close is silent. Either way, AllowExportImportCount is
+        /// reset to 0.
         /// </summary>
         public void IsOpenCircularProgress(bool isOpen)
         {
             try
             {
                 ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.AllowExportImportCount = 0;
+                progressWanted = isOpen;
                 if (isOpen)
                 {
                     ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
@@ -106,25 +111,34 @@ namespace Form_MAIN.Src.Controller
                 }
                 else
                 {
-                    if (ProgressBarThread != null)
+                    ProgressBarDialog_Form form = progressForm;
+                    if (form != null && form.IsHandleCreated && !form.IsDisposed)
                     {
-                        if (ProgressBarThread.ThreadState != ThreadState.Stopped)
-                        {
-                            ProgressBarThread.Abort();
-                        }
+                        form.BeginInvoke(new MethodInvoker(form.Close));
                     }
+                    ProgressBarThread?.Join(2000);
                 }
             }
             catch { }
             finally { GC.Collect(2, GCCollectionMode.Optimized); }
         }
 
+        private volatile bool progressWanted;
+        private volatile ProgressBarDialog_Form progressForm;
+
         /// <summary>
         /// Thread entry for the progress dialog. It blocks this thread until the dialog closes.
+        /// The timer closes a dialog whose close came before it had a window.
         /// </summary>
         public void ShowDialog()
         {
-            ProgressBarDialog_Form.Instance().ShowDialog();
+            ProgressBarDialog_Form form = ProgressBarDialog_Form.Instance();
+            progressForm = form;
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) => { if (!progressWanted) form.Close(); };
+            closer.Start();
+            if (progressWanted) form.ShowDialog();
+            closer.Dispose();
         }
 
         #region Log
