@@ -166,9 +166,9 @@ namespace Form_MAIN.Src.Controller
         {
             try
             {
-                progressWanted = isOpen;
                 if (isOpen == true)
                 {
+                    ProgressBarDialog_Form.Wanted = true;
                     ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
                     ProgressBarThread.Start();
                     // A background thread does not keep the process alive at exit.
@@ -176,9 +176,7 @@ namespace Form_MAIN.Src.Controller
                 }
                 else
                 {
-                    ProgressBarDialog_Form form = progressForm;
-                    if (form != null && form.IsHandleCreated && !form.IsDisposed)
-                        form.BeginInvoke(new MethodInvoker(form.Close));
+                    ProgressBarDialog_Form.CloseShown();
                     ProgressBarThread?.Join(2000);
                 }
             }
@@ -193,21 +191,9 @@ namespace Form_MAIN.Src.Controller
                 GC.Collect(2, GCCollectionMode.Optimized);
             }
         }
-        private volatile bool progressWanted;
-        private volatile ProgressBarDialog_Form progressForm;
-
-        /// <summary>
-        /// The timer closes a dialog whose close came before it had a window.
-        /// </summary>
         public void ShowDialog()
         {
-            ProgressBarDialog_Form form = ProgressBarDialog_Form.Instance();
-            progressForm = form;
-            var closer = new System.Windows.Forms.Timer { Interval = 100 };
-            closer.Tick += (s, e) => { if (!progressWanted) form.Close(); };
-            closer.Start();
-            if (progressWanted) form.ShowDialog();
-            closer.Dispose();
+            ProgressBarDialog_Form.ShowUntilClosed();
         }
         public void WriteLogToFile(ref string logFileName, string text)
         {

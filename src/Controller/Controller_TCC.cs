@@ -276,7 +276,7 @@ namespace Form_MAIN.Src.Controller
             {
                 if (isOpen)
                 {
-                    progressWanted = true;
+                    ProgressBarDialog_Form.Wanted = true;
                     if (ProgressBarThread != null && ProgressBarThread.IsAlive)
                         return;
                     ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
@@ -285,10 +285,7 @@ namespace Form_MAIN.Src.Controller
                 }
                 else
                 {
-                    progressWanted = false;
-                    ProgressBarDialog_Form form = progressForm;
-                    if (form != null && form.IsHandleCreated && !form.IsDisposed)
-                        form.BeginInvoke(new MethodInvoker(form.Close));
+                    ProgressBarDialog_Form.CloseShown();
                 }
             }
             catch
@@ -300,31 +297,15 @@ namespace Form_MAIN.Src.Controller
             }
         }
 
-        private volatile bool progressWanted;
-        private volatile ProgressBarDialog_Form progressForm;
-
         public void ShowDialog()
         {
             try
             {
-                ProgressBarDialog_Form form = ProgressBarDialog_Form.Instance();
-                progressForm = form;
-                // A close request that came before the window existed is honoured here.
-                form.Shown += (s, e) =>
-                {
-                    if (!progressWanted)
-                        form.Close();
-                };
-                if (progressWanted)
-                    form.ShowDialog();
+                ProgressBarDialog_Form.ShowUntilClosed();
             }
             catch (Exception ex)
             {
                 Console.WriteLine("TCC progress dialog: " + ex.Message);
-            }
-            finally
-            {
-                progressForm = null;
             }
         }
 

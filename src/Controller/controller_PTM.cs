@@ -103,19 +103,15 @@ namespace Form_MAIN.Src.Controller
             try
             {
                 ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.AllowExportImportCount = 0;
-                progressWanted = isOpen;
                 if (isOpen)
                 {
+                    ProgressBarDialog_Form.Wanted = true;
                     ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
                     ProgressBarThread.Start(); ProgressBarThread.IsBackground = true;
                 }
                 else
                 {
-                    ProgressBarDialog_Form form = progressForm;
-                    if (form != null && form.IsHandleCreated && !form.IsDisposed)
-                    {
-                        form.BeginInvoke(new MethodInvoker(form.Close));
-                    }
+                    ProgressBarDialog_Form.CloseShown();
                     ProgressBarThread?.Join(2000);
                 }
             }
@@ -123,22 +119,12 @@ namespace Form_MAIN.Src.Controller
             finally { GC.Collect(2, GCCollectionMode.Optimized); }
         }
 
-        private volatile bool progressWanted;
-        private volatile ProgressBarDialog_Form progressForm;
-
         /// <summary>
         /// Thread entry for the progress dialog. It blocks this thread until the dialog closes.
-        /// The timer closes a dialog whose close came before it had a window.
         /// </summary>
         public void ShowDialog()
         {
-            ProgressBarDialog_Form form = ProgressBarDialog_Form.Instance();
-            progressForm = form;
-            var closer = new System.Windows.Forms.Timer { Interval = 100 };
-            closer.Tick += (s, e) => { if (!progressWanted) form.Close(); };
-            closer.Start();
-            if (progressWanted) form.ShowDialog();
-            closer.Dispose();
+            ProgressBarDialog_Form.ShowUntilClosed();
         }
 
         #region Log

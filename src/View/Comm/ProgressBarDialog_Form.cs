@@ -10,6 +10,12 @@ namespace Form_MAIN.Src.View.Comm
     public class ProgressBarDialog_Form : Form
     {
         private static ProgressBarDialog_Form _singleton;
+        private static volatile ProgressBarDialog_Form shown;
+
+        /// <summary>
+        /// Set true before starting the thread that runs ShowUntilClosed; CloseShown clears it.
+        /// </summary>
+        public static volatile bool Wanted;
 
         public static ProgressBarDialog_Form Instance()
         {
@@ -18,6 +24,33 @@ namespace Form_MAIN.Src.View.Comm
                 _singleton = new ProgressBarDialog_Form();
             }
             return _singleton;
+        }
+
+        /// <summary>
+        /// Thread entry: shows the dialog until CloseShown, which may come before the dialog has a
+        /// window. The dialog is closed on its own thread, because under Mono a ShowDialog whose
+        /// thread is aborted leaves the program's windows broken.
+        /// </summary>
+        public static void ShowUntilClosed()
+        {
+            ProgressBarDialog_Form form = Instance();
+            shown = form;
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) => { if (!Wanted) form.Close(); };
+            closer.Start();
+            if (Wanted) form.ShowDialog();
+            closer.Dispose();
+            shown = null;
+        }
+
+        public static void CloseShown()
+        {
+            Wanted = false;
+            ProgressBarDialog_Form form = shown;
+            if (form != null && form.IsHandleCreated && !form.IsDisposed)
+            {
+                form.BeginInvoke(new MethodInvoker(form.Close));
+            }
         }
 
         public ProgressBarDialog_Form()
