@@ -91,6 +91,8 @@ namespace Form_MAIN.Tests
         private static void OpenDialog()
         {
             Assert.True(ST_Define.tcc_ValueStruct.CommBarStru.LockStatus);
+            // A dialog closed just before must have left its ShowDialog first.
+            Until(() => !Dialog.Visible && !Dialog.Modal, "the previous dialog to end");
             Post(UiThread.Do(f => f.TCC_UI), "TCC_Lock_button_Click");
             Until(() => Dialog.Visible, "the authority dialog");
         }
