@@ -331,12 +331,21 @@ namespace Form_MAIN.Tests
             Until(f => tool.Sent().Count(c => c[0] == "{CMD151") == 5, "five tool-control commands");
             // Function 0 confirm, 1 clear, 2 enable, 3 disable, 4 reset; only confirm sends "1".
             Assert.Equal(new[] { "0 1", "1 0", "2 0", "3 0", "4 0" }, tool.Sent().Where(c => c[0] == "{CMD151").Select(c => c[10] + " " + c[11]));
+            // The reset answer locks the command bar; the tool still listed, it comes back.
+            Until(f => page.PTT_Edit_buttonX.Enabled && page.PTT_ResetController_buttonX.Enabled, "the command bar after the reset");
 
-            UiThread.Do(f => MainController.Instance().PTT_GoToJobSeq("03", "02"));
-            Until(f => ST_Define.ptt_ValueStruct.CommBarStru.JobID == "03", "the go-to answer");
+            // Edit, the job switch on, job 03 chosen, [Set]: the tool goes to job 3, sequence 1.
+            UiThread.Do(f =>
+            {
+                page.ClickEditButton();
+                page.PTT_Set_switchButton.Value = true;
+                ((ComboBox)Get(page, "PTT_Set_comboBox1")).Text = "03";
+                Call(page, "PTT_Set_button_Click");
+            });
+            Until(f => ((TextBox)Get(page, "PTT_JobID_textBox")).Text == "03", "the go-to answer on the command bar");
             string[] goTo = tool.Sent().Last();
-            Assert.Equal(new[] { "{CMD104", "3", "2" }, new[] { goTo[0], goTo[10], goTo[11] });
-            Assert.Equal("02", ST_Define.ptt_ValueStruct.CommBarStru.SeqID);
+            Assert.Equal(new[] { "{CMD104", "3", "1" }, new[] { goTo[0], goTo[10], goTo[11] });
+            Assert.Equal("01", UiThread.Do(f => ((TextBox)Get(page, "PTT_SeqID_textBox")).Text));
         }
 
         [Fact]

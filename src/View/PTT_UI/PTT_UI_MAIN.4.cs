@@ -123,6 +123,8 @@ namespace Form_MAIN.Src.View.PTT_UI
         private void PTT_Set_button_Click(object sender, EventArgs e)
         {
             if (!IsUpdateCommandBarFlag) return;
+            // Goes to the chosen job, at its first sequence.
+            MainController.Instance().PTT_GoToJobSeq(PTT_Set_comboBox1.Text, "01");
         }
 
         private void PTT_Tool_button_Click(object sender, EventArgs e)

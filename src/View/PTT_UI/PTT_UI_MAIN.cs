@@ -757,8 +757,19 @@ namespace Form_MAIN.Src.View.PTT_UI
     /// </summary>
     public void PTT_RefreshUI()
     {
+      // A reset answer (Controller_PTT.ResetControllerStart) locked the command bar; once the
+      // tool is listed again it is ready as at connect.
+      if (define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetRunning)
+      {
+        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetRunning = false;
+        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = false;
+        this.CommandBarButtonReady();
+      }
       // IDs are shown with at least two digits: 0 gives "00", 5 gives "05", 12 gives "12". PadLeft
       // never cuts, so 123 stays "123".
+      // The job and sequence are the tool's (results and go-to answers fill CommBarStru).
+      this.JobID = Convert.ToInt32(define.ptt_ValueStruct.CommBarStru.JobID);
+      this.SeqID = Convert.ToInt32(define.ptt_ValueStruct.CommBarStru.SeqID);
       string jobID = this.JobID == 0 ? "00" : this.JobID.ToString().PadLeft(2, '0');
       string seqID = this.SeqID == 0 ? "00" : this.SeqID.ToString().PadLeft(2, '0');
       string toolID = this.ToolID == 0 ? "00" : this.ToolID.ToString().PadLeft(2, '0');
