@@ -143,6 +143,7 @@ namespace Form_MAIN.Src.Controller
             ptt_ValueStruct.PTT_Aut_Stru.User3NickName = ini.IniReadValue("AuthorityManagement", "User3NickName", currPath, fileName);
             ptt_ValueStruct.PTT_Aut_Stru.User4NickName = ini.IniReadValue("AuthorityManagement", "User4NickName", currPath, fileName);
             ptt_ValueStruct.PTT_Aut_Stru.User5NickName = ini.IniReadValue("AuthorityManagement", "User5NickName", currPath, fileName);
+            ptt_ValueStruct.PTT_Aut_Stru.CurrAdminAccount = ini.IniReadValue("AuthorityManagement", "CurrAdminAccount", currPath, fileName);
         }
 
         /// <summary>
@@ -181,6 +182,7 @@ namespace Form_MAIN.Src.Controller
             ini.IniWriteValue("AuthorityManagement", "User3NickName", currPath, fileName, ptt_ValueStruct.PTT_Aut_Stru.User3NickName, "User3");
             ini.IniWriteValue("AuthorityManagement", "User4NickName", currPath, fileName, ptt_ValueStruct.PTT_Aut_Stru.User4NickName, "User4");
             ini.IniWriteValue("AuthorityManagement", "User5NickName", currPath, fileName, ptt_ValueStruct.PTT_Aut_Stru.User5NickName, "User5");
+            ini.IniWriteValue("AuthorityManagement", "CurrAdminAccount", currPath, fileName, ptt_ValueStruct.PTT_Aut_Stru.CurrAdminAccount, "admin");
 
             string s = string.Empty;
             string c = string.Empty;

@@ -355,6 +355,10 @@ namespace Form_MAIN.Tests
             PTT_UI_MAIN page = OpenWindow(tool);
             UiThread.Do(f =>
             {
+                // As at a later start, the accounts (the current admin account too) come from the file.
+                ST_Define.ptt_ValueStruct.PTT_Aut_Stru.CurrAdminAccount = null;
+                MainController.Instance().ReadAuthorityConfig();
+                Assert.Equal("admin", ST_Define.ptt_ValueStruct.PTT_Aut_Stru.CurrAdminAccount);
                 ST_Define.ptt_ValueStruct.PTT_Aut_Stru.AdminPassword = new DesEncryption().DesEncrypt("pw1234");
                 Call(page, "PTT_Edit_buttonX_Click");
             });
