@@ -236,6 +236,44 @@ namespace DeviceSim
         }
 
         /// <summary>
+        /// Connects to host:port until stopped says so, retrying every 2 s: each new link is handed
+        /// to connected, started with the two frame handlers, and waited on until it closes.
+        /// </summary>
+        public static void ConnectLoop(string host, int port, string who, Func<bool> stopped, Action<Link> connected,
+            Action<string[]> onAscii, Action<byte[]> onBinary)
+        {
+            bool told = false;
+            while (!stopped())
+            {
+                Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                try
+                {
+                    socket.Connect(host, port);
+                }
+                catch (SocketException ex)
+                {
+                    socket.Close();
+                    if (!told)
+                    {
+                        Frame.Log(who, "can't connect to " + host + ":" + port + " (" + ex.Message + "), trying every 2 s");
+                        told = true;
+                    }
+                    Thread.Sleep(2000);
+                    continue;
+                }
+                told = false;
+                ManualResetEvent closed = new ManualResetEvent(false);
+                Link link = new Link(socket, who);
+                Frame.Log(who, "connected to " + host + ":" + port + " from " + socket.LocalEndPoint);
+                connected(link);
+                link.Start(onAscii, onBinary, () => closed.Set());
+                closed.WaitOne();
+                Frame.Log(who, "disconnected");
+                Thread.Sleep(2000);
+            }
+        }
+
+        /// <summary>
         /// Starts the reading thread. onClosed runs once when the peer closes or the link fails.
         /// </summary>
         public void Start(Action<string[]> onAscii, Action<byte[]> onBinary, Action onClosed)

@@ -189,36 +189,11 @@ namespace DeviceSim
 
         private void ConnectLoop()
         {
-            bool told = false;
-            while (!stopped)
+            Link.ConnectLoop(host, port, who, () => stopped, newLink =>
             {
-                Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                try
-                {
-                    socket.Connect(host, port);
-                }
-                catch (SocketException ex)
-                {
-                    socket.Close();
-                    if (!told)
-                    {
-                        Frame.Log(who, "can't connect to " + host + ":" + port + " (" + ex.Message + "), trying every 2 s");
-                        told = true;
-                    }
-                    Thread.Sleep(2000);
-                    continue;
-                }
-                told = false;
-                ManualResetEvent closed = new ManualResetEvent(false);
-                Link newLink = new Link(socket, who);
                 link = newLink;
-                Frame.Log(who, "connected to " + host + ":" + port + " from " + socket.LocalEndPoint);
-                newLink.Start(OnAscii, OnBinary, () => closed.Set());
                 SendName();
-                closed.WaitOne();
-                Frame.Log(who, "disconnected");
-                Thread.Sleep(2000);
-            }
+            }, OnAscii, OnBinary);
         }
 
         #region binary frames

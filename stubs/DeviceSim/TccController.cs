@@ -146,35 +146,8 @@ namespace DeviceSim
 
         private void ConnectLoop()
         {
-            bool told = false;
-            while (!stopped)
-            {
-                Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                try
-                {
-                    socket.Connect(host, port);
-                }
-                catch (SocketException ex)
-                {
-                    socket.Close();
-                    if (!told)
-                    {
-                        Frame.Log(Who, "can't connect to " + host + ":" + port + " (" + ex.Message + "), trying every 2 s");
-                        told = true;
-                    }
-                    Thread.Sleep(2000);
-                    continue;
-                }
-                told = false;
-                ManualResetEvent closed = new ManualResetEvent(false);
-                Link newLink = new Link(socket, Who);
-                link = newLink;
-                Frame.Log(Who, "connected to " + host + ":" + port + " from " + socket.LocalEndPoint);
-                newLink.Start(OnFrame, bytes => Frame.Log(Who, "binary frame ignored: " + Frame.Hex(bytes)), () => closed.Set());
-                closed.WaitOne();
-                Frame.Log(Who, "disconnected");
-                Thread.Sleep(2000);
-            }
+            Link.ConnectLoop(host, port, Who, () => stopped, newLink => link = newLink,
+                OnFrame, bytes => Frame.Log(Who, "binary frame ignored: " + Frame.Hex(bytes)));
         }
 
         private void Send(List<string> fields)
