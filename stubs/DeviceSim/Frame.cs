@@ -2,6 +2,7 @@
 // program on this machine. This file: the frame helpers the three device parts share.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -18,6 +19,26 @@ namespace DeviceSim
     {
         private static readonly CommFunction commFunc = new CommFunction();
         private static readonly object consoleLock = new object();
+
+        /// <summary>A whole number in invariant form, or fallback.</summary>
+        public static int Num(string text, int fallback = -1)
+        {
+            int value;
+            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : fallback;
+        }
+
+        /// <summary>A number in invariant form, or fallback.</summary>
+        public static double ParseDouble(string text, double fallback)
+        {
+            double value;
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : fallback;
+        }
+
+        /// <summary>A torque as the settings frames carry it: 000.0000.</summary>
+        public static string Torque(double value)
+        {
+            return value.ToString("000.0000", CultureInfo.InvariantCulture);
+        }
 
         /// <summary>
         /// F0 tag, F1..F6 YYYY MM DD hh mm ss, F7 their sum, F8 the sum + 5438, as the program's

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using static DeviceSim.Frame;
 
 namespace DeviceSim
 {
@@ -798,12 +799,6 @@ namespace DeviceSim
         }
 
         #endregion
-
-        private static int Num(string text, int fallback)
-        {
-            int value;
-            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : fallback;
-        }
 
         private static int Clamp(int value, int low, int high)
         {

@@ -3,9 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using static DeviceSim.Frame;
 
 namespace DeviceSim
 {
@@ -157,11 +157,6 @@ namespace DeviceSim
             {
                 "******", "2", "300", "0", Torque(torque), "1", "0.0", "9999", "0", Torque(torque * 1.1), Torque(torque * 0.9)
             };
-        }
-
-        private static string Torque(double value)
-        {
-            return value.ToString("000.0000", CultureInfo.InvariantCulture);
         }
 
         public void Start()
@@ -535,17 +530,5 @@ namespace DeviceSim
         }
 
         #endregion
-
-        private static int Num(string text)
-        {
-            int value;
-            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : -1;
-        }
-
-        private static double ParseDouble(string text, double fallback)
-        {
-            double value;
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : fallback;
-        }
     }
 }

@@ -3,8 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Net.Sockets;
 using System.Threading;
+using static DeviceSim.Frame;
 
 namespace DeviceSim
 {
@@ -96,11 +96,6 @@ namespace DeviceSim
                 "******", "2", "300", "0", Torque(torque), "1", "0.0", "9999", "0", Torque(torque * 1.1), Torque(torque * 0.9),
                 "0", "0", Torque(0), Torque(0), "0"
             };
-        }
-
-        private static string Torque(double value)
-        {
-            return value.ToString("000.0000", CultureInfo.InvariantCulture);
         }
 
         public void Start()
@@ -543,17 +538,5 @@ namespace DeviceSim
         }
 
         #endregion
-
-        private static int Num(string text)
-        {
-            int value;
-            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : -1;
-        }
-
-        private static double ParseDouble(string text, double fallback)
-        {
-            double value;
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : fallback;
-        }
     }
 }
