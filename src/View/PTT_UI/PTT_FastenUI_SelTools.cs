@@ -293,6 +293,19 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (tool03Enable) { PTT_UI_UC03.PTT_RefreshUI(); }
             if (tool04Enable) { PTT_UI_UC04.PTT_RefreshUI(); }
             if (tool05Enable) { PTT_UI_UC05.PTT_RefreshUI(); }
+
+            // A reset answer or the end of a profile export or import was for every page; the
+            // pages have taken it above.
+            var define = SmartToolsrDefine.ST_Define;
+            if (define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetRunning || define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad || define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave)
+            {
+                define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = false;
+                define.ptt_ValueStruct.PTT_CMDStru.IsImportCSVConfigFlag = false;
+                define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = false;
+                define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetRunning = false;
+                define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad = false;
+                define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave = false;
+            }
         }
 
         public string[] DataGridValueInfo;

@@ -757,21 +757,17 @@ namespace Form_MAIN.Src.View.PTT_UI
     /// </summary>
     public void PTT_RefreshUI()
     {
-      // A reset answer (Controller_PTT.ResetControllerStart) locked the command bar; once the
-      // tool is listed again it is ready as at connect.
+      // A reset answer (Controller_PTT.ResetControllerStart) locked every page's command bar; a
+      // page whose tool is listed is ready again as at connect. PTT_FastenUI_SelTools clears the flag.
       if (define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetRunning)
       {
-        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetRunning = false;
-        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = false;
         this.CommandBarButtonReady();
       }
       // IDs are shown with at least two digits: 0 gives "00", 5 gives "05", 12 gives "12". PadLeft
-      // never cuts, so 123 stays "123".
-      // The job and sequence are the tool's (results and go-to answers fill CommBarStru).
-      this.JobID = Convert.ToInt32(define.ptt_ValueStruct.CommBarStru.JobID);
-      this.SeqID = Convert.ToInt32(define.ptt_ValueStruct.CommBarStru.SeqID);
-      string jobID = this.JobID == 0 ? "00" : this.JobID.ToString().PadLeft(2, '0');
-      string seqID = this.SeqID == 0 ? "00" : this.SeqID.ToString().PadLeft(2, '0');
+      // never cuts, so 123 stays "123". Job and sequence are the tool's (the go-to answer fills
+      // CommBarStru).
+      string jobID = (define.ptt_ValueStruct.CommBarStru.JobID ?? "0").PadLeft(2, '0');
+      string seqID = (define.ptt_ValueStruct.CommBarStru.SeqID ?? "0").PadLeft(2, '0');
       string toolID = this.ToolID == 0 ? "00" : this.ToolID.ToString().PadLeft(2, '0');
       string toolName = this.ToolName;
       this.Display_CommandBar(jobID, seqID, toolID, toolName);
@@ -783,15 +779,11 @@ namespace Form_MAIN.Src.View.PTT_UI
       {
         this.EndOfCurve();
       }
-      // A finished profile export (IsLoad) or import (IsSave) gives the command bar back.
-      if (define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad || define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave)
+      // A finished profile export (IsLoad) or import (IsSave), run from a page in edit mode (Edit
+      // disabled), gives that page's command bar back. PTT_FastenUI_SelTools clears the flags.
+      if ((define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad || define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave) && !this.PTT_Edit_buttonX.Enabled)
       {
-        define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = false;
-        define.ptt_ValueStruct.PTT_CMDStru.IsImportCSVConfigFlag = false;
         this.SetCommandBarButton(true);
-        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsClickToolCotrolBtn = false;
-        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad = false;
-        define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave = false;
       }
     }
     #region Investigate
