@@ -11,36 +11,29 @@ namespace Form_MAIN.Src.Controller
 {
     internal partial class Controller_PTT
     {
-        /// <summary>
-        /// The tool page whose charts the series and reload helpers below draw on, set by each of
-        /// them from the page that called.
-        /// </summary>
-        private PTT_UI_MAIN curvePage;
-
         public void LinkSetupSeries(long graphNo, bool isSelected, PTT_UI_MAIN page)
         {
-            curvePage = page;
             Console.WriteLine(string.Format("LinkSetupSeries-> graphNo:{0} isSelected:{1}", graphNo, isSelected));
             var curveDataList = ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList[graphNo];
-            var torqueChartXy = (ChartXy)curvePage.My_Curve_patn01.ChartControl1.ChartPanel
+            var torqueChartXy = (ChartXy)page.My_Curve_patn01.ChartControl1.ChartPanel
                 .ChartContainers[0];
-            var angleChartXy = (ChartXy)curvePage.My_Curve_patn01.ChartControl2.ChartPanel
+            var angleChartXy = (ChartXy)page.My_Curve_patn01.ChartControl2.ChartPanel
                 .ChartContainers[0];
             var torqueSeries = torqueChartXy.ChartSeries;
             var angleSeries = angleChartXy.ChartSeries;
-            var selCount = curvePage.My_Curve_patn01.RealDataSelCount;
+            var selCount = page.My_Curve_patn01.RealDataSelCount;
             if (isSelected)
             {
-                curvePage.My_Curve_patn01.RealDataSelCount = selCount + 1;
+                page.My_Curve_patn01.RealDataSelCount = selCount + 1;
             }
             else
             {
-                curvePage.My_Curve_patn01.RealDataSelCount = selCount - 1;
+                page.My_Curve_patn01.RealDataSelCount = selCount - 1;
             }
 
             // When the selection count reaches zero, every series on both charts is cleared,
             // whatever the names.
-            if (curvePage.My_Curve_patn01.RealDataSelCount == 0)
+            if (page.My_Curve_patn01.RealDataSelCount == 0)
             {
                 torqueSeries.RemoveRange(0, torqueSeries.Count);
                 angleSeries.RemoveRange(0, angleSeries.Count);
@@ -51,12 +44,12 @@ namespace Form_MAIN.Src.Controller
             {
                 // The first selection takes the live curve off the charts and adds no series here,
                 // because DrawOnePointInfo creates one when the chart is empty.
-                if (curvePage.My_Curve_patn01.RealDataSelCount == 1)
+                if (page.My_Curve_patn01.RealDataSelCount == 1)
                 {
                     torqueSeries.Clear();
                     angleSeries.Clear();
                 }
-                if (curvePage.My_Curve_patn01.RealDataSelCount > 1)
+                if (page.My_Curve_patn01.RealDataSelCount > 1)
                 {
                     torqueSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
                     angleSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
@@ -67,8 +60,8 @@ namespace Form_MAIN.Src.Controller
                 {
                     // Points are keyed from 1 to Count. They go into series index selCount - 1,
                     // the newest series.
-                    DrawOnePointInfo(torqueChartXy, angleChartXy, curveDataList[pointNo],
-                        curvePage.My_Curve_patn01.RealDataSelCount - 1);
+                    DrawOnePointInfo(torqueChartXy, angleChartXy, curveDataList[pointNo], page,
+                        page.My_Curve_patn01.RealDataSelCount - 1);
                     pointNo++;
                 }
 
@@ -87,7 +80,6 @@ namespace Form_MAIN.Src.Controller
         //重新載入曲線資料
         public void ReloadCurveData(int count, List<string> myList, PTT_UI_MAIN page)
         {
-            curvePage = page;
             var curveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
             // The global list is replaced before parsing, so curves loaded earlier are gone even
             // if parsing throws.
@@ -95,10 +87,10 @@ namespace Form_MAIN.Src.Controller
                 new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList.Clear();
             var torqueChartXy =
-                (ChartXy)curvePage.My_Curve_patn01.ChartControl1.ChartPanel
+                (ChartXy)page.My_Curve_patn01.ChartControl1.ChartPanel
                     .ChartContainers[0];
             var angleChartXy =
-                (ChartXy)curvePage.My_Curve_patn01.ChartControl2.ChartPanel
+                (ChartXy)page.My_Curve_patn01.ChartControl2.ChartPanel
                     .ChartContainers[0];
             var lineNo = 0;
             for (var i = 0; i < count; i++)
@@ -135,7 +127,7 @@ namespace Form_MAIN.Src.Controller
                         // the headers are at lineNo 1 and 5, and only the second curve is plotted.
                         if (lineNo == count - 3)
                         {
-                            DrawOnePointInfo(torqueChartXy, angleChartXy, pointInfo);
+                            DrawOnePointInfo(torqueChartXy, angleChartXy, pointInfo, page);
                         }
                     }
 
@@ -149,7 +141,7 @@ namespace Form_MAIN.Src.Controller
         }
 
         //繪製資料點
-        public void DrawOnePointInfo(ChartXy chartXy1, ChartXy chartXy2, PTT_GraphData_Struct oncePointInfo,
+        public void DrawOnePointInfo(ChartXy chartXy1, ChartXy chartXy2, PTT_GraphData_Struct oncePointInfo, PTT_UI_MAIN page,
             int seriesNo = 0)
         {
             // A chart with no series gets one named after the point's curve. This lets the first
@@ -173,41 +165,40 @@ namespace Form_MAIN.Src.Controller
             // the point's curve number.
             var torqueSeries = chartXy1.ChartSeries[seriesNo];
             torqueSeries.Name = graphNo;
-            curvePage.My_Curve_patn01.AddXY(torqueSeries, time, torque);
+            page.My_Curve_patn01.AddXY(torqueSeries, time, torque);
 
             var angleSeries = chartXy2.ChartSeries[seriesNo];
             angleSeries.Name = graphNo;
-            curvePage.My_Curve_patn01.AddXY(angleSeries, time, angle);
+            page.My_Curve_patn01.AddXY(angleSeries, time, angle);
         }
 
         public void ReadFileLinkSetupSeries(long graphNo, bool isSelected, PTT_UI_MAIN page)
         {
-            curvePage = page;
             Console.WriteLine(string.Format("ReadFileLinkSetupSeries-> graphNo:{0} isSelected:{1}", graphNo,
                 isSelected));
             var curveDataList = ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFileCurveDataList[graphNo];
             var torqueChartXy =
-                (ChartXy)curvePage.My_Curve_patn01.ChartControl3.ChartPanel
+                (ChartXy)page.My_Curve_patn01.ChartControl3.ChartPanel
                     .ChartContainers[0];
             var angleChartXy =
-                (ChartXy)curvePage.My_Curve_patn01.ChartControl4.ChartPanel
+                (ChartXy)page.My_Curve_patn01.ChartControl4.ChartPanel
                     .ChartContainers[0];
             var torqueSeries = torqueChartXy.ChartSeries;
             var angleSeries = angleChartXy.ChartSeries;
             var readFileSelCount =
-                curvePage.My_Curve_patn01.ReadFileSelCount;
+                page.My_Curve_patn01.ReadFileSelCount;
             if (isSelected)
             {
-                curvePage.My_Curve_patn01.ReadFileSelCount =
+                page.My_Curve_patn01.ReadFileSelCount =
                     readFileSelCount + 1;
             }
             else
             {
-                curvePage.My_Curve_patn01.ReadFileSelCount =
+                page.My_Curve_patn01.ReadFileSelCount =
                     readFileSelCount - 1;
             }
 
-            if (curvePage.My_Curve_patn01.ReadFileSelCount == 0)
+            if (page.My_Curve_patn01.ReadFileSelCount == 0)
             {
                 torqueSeries.RemoveRange(0, torqueSeries.Count);
                 angleSeries.RemoveRange(0, angleSeries.Count);
@@ -218,7 +209,7 @@ namespace Form_MAIN.Src.Controller
             {
                 // These lines repeat the live-data logic on ChartControl3/4. They count selections
                 // with ReadFileSelCount, separate from RealDataSelCount.
-                if (curvePage.My_Curve_patn01.ReadFileSelCount > 1)
+                if (page.My_Curve_patn01.ReadFileSelCount > 1)
                 {
                     torqueSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
                     angleSeries.Add(new ChartSeries(graphNo.ToString(), SeriesType.Line));
@@ -227,8 +218,8 @@ namespace Form_MAIN.Src.Controller
                 var pointNo = 1;
                 while (pointNo <= curveDataList.Count)
                 {
-                    DrawOnePointInfo(torqueChartXy, angleChartXy, curveDataList[pointNo],
-                        curvePage.My_Curve_patn01.ReadFileSelCount -
+                    DrawOnePointInfo(torqueChartXy, angleChartXy, curveDataList[pointNo], page,
+                        page.My_Curve_patn01.ReadFileSelCount -
                         1);
                     pointNo++;
                 }
@@ -246,7 +237,6 @@ namespace Form_MAIN.Src.Controller
         //重新載入讀取資料曲線資料
         public void ReadFileReloadCurveData(int count, List<string> myList, PTT_UI_MAIN page)
         {
-            curvePage = page;
             var curveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFileCurveDataList =
                 new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
