@@ -389,6 +389,17 @@ namespace Form_MAIN.Src.Controller
 
         public void IdxRemoveDict(int listType,int idx, bool isRemove = true)
         {
+            if (isRemove)
+            {
+                // The socket is closed for good: its end point and name frame go too.
+                var sockets = new Dictionary<int, Socket>();
+                GetSocketList(listType, ref sockets);
+                if (sockets[idx] != null)
+                {
+                    endPoints.Remove(sockets[idx]);
+                    unknownNameFrames.Remove(sockets[idx]);
+                }
+            }
             switch (listType)
             {
                 case 0:
@@ -535,7 +546,7 @@ namespace Form_MAIN.Src.Controller
                             {
                                 // The list shows "ip:port"; the name list holds the tool's name
                                 // once it has sent one.
-                                PTT_FastenUI_SelTools.Instance().CommCheckedListboxItemAdd(listType, PTT_CMDStru.ToolsStruct.SocketList[j].RemoteEndPoint.ToString());
+                                PTT_FastenUI_SelTools.Instance().CommCheckedListboxItemAdd(listType, endPoints[PTT_CMDStru.ToolsStruct.SocketList[j]]);
                                 PTT_FastenUI_SelTools.Instance().CListBox2.SetItemChecked(++index, dictCheck[j]);
                             }
                         }
