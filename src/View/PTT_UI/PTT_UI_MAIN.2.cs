@@ -78,10 +78,11 @@ namespace Form_MAIN.Src.View.PTT_UI
 
         public void CheckAutoSaveToCSV()
         {
-            // Auto-save runs only while both check boxes are ticked.
+            // Auto-save runs only while both check boxes are ticked: the newest row, then its curve.
             if (DL_Title_checkBox.Checked == true && DL_RealTime_checkBox.Checked == true)
             {
                 DataGridViewExportToCSV_SaveFileDialog(dataGridView1, false);
+                AutoSaveGraph(this.MultiPointList);
             }
         }
 

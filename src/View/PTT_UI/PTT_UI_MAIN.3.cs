@@ -364,10 +364,6 @@ namespace Form_MAIN.Src.View.PTT_UI
             this.dataGridView1.Rows.Add(row);
             this.SetChart1(PTT_UI_Common.Instance().GetSelChartTypeText(My_Language, this.TS_Fasten_comboBox.SelectedIndex));
             this.CheckAutoSaveToCSV();
-            if (this.DL_Title_checkBox.Checked && this.DL_RealTime_checkBox.Checked)
-            {
-                this.AutoSaveGraph(this.MultiPointList);
-            }
         }
 
         public void PTT_Recv_ToolName()
