@@ -6,7 +6,6 @@ using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace Form_MAIN.Src.Controller
@@ -16,7 +15,6 @@ namespace Form_MAIN.Src.Controller
         /// <summary>
         /// Holds only the most recently started dialog thread. Closing acts on that one.
         /// </summary>
-        public Thread ProgressBarThread;
         private readonly IniSetup ini = new IniSetup();
         public int UnknownMaxCount = 5;
         public int ClientMaxCount = 5;
@@ -168,16 +166,11 @@ namespace Form_MAIN.Src.Controller
             {
                 if (isOpen == true)
                 {
-                    ProgressBarDialog_Form.Wanted = true;
-                    ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
-                    ProgressBarThread.Start();
-                    // A background thread does not keep the process alive at exit.
-                    ProgressBarThread.IsBackground = true;
+                    ProgressBarDialog_Form.Open();
                 }
                 else
                 {
                     ProgressBarDialog_Form.CloseShown();
-                    ProgressBarThread?.Join(2000);
                 }
             }
             catch
@@ -190,10 +183,6 @@ namespace Form_MAIN.Src.Controller
                 // to collect.
                 GC.Collect(2, GCCollectionMode.Optimized);
             }
-        }
-        public void ShowDialog()
-        {
-            ProgressBarDialog_Form.ShowUntilClosed();
         }
         public void WriteLogToFile(ref string logFileName, string text)
         {

@@ -5,7 +5,6 @@ using Form_MAIN.Src.View.Comm;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using TccPage = Form_MAIN.Src.View.TCC_UI.TCC_UI;
@@ -23,7 +22,6 @@ namespace Form_MAIN.Src.Controller
         /// <summary>The instance MainController created (null until then).</summary>
         public static Controller_TCC Current { get; private set; }
 
-        public Thread ProgressBarThread;
         private readonly IniSetup ini = new IniSetup();
         private static readonly CommFunction commFunc = new CommFunction();
 
@@ -267,45 +265,19 @@ namespace Form_MAIN.Src.Controller
 
         /// <summary>
         /// true shows the modal progress dialog on its own thread (as controller_PTM does);
-        /// false closes it. The dialog is closed on its own thread rather than by aborting the
-        /// thread, so a later run can show a new one.
+        /// false closes it and waits for that thread. Exceptions are swallowed.
         /// </summary>
         public void IsOpenCircularProgress(bool isOpen)
         {
             try
             {
                 if (isOpen)
-                {
-                    ProgressBarDialog_Form.Wanted = true;
-                    if (ProgressBarThread != null && ProgressBarThread.IsAlive)
-                        return;
-                    ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
-                    ProgressBarThread.IsBackground = true;
-                    ProgressBarThread.Start();
-                }
+                    ProgressBarDialog_Form.Open();
                 else
-                {
                     ProgressBarDialog_Form.CloseShown();
-                }
             }
             catch
             {
-            }
-            finally
-            {
-                GC.Collect(2, GCCollectionMode.Optimized);
-            }
-        }
-
-        public void ShowDialog()
-        {
-            try
-            {
-                ProgressBarDialog_Form.ShowUntilClosed();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("TCC progress dialog: " + ex.Message);
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 using System.Windows.Forms;
-using System.Threading;
 using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.Comm;
 
@@ -16,7 +15,6 @@ namespace Form_MAIN.Src.Controller
         private readonly IniSetup ini = new IniSetup();
 
         public SaveFileDialog ExportImportSfd;
-        public Thread ProgressBarThread;
         /// <summary>
         /// Number of BlockID names. It is the last step index the process-control methods walk to.
         /// </summary>
@@ -105,26 +103,15 @@ namespace Form_MAIN.Src.Controller
                 ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.AllowExportImportCount = 0;
                 if (isOpen)
                 {
-                    ProgressBarDialog_Form.Wanted = true;
-                    ProgressBarThread = new Thread(new ThreadStart(ShowDialog));
-                    ProgressBarThread.Start(); ProgressBarThread.IsBackground = true;
+                    ProgressBarDialog_Form.Open();
                 }
                 else
                 {
                     ProgressBarDialog_Form.CloseShown();
-                    ProgressBarThread?.Join(2000);
                 }
             }
             catch { }
             finally { GC.Collect(2, GCCollectionMode.Optimized); }
-        }
-
-        /// <summary>
-        /// Thread entry for the progress dialog. It blocks this thread until the dialog closes.
-        /// </summary>
-        public void ShowDialog()
-        {
-            ProgressBarDialog_Form.ShowUntilClosed();
         }
 
         #region Log

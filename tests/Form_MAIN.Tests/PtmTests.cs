@@ -1,5 +1,6 @@
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
+using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
 using Form_MAIN.Src.View.PTM_UI;
 using System;
@@ -156,7 +157,7 @@ namespace Form_MAIN.Tests
 
         private static void ProgressClosed([System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
-            Thread t = ControllerPtm().ProgressBarThread;
+            Thread t = ProgressThread();
             if (!t.Join(5000))
             {
                 string forms = UiThread.Do(f => string.Join("; ", Application.OpenForms.Cast<Form>().Select(o => o.GetType().Name + " " + o.Visible + " " + o.IsDisposed)));
@@ -164,9 +165,9 @@ namespace Form_MAIN.Tests
             }
         }
 
-        private static Controller_PTM ControllerPtm()
+        private static Thread ProgressThread()
         {
-            return (Controller_PTM)typeof(MainController).GetField("controller_PTM", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return (Thread)typeof(ProgressBarDialog_Form).GetField("thread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
         #endregion
 
@@ -623,7 +624,7 @@ namespace Form_MAIN.Tests
                 File.WriteAllText(file, "not,a,profile\r\n");
                 UiThread.Form.BeginInvoke(new Action(() => MainController.Instance().CSVToConf(file)));
                 Until(() => Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name.Contains("MessageBox")), "the message");
-                Assert.False(ControllerPtm().ProgressBarThread.IsAlive, "the progress dialog is still over the message");
+                Assert.False(ProgressThread().IsAlive, "the progress dialog is still over the message");
                 Assert.Contains("Please confirm whether it is an import configuration file", UiThread.CloseMessageBox(DialogResult.OK, 10000));
                 ProgressClosed();
             }
