@@ -34,6 +34,37 @@ namespace DeviceSim
             return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : fallback;
         }
 
+        /// <summary>The field at index of a received frame or payload, or "" past its end.</summary>
+        public static string Part(string[] f, int index)
+        {
+            return index < f.Length ? f[index] : string.Empty;
+        }
+
+        /// <summary>
+        /// Steps runningNo on to the next running number of a frame the device starts: 1..255,
+        /// 255 wraps to 1.
+        /// </summary>
+        public static int NextRunningNo(ref int runningNo)
+        {
+            runningNo = runningNo >= 255 ? 1 : runningNo + 1;
+            return runningNo;
+        }
+
+        /// <summary>
+        /// Makes a step list hold count steps: cut at the end, or filled up with newStep().
+        /// </summary>
+        public static void SetCount(List<string[]> steps, int count, Func<string[]> newStep)
+        {
+            while (steps.Count < count)
+            {
+                steps.Add(newStep());
+            }
+            if (steps.Count > count)
+            {
+                steps.RemoveRange(count, steps.Count - count);
+            }
+        }
+
         /// <summary>A torque as the settings frames carry it: 000.0000.</summary>
         public static string Torque(double value)
         {
@@ -308,6 +339,18 @@ namespace DeviceSim
         {
             Frame.Log(who, "< " + text);
             Send(Encoding.ASCII.GetBytes(text));
+        }
+
+        /// <summary>
+        /// Seals an ASCII frame (Frame.Seal puts its checksum into F9) and sends it; nothing when
+        /// the link is closed.
+        /// </summary>
+        public void Send(List<string> fields)
+        {
+            if (open)
+            {
+                Send(Frame.Seal(fields));
+            }
         }
 
         public void Send(byte[] bytes)

@@ -222,6 +222,15 @@ namespace DeviceSim
             return group.Length >= 4 ? group.Substring(2, 2) : "01";
         }
 
+        /// <summary>
+        /// The SEQs the controller runs through: BK1's start SEQ (1..99) to its end SEQ (start..99).
+        /// </summary>
+        private void SeqLimits(out int low, out int high)
+        {
+            low = Clamp(Num(controller[ItemSSeq], 1), 1, 99);
+            high = Clamp(Num(controller[ItemESeq], low), low, 99);
+        }
+
         private int ScrewTotal(int program)
         {
             return Math.Max(1, Num(programs[program][ProgScrewCount], 1));
@@ -259,22 +268,12 @@ namespace DeviceSim
             }
         }
 
-        private void Send(List<string> fields)
-        {
-            Link current = link;
-            if (current != null && current.IsOpen)
-            {
-                current.Send(Frame.Seal(fields));
-            }
-        }
-
         /// <summary>
         /// The controller's own running number (1..255, three digits) for the frames it starts.
         /// </summary>
         private string NextRunningNo()
         {
-            runningNo = runningNo >= 255 ? 1 : runningNo + 1;
-            return runningNo.ToString("000");
+            return Frame.NextRunningNo(ref runningNo).ToString("000");
         }
 
         #endregion
@@ -306,7 +305,7 @@ namespace DeviceSim
                 if (!Frame.IsCheckSumOk(f))
                 {
                     Frame.Log(Who, "checksum wrong, expected " + Frame.CheckSum(f));
-                    Send(Answer(f, ResultChecksum, Part(f, 13), Part(f, 14)));
+                    link?.Send(Answer(f, ResultChecksum, Part(f, 13), Part(f, 14)));
                     return;
                 }
 
@@ -340,11 +339,6 @@ namespace DeviceSim
             a.Add(start);
             a.Add(count);
             return a;
-        }
-
-        private static string Part(string[] f, int index)
-        {
-            return index < f.Length ? f[index] : string.Empty;
         }
 
         /// <summary>
@@ -415,10 +409,9 @@ namespace DeviceSim
                     value = "00";
                     break;
             }
-            List<string> a = Frame.Header("ANS205");
-            a.AddRange(new[] { string.Empty, f[10], result, DeviceSN, f[11], f[12], value, list.Count.ToString("00") });
+            List<string> a = Answer(f, result, value, list.Count.ToString("00"));
             a.AddRange(list);
-            Send(a);
+            link?.Send(a);
         }
 
         /// <summary>
@@ -443,7 +436,7 @@ namespace DeviceSim
                         {
                             a.Add(ControllerItem(i));
                         }
-                        Send(a);
+                        link?.Send(a);
                         return;
                     }
                 case 2:
@@ -464,7 +457,7 @@ namespace DeviceSim
                             a.Add(inputPins[g]);
                             a.Add(inputSeqs[g]);
                         }
-                        Send(a);
+                        link?.Send(a);
                         return;
                     }
                 case 6:
@@ -475,13 +468,13 @@ namespace DeviceSim
                         {
                             a.Add(outputPins[g]);
                         }
-                        Send(a);
+                        link?.Send(a);
                         return;
                     }
                 case 7:
-                    if (first < 1 || number < 1 || first + number - 1 > 99)
+                    if (!InRange(first, number, 99))
                     {
-                        Send(Answer(f, ResultBadRequest, start, count));
+                        link?.Send(Answer(f, ResultBadRequest, start, count));
                         return;
                     }
                     for (int p = first; p < first + number; p++)
@@ -489,14 +482,14 @@ namespace DeviceSim
                         // A single read echoes the start as sent; a read-all numbers its frames.
                         List<string> a = Answer(f, ResultOk, number == 1 ? start : p.ToString("00"), "01");
                         a.AddRange(programs[p]);
-                        Send(a);
+                        link?.Send(a);
                         Pause(number);
                     }
                     return;
                 case 8:
-                    if (first < 1 || number < 1 || first + number - 1 > 99)
+                    if (!InRange(first, number, 99))
                     {
-                        Send(Answer(f, ResultBadRequest, start, count));
+                        link?.Send(Answer(f, ResultBadRequest, start, count));
                         return;
                     }
                     for (int p = first; p < first + number; p += 10)
@@ -507,12 +500,12 @@ namespace DeviceSim
                         {
                             a.Add(programs[i][ProgName]);
                         }
-                        Send(a);
+                        link?.Send(a);
                         Pause(number);
                     }
                     return;
                 default:
-                    Send(Answer(f, ResultBadRequest, start, count));
+                    link?.Send(Answer(f, ResultBadRequest, start, count));
                     return;
             }
         }
@@ -538,9 +531,9 @@ namespace DeviceSim
 
         private void SendItems(string[] f, string start, string count, string[] items, int first, int number, int last)
         {
-            if (first < 1 || number < 1 || first + number - 1 > last)
+            if (!InRange(first, number, last))
             {
-                Send(Answer(f, ResultBadRequest, start, count));
+                link?.Send(Answer(f, ResultBadRequest, start, count));
                 return;
             }
             List<string> a = Answer(f, ResultOk, start, count);
@@ -548,7 +541,7 @@ namespace DeviceSim
             {
                 a.Add(items[i]);
             }
-            Send(a);
+            link?.Send(a);
         }
 
         /// <summary>
@@ -591,8 +584,7 @@ namespace DeviceSim
                         }
                         inputGroup = controller[ItemInputGroup];
                         outputGroup = controller[ItemOutputGroup];
-                        int low = Clamp(Num(controller[ItemSSeq], 1), 1, 99);
-                        int high = Clamp(Num(controller[ItemESeq], low), low, 99);
+                        SeqLimits(out int low, out int high);
                         if (currentSeq < low || currentSeq > high)
                         {
                             currentSeq = low;
@@ -642,7 +634,7 @@ namespace DeviceSim
                     }
                     break;
                 case 8:
-                    ok = first >= 1 && number >= 1 && first + number - 1 <= 99 && data.Length >= number;
+                    ok = InRange(first, number, 99) && data.Length >= number;
                     if (ok)
                     {
                         for (int i = 0; i < number; i++)
@@ -659,12 +651,20 @@ namespace DeviceSim
             {
                 Frame.Log(Who, "CMD203 block " + f[12] + " not taken");
             }
-            Send(Answer(f, ok ? ResultOk : ResultBadRequest, start, count));
+            link?.Send(Answer(f, ok ? ResultOk : ResultBadRequest, start, count));
+        }
+
+        /// <summary>
+        /// True when items first..first + number - 1 lie in 1..last and number is at least 1.
+        /// </summary>
+        private static bool InRange(int first, int number, int last)
+        {
+            return first >= 1 && number >= 1 && first + number - 1 <= last;
         }
 
         private static bool StoreItems(string[] items, int first, int number, string[] data, int last)
         {
-            if (first < 1 || number < 1 || first + number - 1 > last || data.Length < number)
+            if (!InRange(first, number, last) || data.Length < number)
             {
                 return false;
             }
@@ -715,7 +715,7 @@ namespace DeviceSim
                     "0",
                     string.Format("{0:000}/{1:000}", screwCount, ScrewTotal(program))
                 });
-                Send(a);
+                link?.Send(a);
             }
         }
 
@@ -786,13 +786,12 @@ namespace DeviceSim
                     prog[ProgImpacts],
                     "36"
                 });
-                Send(a);
+                link?.Send(a);
 
                 if (status == "OKALL")
                 {
                     screwCount = 0;
-                    int low = Clamp(Num(controller[ItemSSeq], 1), 1, 99);
-                    int high = Clamp(Num(controller[ItemESeq], low), low, 99);
+                    SeqLimits(out int low, out int high);
                     currentSeq = seq >= high || seq < low ? low : seq + 1;
                 }
             }

@@ -60,11 +60,7 @@ namespace DeviceSim
                     TightenAll();
                     return true;
                 case "auto":
-                    int seconds;
-                    if (words.Length < 2 || !int.TryParse(words[1], out seconds) || seconds < 0)
-                    {
-                        seconds = 0;
-                    }
+                    int seconds = words.Length > 1 ? Math.Max(0, Num(words[1])) : 0;
                     int period = seconds > 0 ? seconds * 1000 : Timeout.Infinite;
                     autoTimer.Change(period, period);
                     Frame.Log("PTT", seconds > 0 ? "a curve every " + seconds + " s" : "curves on the program's request and on 'data'");
@@ -476,14 +472,7 @@ namespace DeviceSim
                             return false;
                         }
                         List<string[]> list = steps[job, seq];
-                        while (list.Count < total)
-                        {
-                            list.Add(DefaultStep(seq));
-                        }
-                        if (list.Count > total)
-                        {
-                            list.RemoveRange(total, list.Count - total);
-                        }
+                        SetCount(list, total, () => DefaultStep(seq));
                         string[] step = new string[11];
                         step[0] = f[12];
                         Array.Copy(f, 14, step, 1, 10);

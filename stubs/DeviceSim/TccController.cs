@@ -145,15 +145,6 @@ namespace DeviceSim
                 OnFrame, bytes => Frame.Log(Who, "binary frame ignored: " + Frame.Hex(bytes)));
         }
 
-        private void Send(List<string> fields)
-        {
-            Link current = link;
-            if (current != null && current.IsOpen)
-            {
-                current.Send(Frame.Seal(fields));
-            }
-        }
-
         #region commands
 
         private void OnFrame(string[] f)
@@ -190,7 +181,7 @@ namespace DeviceSim
             a.Add(f[f.Length - 1]);
             a.Add(status);
             a.AddRange(payload);
-            Send(a);
+            link?.Send(a);
         }
 
         /// <summary>
@@ -289,14 +280,7 @@ namespace DeviceSim
                             return false;
                         }
                         List<string[]> list = steps[job, seq];
-                        while (list.Count < total)
-                        {
-                            list.Add(DefaultStep(seq));
-                        }
-                        if (list.Count > total)
-                        {
-                            list.RemoveRange(total, list.Count - total);
-                        }
+                        SetCount(list, total, () => DefaultStep(seq));
                         string[] step = new string[16];
                         Array.Copy(p, 3, step, 0, 16);
                         list[n - 1] = step;
@@ -382,11 +366,6 @@ namespace DeviceSim
         private static bool IsJob(int job)
         {
             return job >= 1 && job <= JobCount;
-        }
-
-        private static string Part(string[] p, int index)
-        {
-            return index < p.Length ? p[index] : string.Empty;
         }
 
         /// <summary>
@@ -482,7 +461,7 @@ namespace DeviceSim
                     seqs[job, seq][3], ((int)end[2]).ToString(), (end[0] / 1000.0).ToString("0.00", CultureInfo.InvariantCulture),
                     status, string.Format("{0:000}/{1:000}", screwCount, total), ToolSN
                 });
-                Send(a);
+                link?.Send(a);
 
                 int packets = (points.Count + PointsPerPacket - 1) / PointsPerPacket;
                 for (int k = 0; k < packets; k++)
@@ -496,7 +475,7 @@ namespace DeviceSim
                         c.Add(points[i][1].ToString("0.000", CultureInfo.InvariantCulture));
                         c.Add(((int)points[i][2]).ToString());
                     }
-                    Send(c);
+                    link?.Send(c);
                     Thread.Sleep(5);
                 }
 
@@ -529,10 +508,9 @@ namespace DeviceSim
         /// </summary>
         private List<string> DeviceFrame(string tag)
         {
-            runningNo = runningNo >= 255 ? 1 : runningNo + 1;
             List<string> a = Frame.Header(tag);
             a.Add(string.Empty);
-            a.Add(runningNo.ToString());
+            a.Add(Frame.NextRunningNo(ref runningNo).ToString());
             a.Add(StatusOk);
             return a;
         }
