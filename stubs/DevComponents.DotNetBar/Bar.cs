@@ -39,11 +39,7 @@ namespace DevComponents.DotNetBar
             Rebuild();
         }
 
-        void IItemHost.OnItemsChanged()
-        {
-            if (InvokeRequired) { BeginInvoke((MethodInvoker)Rebuild); return; }
-            Rebuild();
-        }
+        void IItemHost.OnItemsChanged() => Rebuild();
 
         private void Rebuild()
         {

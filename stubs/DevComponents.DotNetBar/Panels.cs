@@ -31,11 +31,14 @@ namespace DevComponents.DotNetBar
             if (Style.Border != eBorderType.None)
                 ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
             if (string.IsNullOrEmpty(Text)) return;
-            TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak
-                | (Style.Alignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter
-                   : Style.Alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left);
+            TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | AlignmentFlags(Style.Alignment);
             TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, flags);
         }
+
+        /// <summary>The TextFormatFlags that place text across a panel by a style's Alignment.</summary>
+        internal static TextFormatFlags AlignmentFlags(StringAlignment alignment) =>
+            alignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter
+            : alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
     }
 
     /// <summary>
@@ -126,8 +129,7 @@ namespace DevComponents.DotNetBar
                 textBounds.Width -= size + 8;
             }
             TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
-                | (TitleStyle.Alignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter
-                   : TitleStyle.Alignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left);
+                | PanelEx.AlignmentFlags(TitleStyle.Alignment);
             TextRenderer.DrawText(e.Graphics, Text, Font, textBounds, ForeColor, flags);
             if (Style.Border != eBorderType.None)
                 ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);

@@ -36,11 +36,7 @@ namespace DevComponents.DotNetBar
             set { _isOpen = value; Invalidate(); }
         }
 
-        void IItemHost.OnItemsChanged()
-        {
-            if (InvokeRequired) { BeginInvoke((MethodInvoker)Invalidate); return; }
-            Invalidate();
-        }
+        void IItemHost.OnItemsChanged() => Invalidate();
 
         private float Radius => Math.Max(1, Math.Min(ClientSize.Width, ClientSize.Height) / 2f - 1);
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -107,30 +108,11 @@ namespace DevComponents.DotNetBar
             SelectedTabChanged?.Invoke(this, new SuperTabStripSelectedTabChangedEventArgs());
         }
 
-        private static Control PageOf(SuperTabItem item) => item?.AttachedControl;
+        private IEnumerable<Control> Pages => Tabs.OfType<SuperTabItem>().Select(tab => tab.AttachedControl);
 
-        private void ShowSelectedPage()
-        {
-            Control shown = PageOf(_selected);
-            foreach (BaseItem tab in Tabs)
-            {
-                Control page = PageOf(tab as SuperTabItem);
-                if (page != null && page != shown) page.Visible = false;
-            }
-            if (shown != null)
-            {
-                shown.Visible = true;
-                shown.BringToFront();
-            }
-        }
+        private void ShowSelectedPage() => ItemHost.ShowPage(_selected?.AttachedControl, Pages);
 
         void IItemHost.OnItemsChanged()
-        {
-            if (InvokeRequired) { BeginInvoke((MethodInvoker)ItemsChanged); return; }
-            ItemsChanged();
-        }
-
-        private void ItemsChanged()
         {
             ApplyPendingSelection();
             PerformLayout();
@@ -158,13 +140,7 @@ namespace DevComponents.DotNetBar
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            Rectangle content = DisplayRectangle;
-            foreach (BaseItem tab in Tabs)
-            {
-                Control page = PageOf(tab as SuperTabItem);
-                if (page != null && page.Parent == this && page.Dock == DockStyle.None)
-                    page.Bounds = content;
-            }
+            ItemHost.FitPages(this, Pages);
         }
 
         private List<KeyValuePair<SuperTabItem, Rectangle>> TabBounds()

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
@@ -73,26 +74,11 @@ namespace DevComponents.DotNetBar.Controls
             if (changed && raiseClick) item?.RaiseClick();
         }
 
-        private void ShowSelectedPanel()
-        {
-            Control shown = _selected?.Panel;
-            foreach (BaseItem other in Items)
-                if (other is SideNavItem nav && nav.Panel != null && nav.Panel != shown)
-                    nav.Panel.Visible = false;
-            if (shown != null)
-            {
-                shown.Visible = true;
-                shown.BringToFront();
-            }
-        }
+        private IEnumerable<Control> Panels => Items.OfType<SideNavItem>().Select(nav => nav.Panel);
+
+        private void ShowSelectedPanel() => ItemHost.ShowPage(_selected?.Panel, Panels);
 
         void IItemHost.OnItemsChanged()
-        {
-            if (InvokeRequired) { BeginInvoke((MethodInvoker)ItemsChanged); return; }
-            ItemsChanged();
-        }
-
-        private void ItemsChanged()
         {
             // An item newly marked Checked (by the designer) becomes the selection; otherwise the
             // first item that has a panel does, until code picks another.
@@ -112,10 +98,7 @@ namespace DevComponents.DotNetBar.Controls
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            Rectangle content = DisplayRectangle;
-            foreach (BaseItem item in Items)
-                if (item is SideNavItem nav && nav.Panel != null && nav.Panel.Parent == this && nav.Panel.Dock == DockStyle.None)
-                    nav.Panel.Bounds = content;
+            ItemHost.FitPages(this, Panels);
         }
 
         protected override void OnControlAdded(ControlEventArgs e)
