@@ -179,7 +179,7 @@ namespace Form_MAIN.Src.Controller
                 // The loop stops at the first slot outside ProgramNameList or once the reply runs
                 // out of entries. A short or oversized batch fills only what fits and does not
                 // index past either array.
-                if (!ST_Define.ptm_ValueStruct.PTM_CMDStru.ProgramNameList.ContainsKey(index) || 17 + i >= list.Length)
+                if (!IsIndexInRange(ST_Define.ptm_ValueStruct.PTM_CMDStru.ProgramNameList, index) || 17 + i >= list.Length)
                     break;
                 ST_Define.ptm_ValueStruct.PTM_CMDStru.ProgramNameList[index] = list[17 + i];
             }

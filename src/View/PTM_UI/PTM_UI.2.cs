@@ -63,7 +63,8 @@ namespace Form_MAIN.Src.View.PTM_UI
             }
         }
 
-        private List<Field>[] blockFields;
+        /// <summary>Built by the constructor; the rows read and write the values only when used.</summary>
+        private readonly List<Field>[] blockFields;
 
         private static string Item(Dictionary<int, string> dict, int key)
         {
@@ -242,7 +243,6 @@ namespace Form_MAIN.Src.View.PTM_UI
         public void SetForm()
         {
             EnsureCollections();
-            if (blockFields == null) blockFields = BuildFields();
 
             PTM_FastenUI_Pattern01 fasten = PTM_FastenUI_Pattern01.Instance();
             if (fasten.Parent != fasten_panel) fasten_panel.Controls.Add(fasten);
@@ -253,7 +253,7 @@ namespace Form_MAIN.Src.View.PTM_UI
             syncTools_checkBox.Checked = V.PTM_DC_Stru.IsSyncGroupToTools;
 
             for (int bk = 1; bk <= 8; bk++) ShowBlock(bk);
-            SetLockStatus(true);
+            ShowLockStatus(true);
             SetPageCommandBarInit();
         }
 
@@ -271,8 +271,7 @@ namespace Form_MAIN.Src.View.PTM_UI
 
             PTM_Log_checkBox.Visible = V.PTM_CMDStru.LogVisible;
             PTM_Log_checkBox.Checked = V.PTM_CMDStru.LogCheck;
-            identity_textBox.Text = V.PTM_Aut_Stru.Identity ?? "";
-            nickName_textBox.Text = V.PTM_Aut_Stru.NickName ?? "";
+            ShowIdentity();
         }
 
         /// <summary>Clears the totals of the data page (the main window selects the data tab first).</summary>
@@ -297,11 +296,10 @@ namespace Form_MAIN.Src.View.PTM_UI
         public void ConnectedSetting()
         {
             EnsureCollections();
-            if (blockFields == null) blockFields = BuildFields();
             MainController.Instance().PTM_SetForm();
 
             SetPageCommandBarInit();
-            SetLockStatus(true);
+            ShowLockStatus(true);
             V.PTM_CMDStru.CurrSelBarcodeSeqFlag = false;
             V.PTM_CMDStru.IsExportCSVConfigFlag = false;
             V.PTM_CMDStru.IsImportCSVConfigFlag = false;
@@ -480,26 +478,36 @@ namespace Form_MAIN.Src.View.PTM_UI
         /// <summary>Locked: Edit asks for a login first. Unlocking goes through the authority dialog.</summary>
         public void SetLockStatus(bool lockStatus)
         {
+            ShowLockStatus(lockStatus);
+            UpdateButtons();
+        }
+
+        /// <summary>SetLockStatus without UpdateButtons, for callers that run SetPageCommandBarInit, which updates them.</summary>
+        private void ShowLockStatus(bool lockStatus)
+        {
             V.CommBarStru.LockStatus = lockStatus;
             if (!lockStatus) signedIn = true;
             lock_button.Text = lockStatus ? T("Unlock", "解鎖", "解锁") : T("Lock", "上鎖", "上锁");
             lock_button.ForeColor = lockStatus ? System.Drawing.Color.Red : System.Drawing.Color.Green;
-            UpdateButtons();
         }
 
         /// <summary>Enables the commands the current identity and lock state allow.</summary>
         public void AuthorityUpdate()
         {
+            ShowIdentity();
+            UpdateButtons();
+        }
+
+        private void ShowIdentity()
+        {
             identity_textBox.Text = V.PTM_Aut_Stru.Identity ?? "";
             nickName_textBox.Text = V.PTM_Aut_Stru.NickName ?? "";
-            UpdateButtons();
         }
 
         /// <summary>Shows the identity the authority dialog set and saves it to the INI file.</summary>
         public void SetIdentityDisplay()
         {
-            identity_textBox.Text = V.PTM_Aut_Stru.Identity ?? "";
-            nickName_textBox.Text = V.PTM_Aut_Stru.NickName ?? "";
+            ShowIdentity();
             MainController.Instance().WriteCommAuthorityConfigINI();
             UpdateButtons();
         }
@@ -530,8 +538,7 @@ namespace Form_MAIN.Src.View.PTM_UI
             scanCopy_button.Enabled = editMode;
             barcodeSeq_button.Enabled = idle;
             syncTools_checkBox.Enabled = editMode;
-            if (blockFields != null)
-                for (int bk = 1; bk <= 8; bk++) SetEditable(bk, editMode, idle);
+            for (int bk = 1; bk <= 8; bk++) SetEditable(bk, editMode, idle);
         }
 
         private void SetEditable(int bk, bool editable, bool idle)
@@ -552,7 +559,6 @@ namespace Form_MAIN.Src.View.PTM_UI
         /// <summary>Shows a block's values from ST_Define.ptm_ValueStruct in its grid.</summary>
         private void ShowBlock(int bk)
         {
-            if (blockFields == null) blockFields = BuildFields();
             DataGridView grid = block_dataGridView[bk];
             List<Field> fields = blockFields[bk];
             if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
@@ -602,9 +608,10 @@ namespace Form_MAIN.Src.View.PTM_UI
         private void UpdateFastenDisplay()
         {
             PTM_DataLog log = V.PTM_DataLog_Stru;
-            SetText(ok_label, log.OK_Count.ToString());
-            SetText(ng_label, log.NG_Count.ToString());
-            SetText(okAll_label, log.OKALL_Count.ToString());
+            string ok = log.OK_Count.ToString(), ng = log.NG_Count.ToString(), okAll = log.OKALL_Count.ToString();
+            SetText(ok_label, ok);
+            SetText(ng_label, ng);
+            SetText(okAll_label, okAll);
             SetText(ngPercent_label, log.NGP.ToString("0.##", CultureInfo.InvariantCulture));
 
             PTM_FastenUI_Pattern01 fasten = PTM_FastenUI_Pattern01.Instance();
@@ -612,9 +619,9 @@ namespace Form_MAIN.Src.View.PTM_UI
             SetText(fasten.PTM_DS_label1, log.FastenStatus);
             fasten.PTM_DS_label1.ForeColor = log.FastenStatus == "NG" ? System.Drawing.Color.Red
                 : (log.FastenStatus ?? "").StartsWith("OK") ? System.Drawing.Color.Green : System.Drawing.SystemColors.ControlText;
-            SetText(fasten.PTM_DS_label2, log.OK_Count.ToString());
-            SetText(fasten.PTM_DS_label3, log.OKALL_Count.ToString());
-            SetText(fasten.PTM_DS_label4, log.NG_Count.ToString());
+            SetText(fasten.PTM_DS_label2, ok);
+            SetText(fasten.PTM_DS_label3, okAll);
+            SetText(fasten.PTM_DS_label4, ng);
             SetText(fasten.PTM_DS_label5_1, log.FastenTime);
             SetText(fasten.PTM_DS_label6, log.FastenThread);
             SetText(fasten.PTM_DS_label7_1, log.CurrScrewCount);
@@ -637,7 +644,6 @@ namespace Form_MAIN.Src.View.PTM_UI
                 shownList = list;
                 rowsShown = 0;
             }
-            V.PTM_CtrlProc_Stru.IsMustAddDataGrid = false;
             int count = list.Count;
             if (count <= rowsShown) return;
             for (int i = rowsShown; i < count; i++)
@@ -668,7 +674,6 @@ namespace Form_MAIN.Src.View.PTM_UI
             csvFile = null;
             csvRetryAt = DateTime.MinValue;
             SetText(csv_label, "");
-            V.PTM_CtrlProc_Stru.IsMustAddDataGrid = false;
             V.PTM_DataLog_Stru.RecvivedNo = 0;
             V.PTM_DataLog_Stru.DeiviceCount = "";
             V.PTM_DataLog_Stru.LastAutoSaveDataGridViewCount = 0;

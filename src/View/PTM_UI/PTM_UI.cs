@@ -61,6 +61,7 @@ namespace Form_MAIN.Src.View.PTM_UI
         protected PTM_UI(int language)
         {
             Language = language;
+            blockFields = BuildFields();
             BuildPage();
         }
 
