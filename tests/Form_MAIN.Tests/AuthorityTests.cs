@@ -5,7 +5,6 @@ using Form_MAIN.Src.View.TCC_UI;
 using System;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static Form_MAIN.Src.Controller.SmartToolsrDefine;
@@ -56,7 +55,7 @@ namespace Form_MAIN.Tests
 
         private static T Field<T>(string name)
         {
-            return (T)typeof(Auth_Manager_Form).GetField(name, Any).GetValue(Dialog);
+            return UiThread.Field<T>(Dialog, name);
         }
 
         private static void Type(string field, string text)
@@ -64,50 +63,20 @@ namespace Form_MAIN.Tests
             UiThread.Do(f => Field<TextBox>(field).Text = text);
         }
 
-        /// <summary>Starts a handler without waiting (for one that shows a message box or a modal form).</summary>
-        private static void Post(object target, string handler)
-        {
-            MethodInfo method = target.GetType().GetMethod(handler, Any);
-            UiThread.Form.BeginInvoke(new Action(() => method.Invoke(target, new object[] { target, EventArgs.Empty })));
-        }
-
-        private static void Call(object target, string handler)
-        {
-            MethodInfo method = target.GetType().GetMethod(handler, Any);
-            UiThread.Do(f => method.Invoke(target, new object[] { target, EventArgs.Empty }));
-        }
-
-        private static void Until(Func<bool> condition, string what)
-        {
-            DateTime end = DateTime.Now.AddSeconds(5);
-            while (!UiThread.Do(f => condition()))
-            {
-                Assert.True(DateTime.Now < end, "waited for " + what);
-                Thread.Sleep(50);
-            }
-        }
-
         /// <summary>The page's lock button on the locked page opens the dialog.</summary>
         private static void OpenDialog()
         {
             Assert.True(ST_Define.tcc_ValueStruct.CommBarStru.LockStatus);
             // A dialog closed just before must have left its ShowDialog first.
-            Until(() => !Dialog.Visible && !Dialog.Modal, "the previous dialog to end");
-            Post(UiThread.Do(f => f.TCC_UI), "TCC_Lock_button_Click");
-            Until(() => Dialog.Visible, "the authority dialog");
-        }
-
-        private static void Login(string account, string password)
-        {
-            Type("Main_Account_textBox", account);
-            Type("Main_PassWord_textBox", password);
-            Call(Dialog, "Main_Login_button_Click");
+            UiThread.Until(() => !Dialog.Visible && !Dialog.Modal, "the previous dialog to end");
+            UiThread.Post(UiThread.Do(f => f.TCC_UI), "TCC_Lock_button_Click");
+            UiThread.Until(() => Dialog.Visible, "the authority dialog");
         }
 
         /// <summary>A handler that must answer with a message box: returns its text.</summary>
         private static string Rejected(string handler)
         {
-            Post(Dialog, handler);
+            UiThread.Post(Dialog, handler);
             return UiThread.CloseMessageBox();
         }
 
@@ -126,7 +95,7 @@ namespace Form_MAIN.Tests
         {
             Assert.Equal(2, ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel);
             OpenDialog();
-            Login("<SUPER_ID>", "<SUPER_PWD>");
+            UiThread.Login("<SUPER_ID>", "<SUPER_PWD>");
             Assert.Equal("SUPER", UiThread.Do(f => Field<TextBox>("Login_Identity_textBox").Text));
             Assert.False(ST_Define.tcc_ValueStruct.CommBarStru.LockStatus);
             Assert.Equal("admin", UiThread.Do(f => Field<ComboBox>("Auth_Account_comboBox").Text));
@@ -157,11 +126,11 @@ namespace Form_MAIN.Tests
             Type("Main_PassWord_textBox", "wrong99");
             Assert.Contains(LoginError, Rejected("Main_Login_button_Click"));
             Assert.True(ST_Define.tcc_ValueStruct.CommBarStru.LockStatus);
-            Login("admin", "pw2468ab");
+            UiThread.Login("admin", "pw2468ab");
             Assert.Equal("ADMIN", UiThread.Do(f => Field<TextBox>("Login_Identity_textBox").Text));
             Assert.False(ST_Define.tcc_ValueStruct.CommBarStru.LockStatus);
 
-            Call(Dialog, "Main_Signout_button_Click");
+            UiThread.Call(Dialog, "Main_Signout_button_Click");
             Assert.True(ST_Define.tcc_ValueStruct.CommBarStru.LockStatus);
             Assert.True(UiThread.Do(f => Field<Button>("Main_Login_button").Enabled && !Field<GroupBox>("Status_groupBox").Visible));
             UiThread.Do(f => Dialog.Close());
@@ -181,7 +150,7 @@ namespace Form_MAIN.Tests
             Assert.Contains(LoginError, Rejected("Main_Login_button_Click"));
             Assert.True(ST_Define.tcc_ValueStruct.CommBarStru.LockStatus);
 
-            Login("<SUPER_ID>", "<SUPER_PWD>");
+            UiThread.Login("<SUPER_ID>", "<SUPER_PWD>");
             string before = IniAdminPassword;
             Assert.Contains(SaveError, SaveWith("", ""));
             Assert.Contains(SaveError, SaveWith("abc12345", "abc12346"));

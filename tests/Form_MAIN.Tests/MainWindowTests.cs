@@ -23,15 +23,6 @@ namespace Form_MAIN.Tests
         private static readonly IniSetup ini = new IniSetup();
         private static string Dir => Application.StartupPath;
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         private static void ChooseProduct(string handler)
         {
             UiThread.Raise(handler);
@@ -43,16 +34,6 @@ namespace Form_MAIN.Tests
             {
                 var panel = (Panel)typeof(SmartTools_Form).GetField("Comm_ShowUI_panel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                 return panel.Controls.Cast<Control>().Single();
-            });
-        }
-
-        private static void SetEthernet(string ip, string port)
-        {
-            UiThread.Do(f =>
-            {
-                f.Conn_Connection_Type_comboBox.SelectedIndex = 1;
-                f.Conn_IP_textBox1.Text = ip;
-                f.Conn_Port_textBox.Text = port;
             });
         }
 
@@ -92,8 +73,8 @@ namespace Form_MAIN.Tests
         public void EthernetForTcc_ListensAndRegistersTheController_ThenCloses()
         {
             ChooseProduct("RadialMenuItem_pos3_Click");
-            int port = FreePort();
-            SetEthernet("127.0.0.1", port.ToString());
+            int port = UiThread.FreePort();
+            UiThread.SetEthernet("127.0.0.1", port.ToString());
             UiThread.Raise("Conn_Ethernet_Open_button_Click");
             Assert.True(MainController.Instance().CheckSocketStatus());
             Assert.True(UiThread.Do(f => f.RefreshTimer.Enabled && !f.Conn_Ethernet_Open_button.Enabled));
@@ -119,7 +100,7 @@ namespace Form_MAIN.Tests
             peer.Start();
             try
             {
-                SetEthernet("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port.ToString());
+                UiThread.SetEthernet("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port.ToString());
                 UiThread.Raise("Conn_Ethernet_Open_button_Click");
                 Assert.True(peer.Pending());
                 Assert.True(MainController.Instance().CheckSocketStatus());
@@ -131,7 +112,7 @@ namespace Form_MAIN.Tests
                 peer.Stop();
             }
 
-            SetEthernet("", "23");
+            UiThread.SetEthernet("", "23");
             UiThread.Post("Conn_Ethernet_Open_button_Click");
             // Mono's ping answers for an empty host, so the connect itself fails and says so.
             Assert.NotNull(UiThread.CloseMessageBox());
@@ -160,7 +141,7 @@ namespace Form_MAIN.Tests
         public void Remember_WritesTheConnectionSettings_ThatTheNextStartReads()
         {
             ChooseProduct("RadialMenuItem_pos3_Click");
-            SetEthernet("127.0.0.1", "4567");
+            UiThread.SetEthernet("127.0.0.1", "4567");
             UiThread.Post("CommSave_button_Click");
             Assert.NotNull(UiThread.CloseMessageBox());
             Assert.Equal("127.0.0.1", ini.IniReadValue("Ethernet", "IP", Dir, "CommonConfig.ini"));

@@ -26,7 +26,6 @@ namespace Form_MAIN.Tests
     /// </summary>
     public class PtmTests : IDisposable
     {
-        private static readonly CommFunction comm = new CommFunction();
         private static ref SmartToolsrDefine.PTM_ValueStruct V => ref SmartToolsrDefine.ST_Define.ptm_ValueStruct;
         private Controller device;
 
@@ -44,21 +43,14 @@ namespace Form_MAIN.Tests
 
         private static T Field<T>(string name)
         {
-            return (T)typeof(PTM_UI).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Page);
+            return UiThread.Field<T>(Page, name);
         }
 
-        /// <summary>Runs one of the page's handlers (or other private methods) on the window's thread.</summary>
-        private static void Click(string method, params object[] args)
+        /// <summary>What the page's Start scan (true) and Stop scan (false) buttons run.</summary>
+        private static void ToolMacScan(bool start)
         {
-            MethodInfo m = typeof(PTM_UI).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
-            UiThread.Do(f => m.Invoke(Page, args.Length > 0 ? args : new object[] { Page, EventArgs.Empty }));
-        }
-
-        /// <summary>As Click, without waiting, for a handler that shows a message box.</summary>
-        private static void Post(string method)
-        {
-            MethodInfo m = typeof(PTM_UI).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
-            UiThread.Form.BeginInvoke(new Action(() => m.Invoke(Page, new object[] { Page, EventArgs.Empty })));
+            MethodInfo m = typeof(PTM_UI).GetMethod("ToolMacScan", BindingFlags.Instance | BindingFlags.NonPublic);
+            UiThread.Do(f => m.Invoke(Page, new object[] { start }));
         }
 
         private static string Cell(int block, int row)
@@ -78,16 +70,6 @@ namespace Form_MAIN.Tests
                 CheckBox[] boxes = Field<CheckBox[]>("block_checkBox");
                 for (int bk = 1; bk <= 8; bk++) boxes[bk].Checked = blocks.Contains(bk);
             });
-        }
-
-        private static void Until(Func<bool> condition, string what, int milliseconds = 15000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!UiThread.Do(f => condition()))
-            {
-                Assert.True(DateTime.Now < end, "timed out waiting for: " + what);
-                Thread.Sleep(50);
-            }
         }
 
         /// <summary>No read, write, export, import or reset running.</summary>
@@ -115,12 +97,7 @@ namespace Form_MAIN.Tests
             UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 0);
             UiThread.Raise("RadialMenuItem_pos2_Click");
             device = new Controller();
-            UiThread.Do(f =>
-            {
-                f.Conn_Connection_Type_comboBox.SelectedIndex = 1;
-                f.Conn_IP_textBox1.Text = "127.0.0.1";
-                f.Conn_Port_textBox.Text = device.Port.ToString();
-            });
+            UiThread.SetEthernet("127.0.0.1", device.Port.ToString());
             Task accept = Task.Run(() => device.Accept());
             UiThread.Raise("Conn_Ethernet_Open_button_Click");
             Assert.True(accept.Wait(5000), "the program did not connect");
@@ -129,7 +106,7 @@ namespace Form_MAIN.Tests
         private void OpenAndRead()
         {
             Open();
-            Until(Ready, "the start-up read");
+            UiThread.Until(Ready, "the start-up read", 15000);
         }
 
         /// <summary>
@@ -139,19 +116,16 @@ namespace Form_MAIN.Tests
         private void Edit()
         {
             int from = device.Count;
-            Post("Edit_Click");
+            UiThread.Post(Page, "Edit_Click");
             Form dialog = null;
-            Until(() => (dialog = Application.OpenForms.OfType<Auth_Manager_Form>().FirstOrDefault(o => o.Visible)) != null, "the authority dialog");
+            UiThread.Until(() => (dialog = Application.OpenForms.OfType<Auth_Manager_Form>().FirstOrDefault(o => o.Visible)) != null, "the authority dialog", 15000);
             UiThread.Do(f =>
             {
-                Func<string, object> member = name => typeof(Auth_Manager_Form).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                ((TextBox)member("Main_Account_textBox")).Text = "<SUPER_ID>";
-                ((TextBox)member("Main_PassWord_textBox")).Text = "<SUPER_PWD>";
-                typeof(Auth_Manager_Form).GetMethod("Main_Login_button_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                UiThread.Login("<SUPER_ID>", "<SUPER_PWD>");
                 dialog.Close();
             });
             device.WaitFor(from, r => r[0] == "CMD205" && r[12] == "004");
-            Until(() => !Page.PTM_Edit_buttonX.Enabled, "edit mode");
+            UiThread.Until(() => !Page.PTM_Edit_buttonX.Enabled, "edit mode", 15000);
             Assert.True(V.CommBarStru.LockStatus);
         }
 
@@ -172,29 +146,6 @@ namespace Form_MAIN.Tests
         #endregion
 
         #region Frames
-        /// <summary>A frame as the controller sends it: header, checksum of F10..Fn, F10 and the body.</summary>
-        private static string Build(string tag, string number, params string[] body)
-        {
-            DateTime now = DateTime.Now;
-            int sum = now.Year + now.Month + now.Day + now.Hour + now.Minute + now.Second;
-            var f = new List<string>
-            {
-                tag, now.Year.ToString("0000"), now.Month.ToString("00"), now.Day.ToString("00"), now.Hour.ToString("00"),
-                now.Minute.ToString("00"), now.Second.ToString("00"), sum.ToString(), (sum + 5438).ToString(), "", number
-            };
-            f.AddRange(body);
-            f[9] = comm.CheckSumFunc("," + string.Join(",", f.Skip(10))).PadLeft(4, '0');
-            return "{" + string.Join(",", f) + "}";
-        }
-
-        /// <summary>The frame with another checksum in F9.</summary>
-        private static string Spoil(string frame)
-        {
-            string[] f = frame.Trim('{', '}').Split(',');
-            f[9] = f[9] == "FFFF" ? "FFFE" : "FFFF";
-            return "{" + string.Join(",", f) + "}";
-        }
-
         private static string[] Fasten(string count, string status, string time)
         {
             return new[] { "5", "01", "SN_0001", "TOOL_0001", count, "01", "02", "03", "PROGRAM03___", "04", time, "0007", "001/002", "0", status, "0", "021", "06", "36" };
@@ -270,7 +221,7 @@ namespace Form_MAIN.Tests
 
             public string Heartbeat()
             {
-                return Build("REQ201", Next(), "5", "01", "SN_0001", "TOOL_0001", "0", "1", Bar[0], Bar[1], Bar[2], Bar[3], Bar[4], "2", "0", "001/002");
+                return TestFrames.Build("REQ201", Next(), "5", "01", "SN_0001", "TOOL_0001", "0", "1", Bar[0], Bar[1], Bar[2], Bar[3], Bar[4], "2", "0", "001/002");
             }
 
             public string Next()
@@ -328,7 +279,7 @@ namespace Form_MAIN.Tests
 
             private string Ans(string tag, string[] r, params string[] body)
             {
-                return Build(tag, r[10], new[] { Result(r), "SN_0001", "1" }.Concat(body).ToArray());
+                return TestFrames.Build(tag, r[10], new[] { Result(r), "SN_0001", "1" }.Concat(body).ToArray());
             }
 
             private IEnumerable<string> Answer(string[] r)
@@ -416,7 +367,7 @@ namespace Form_MAIN.Tests
         public void Job1_Open_RunsTheStartUpChain_AndThePageShowsTheController()
         {
             Open();
-            Until(Ready, "the start-up read");
+            UiThread.Until(Ready, "the start-up read", 15000);
 
             // 205 033, 032, 030, then blocks 8, 1, 2 (two parts), 3, 4 (two parts), 5, 6, 7.
             string[] asked = device.Since(0).Where(r => r[0] != "CMD200").Select(r => r[0] + " " + r[12] + (r[0] == "CMD204" ? "/" + r[13] : "")).ToArray();
@@ -447,7 +398,7 @@ namespace Form_MAIN.Tests
 
             string[] ack = device.WaitFor(from, r => r[0] == "CMD200" && r[12] == "2");
             Assert.Equal("00", ack[13]);
-            Until(() => Field<TextBox>("job_textBox").Text == "03", "the command bar");
+            UiThread.Until(() => Field<TextBox>("job_textBox").Text == "03", "the command bar", 15000);
             Assert.Equal(new[] { "04", "05", "02" },
                 UiThread.Do(f => new[] { Field<TextBox>("seq_textBox").Text, Field<TextBox>("prog_textBox").Text, Field<TextBox>("tool_textBox").Text }));
         }
@@ -476,24 +427,24 @@ namespace Form_MAIN.Tests
             UiThread.Do(f => Page.PTM_Log_checkBox.Checked = true);
             int from = device.Count;
 
-            string ok = Build("DATA200", device.Next(), Fasten("0101", "OK", "0.88"));
+            string ok = TestFrames.Build("DATA200", device.Next(), Fasten("0101", "OK", "0.88"));
             device.Send(ok);
-            device.Send(Build("DATA200", device.Next(), Fasten("0102", "NG", "1.50")));
-            device.Send(Build("DATA200", device.Next(), Fasten("0103", "OKALL", "0.96")));
+            device.Send(TestFrames.Build("DATA200", device.Next(), Fasten("0102", "NG", "1.50")));
+            device.Send(TestFrames.Build("DATA200", device.Next(), Fasten("0103", "OKALL", "0.96")));
             // A record sent again (same device count) is acknowledged but not counted twice.
-            device.Send(Build("DATA200", device.Next(), Fasten("0103", "OKALL", "0.96")));
+            device.Send(TestFrames.Build("DATA200", device.Next(), Fasten("0103", "OKALL", "0.96")));
 
-            Until(() => Field<DataGridView>("data_dataGridView").Rows.Count == 3 && Field<Label>("ok_label").Text == "2", "three rows");
+            UiThread.Until(() => Field<DataGridView>("data_dataGridView").Rows.Count == 3 && Field<Label>("ok_label").Text == "2", "three rows", 15000);
             Assert.Equal(new[] { "2", "1", "1", "33" }, UiThread.Do(f => new[] { "ok_label", "ng_label", "okAll_label", "ngPercent_label" }.Select(n => Field<Label>(n).Text).ToArray()));
             Assert.Equal(new[] { "OK", "NG", "OKALL" }, UiThread.Do(f => Field<DataGridView>("data_dataGridView").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[6].Value).ToArray()));
             Assert.Equal("OKALL", UiThread.Do(f => PTM_FastenUI_Pattern01.Instance().PTM_DS_label1.Text));
             object trend = Field<object>("trend_panel");
             var points = (List<double>)trend.GetType().GetField("points", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trend);
             Assert.Equal(new[] { 0.88, 1.50, 0.96 }, points.ToArray());
-            Until(() => device.Since(from).Count(r => r[0] == "CMD200" && r[12] == "0") == 4, "an acknowledgement of each record");
+            UiThread.Until(() => device.Since(from).Count(r => r[0] == "CMD200" && r[12] == "0") == 4, "an acknowledgement of each record", 15000);
 
-            Until(() => File.Exists(log) && File.ReadAllText(log).Contains(ok.Trim('{', '}')), "the log");
-            Until(() => V.PTM_DataLog_Stru.LastAutoSaveDataGridViewCount == 3, "the CSV");
+            UiThread.Until(() => File.Exists(log) && File.ReadAllText(log).Contains(ok.Trim('{', '}')), "the log", 15000);
+            UiThread.Until(() => V.PTM_DataLog_Stru.LastAutoSaveDataGridViewCount == 3, "the CSV", 15000);
             string[] csv = File.ReadAllLines(V.PTM_DataLog_Stru.LastAutoSaveFileName);
             Assert.Equal(4, csv.Length);
             Assert.StartsWith("3,", csv[3]);
@@ -510,8 +461,8 @@ namespace Form_MAIN.Tests
             Choose(1, 2);
             int from = device.Count;
 
-            Click("Read_Click");
-            Until(Ready, "the read");
+            UiThread.Call(Page, "Read_Click");
+            UiThread.Until(Ready, "the read", 15000);
 
             Assert.Equal(new[] { "1/01", "2/01", "2/11" }, device.Since(from).Where(r => r[0] == "CMD204").Select(r => r[12] + "/" + r[13]).ToArray());
             Assert.Equal("33", Cell(1, 3));
@@ -533,8 +484,8 @@ namespace Form_MAIN.Tests
             Choose(1, 8);
             int from = device.Count;
 
-            Click("Write_Click");
-            Until(Idle, "the write");
+            UiThread.Call(Page, "Write_Click");
+            UiThread.Until(Idle, "the write", 15000);
 
             // Setting mode, block 8 in its ten parts (each asked by the answer to the one
             // before), then block 1.
@@ -546,13 +497,13 @@ namespace Form_MAIN.Tests
             Assert.Equal("NEW_NAME_45_", device.Names[45]);
 
             from = device.Count;
-            Click("Quit_Click");
+            UiThread.Call(Page, "Quit_Click");
             device.WaitFor(from, r => r[0] == "CMD205" && r[12] == "001");
-            Until(() => Page.PTM_Edit_buttonX.Enabled, "connect mode");
+            UiThread.Until(() => Page.PTM_Edit_buttonX.Enabled, "connect mode", 15000);
             UiThread.Do(f => Field<DataGridView[]>("block_dataGridView")[1].Rows[3].Cells[1].Value = "");
             Choose(1);
-            Click("Read_Click");
-            Until(() => Cell(1, 3) == "12", "the read after the write");
+            UiThread.Call(Page, "Read_Click");
+            UiThread.Until(() => Cell(1, 3) == "12", "the read after the write", 15000);
         }
 
         [Fact]
@@ -564,8 +515,8 @@ namespace Form_MAIN.Tests
             Choose(1, 3);
             int from = device.Count;
 
-            Click("Write_Click");
-            Until(Idle, "the write");
+            UiThread.Call(Page, "Write_Click");
+            UiThread.Until(Idle, "the write", 15000);
 
             Assert.StartsWith("Write failed", Status(1));
             Assert.StartsWith("Write OK", Status(3));
@@ -582,7 +533,7 @@ namespace Form_MAIN.Tests
             // The code notes a wrong echoed number on the console and goes on with the answer.
             string[] bk1 = new[] { "00", "SN_0001", "1", "1", "01", "24" }.Concat(device.Controller1.Select((v, i) => i == 7 ? "44" : v)).ToArray();
             UiThread.Do(f => V.PTM_CtrlProc_Stru.ReadFlag = 0);
-            UiThread.Do(f => MainController.Instance().SocketClientReceive(Build("ANS204", "250", bk1)));
+            UiThread.Do(f => MainController.Instance().SocketClientReceive(TestFrames.Build("ANS204", "250", bk1)));
             Assert.Equal("44", Cell(1, 3));
             Assert.StartsWith("Read OK", Status(1));
         }
@@ -623,7 +574,7 @@ namespace Form_MAIN.Tests
 
                 File.WriteAllText(file, "not,a,profile\r\n");
                 UiThread.Form.BeginInvoke(new Action(() => MainController.Instance().CSVToConf(file)));
-                Until(() => Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name.Contains("MessageBox")), "the message");
+                UiThread.Until(() => Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name.Contains("MessageBox")), "the message", 15000);
                 Assert.False(ProgressThread().IsAlive, "the progress dialog is still over the message");
                 Assert.Contains("Please confirm whether it is an import configuration file", UiThread.CloseMessageBox(DialogResult.OK, 10000));
                 ProgressClosed();
@@ -647,8 +598,8 @@ namespace Form_MAIN.Tests
                 grid.CurrentCell = grid.Rows[2].Cells[1];
             });
             int from = device.Count;
-            Click("BarcodeSeq_Click");
-            Until(Ready, "the barcode SEQ read");
+            UiThread.Call(Page, "BarcodeSeq_Click");
+            UiThread.Until(Ready, "the barcode SEQ read", 15000);
             string[] ask = device.Since(from).Single(r => r[0] == "CMD204");
             Assert.Equal(new[] { "3", "03", "01" }, new[] { ask[12], ask[13], ask[14] });
             Assert.Equal("0030705FFFFCODE03", Cell(4, 2));
@@ -656,11 +607,11 @@ namespace Form_MAIN.Tests
 
             Edit();
             from = device.Count;
-            Click("ToolMacScan", true);
+            ToolMacScan(true);
             device.WaitFor(from, r => r[0] == "CMD205" && r[12] == "011");
-            Until(() => Field<ListBox>("scan_listBox").Items.Count == 2, "the found MACs");
+            UiThread.Until(() => Field<ListBox>("scan_listBox").Items.Count == 2, "the found MACs", 15000);
             Assert.Equal("50_32_54_46_54_B2", UiThread.Do(f => Field<ListBox>("scan_listBox").Items[1].ToString()));
-            Click("ToolMacScan", false);
+            ToolMacScan(false);
             device.WaitFor(from, r => r[0] == "CMD205" && r[12] == "012");
 
             for (int type = 1; type <= 3; type++)
@@ -669,13 +620,13 @@ namespace Form_MAIN.Tests
                 int index = type - 1;
                 UiThread.Do(f => Field<ComboBox>("reset_comboBox").SelectedIndex = index);
                 from = device.Count;
-                Post("Reset_Click");
+                UiThread.Post(Page, "Reset_Click");
                 Assert.NotNull(UiThread.CloseMessageBox(DialogResult.Yes));
                 string[] reset = device.WaitFor(from, r => r[0] == "CMD205" && r[12] == "024");
                 Assert.Equal(type.ToString(), reset[13]);
                 // After the answer the page waits for a heartbeat, then reads the controller again.
                 device.WaitFor(from, r => r[0] == "CMD204" && r[12] == "7");
-                Until(Ready, "the read after the reset");
+                UiThread.Until(Ready, "the read after the reset", 15000);
             }
         }
 
@@ -683,13 +634,13 @@ namespace Form_MAIN.Tests
         public void Job8_AWrongChecksum_TakesTheChecksumErrorPath_AndClosesTheLink()
         {
             OpenAndRead();
-            string frame = Build("DATA200", device.Next(), Fasten("0201", "OK", "0.70"));
+            string frame = TestFrames.Build("DATA200", device.Next(), Fasten("0201", "OK", "0.70"));
             int rows = UiThread.Do(f => Field<DataGridView>("data_dataGridView").Rows.Count);
             int from = device.Count;
 
-            device.Send(Spoil(frame));
+            device.Send(TestFrames.Spoil(frame));
             Assert.Contains("Checksum Error!", UiThread.CloseMessageBox());
-            Until(() => !MainController.Instance().CheckSocketStatus(), "the link closed");
+            UiThread.Until(() => !MainController.Instance().CheckSocketStatus(), "the link closed", 15000);
             Assert.Same(UiThread.Do(f => f.Connect_sideNavItem), UiThread.Do(f => f.sideNav1.SelectedItem));
             Assert.Equal(rows, UiThread.Do(f => Field<DataGridView>("data_dataGridView").Rows.Count));
             Assert.DoesNotContain(device.Since(from), r => r[0] == "CMD200" && r[12] == "0");

@@ -9,9 +9,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -26,24 +24,15 @@ namespace Form_MAIN.Tests
     /// </summary>
     public class PttTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         private readonly List<Tool> tools = new List<Tool>();
         private readonly int port;
 
         public PttTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            port = UiThread.FreePort();
 
             UiThread.Raise("RadialMenuItem_pos4_Click");
-            UiThread.Do(f =>
-            {
-                f.Conn_Connection_Type_comboBox.SelectedIndex = 1;
-                f.Conn_IP_textBox1.Text = "127.0.0.1";
-                f.Conn_Port_textBox.Text = port.ToString();
-            });
+            UiThread.SetEthernet("127.0.0.1", port.ToString());
             UiThread.Raise("Conn_Ethernet_Open_button_Click");
             Assert.True(MainController.Instance().CheckSocketStatus());
         }
@@ -54,7 +43,7 @@ namespace Form_MAIN.Tests
             {
                 foreach (string name in new[] { "PTT_UI_C01", "PTT_UI_C02", "PTT_UI_C03", "PTT_UI_C04", "PTT_UI_C05" })
                 {
-                    ((Form)Get(Sel, name))?.Close();
+                    UiThread.Field<Form>(Sel, name)?.Close();
                 }
             });
             UiThread.Raise("Conn_Ethernet_Close_button_Click");
@@ -77,22 +66,7 @@ namespace Form_MAIN.Tests
 
         private static PTT_FastenUI_SelTools Sel => PTT_FastenUI_SelTools.Instance();
 
-        private static object Get(object target, string name)
-        {
-            return target.GetType().GetField(name, Any).GetValue(target);
-        }
-
-        private static void Call(object target, string handler, EventArgs args = null)
-        {
-            target.GetType().GetMethod(handler, Any).Invoke(target, new object[] { target, args ?? EventArgs.Empty });
-        }
-
-        /// <summary>Starts a handler that shows a message box, without waiting for it.</summary>
-        private static void Post(object target, string handler)
-        {
-            UiThread.Form.BeginInvoke(new Action(() => Call(target, handler)));
-        }
-
+        /// <summary>As UiThread.Until, but lets the window handle its messages between the tries instead of only sleeping.</summary>
         private static void Until(Func<SmartTools_Form, bool> condition, string what, int milliseconds = 5000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -121,7 +95,7 @@ namespace Form_MAIN.Tests
             UiThread.Do(f =>
             {
                 Sel.CListBox0.SetItemChecked(Sel.CListBox0.Items.IndexOf(tool.EndPoint), true);
-                Call(Sel, "L0_TurnTool_button_Click");
+                UiThread.Call(Sel, "L0_TurnTool_button_Click");
             });
         }
 
@@ -132,9 +106,9 @@ namespace Form_MAIN.Tests
             return UiThread.Do(f =>
             {
                 Sel.CListBox2.SetItemChecked(Sel.CListBox2.Items.IndexOf(tool.EndPoint), true);
-                var grid = (DataGridView)Get(Sel, "dataGridView1");
+                var grid = UiThread.Field<DataGridView>(Sel, "dataGridView1");
                 int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[3].Value == tool.EndPoint).Index;
-                Call(Sel, "DataGridView1_CellClick", new DataGridViewCellEventArgs(2, row));
+                UiThread.Call(Sel, "DataGridView1_CellClick", new DataGridViewCellEventArgs(2, row));
                 return Page(tool);
             });
         }
@@ -146,7 +120,7 @@ namespace Form_MAIN.Tests
 
         private static PTT_UI_MAIN Page(Tool tool)
         {
-            return (PTT_UI_MAIN)Get(Sel, "PTT_UI_UC0" + Slot(tool));
+            return UiThread.Field<PTT_UI_MAIN>(Sel, "PTT_UI_UC0" + Slot(tool));
         }
 
         private static ChartSeries[] Series(ChartControl chart)
@@ -178,13 +152,13 @@ namespace Form_MAIN.Tests
             UiThread.Do(f => Sel.CListBox2.SetItemChecked(Sel.CListBox2.Items.IndexOf(a.EndPoint), true));
             // The name it sent while still unknown shows in the tools grid.
             Assert.Equal(new[] { Slot(a).ToString(), "TOOLA1", a.EndPoint }, UiThread.Do(f =>
-                ((DataGridView)Get(Sel, "dataGridView1")).Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Take(4).Where(c => c.ColumnIndex != 2).Select(c => (string)c.Value).ToArray()));
+                UiThread.Field<DataGridView>(Sel, "dataGridView1").Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Take(4).Where(c => c.ColumnIndex != 2).Select(c => (string)c.Value).ToArray()));
 
             b.Dispose();
             Until(f => !Sel.CListBox0.Items.Contains(b.EndPoint), "the gone tool to leave the Unknown list");
 
-            UiThread.Do(f => Call(Sel, "L2_Remove_button_Click"));
-            Assert.Equal(0, UiThread.Do(f => Sel.CListBox2.Items.Count + ((DataGridView)Get(Sel, "dataGridView1")).Rows.Count));
+            UiThread.Call(Sel, "L2_Remove_button_Click");
+            Assert.Equal(0, UiThread.Do(f => Sel.CListBox2.Items.Count + UiThread.Field<DataGridView>(Sel, "dataGridView1").Rows.Count));
             Assert.True(a.Closed(), "Remove closes the tool's connection");
         }
 
@@ -199,8 +173,8 @@ namespace Form_MAIN.Tests
             Assert.Equal("PT0042 / " + tool.EndPoint, UiThread.Do(f => page.ParentForm.Text));
             Assert.Equal(new[] { "00", "00", Slot(tool).ToString("00"), "PT0042", "127.0.0.1", port.ToString(), "KL-PTT", local[0], local[1] },
                 UiThread.Do(f => new[] { "PTT_JobID_textBox", "PTT_SeqID_textBox", "PTT_ToolID_textBox", "PTT_ToolName_textBox", "PTT_DI_textBox2",
-                    "PTT_DI_textBox3", "PTT_DI_textBox4", "PTT_TI_textBox1", "PTT_TI_textBox2" }.Select(n => ((Control)Get(page, n)).Text).ToArray()));
-            Assert.Equal(Color.Lime, UiThread.Do(f => ((Control)Get(page, "PTT_TI_textBox8")).BackColor));
+                    "PTT_DI_textBox3", "PTT_DI_textBox4", "PTT_TI_textBox1", "PTT_TI_textBox2" }.Select(n => UiThread.Field<Control>(page, n).Text).ToArray()));
+            Assert.Equal(Color.Lime, UiThread.Do(f => UiThread.Field<Control>(page, "PTT_TI_textBox8").BackColor));
         }
 
         [Fact]
@@ -222,9 +196,9 @@ namespace Form_MAIN.Tests
             Assert.Equal(new[] { 0.0, 45.0 }, UiThread.Do(f => Series(pageB.My_Curve_patn01.ChartControl2).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
 
             // The first curve's row brings it back on its own.
-            var grid = (DataGridView)Get(pageB, "dataGridView1");
+            var grid = UiThread.Field<DataGridView>(pageB, "dataGridView1");
             string first = UiThread.Do(f => (string)grid.Rows[0].Cells[0].Value);
-            UiThread.Do(f => Call(pageB, "DataGridView1_CellContentClick", new DataGridViewCellEventArgs(0, 0)));
+            UiThread.Call(pageB, "DataGridView1_CellContentClick", new DataGridViewCellEventArgs(0, 0));
             ChartSeries again = UiThread.Do(f => Series(pageB.My_Curve_patn01.ChartControl1).Single());
             Assert.Equal(first, again.Name);
             Assert.Equal(new[] { 5.0, 150.0, 300.0 }, again.SeriesPoints.Select(p => (double)p.ValueY[0]));
@@ -246,15 +220,15 @@ namespace Form_MAIN.Tests
             Thread.Sleep(1000);
             Curve(tool, new[] { 0, 10, 0 }, new[] { 300, 180, 200 });
 
-            var grid = (DataGridView)Get(page, "dataGridView1");
+            var grid = UiThread.Field<DataGridView>(page, "dataGridView1");
             string[][] rows = UiThread.Do(f => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).ToArray());
             Assert.Equal(2, rows.Length);
             // Graph number, receive number, tool, and time, torque and angle at the peak torque.
             Assert.Equal(new[] { "1", "TOOL04", "0.4", "220", "360" }, new[] { rows[0][1], rows[0][4], rows[0][5], rows[0][7], rows[0][8] });
             Assert.Equal(new[] { "2", "0.3", "180", "200" }, new[] { rows[1][1], rows[1][5], rows[1][7], rows[1][8] });
             // The trend chart (Time by default) has a point per result.
-            UiThread.Do(f => ((ComboBox)Get(page, "TS_Fasten_comboBox")).SelectedIndex = 1);
-            Assert.Equal(new[] { 220.0, 180.0 }, UiThread.Do(f => Series((ChartControl)Get(page, "Chart1")).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
+            UiThread.Do(f => UiThread.Field<ComboBox>(page, "TS_Fasten_comboBox").SelectedIndex = 1);
+            Assert.Equal(new[] { 220.0, 180.0 }, UiThread.Do(f => Series(UiThread.Field<ChartControl>(page, "Chart1")).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
 
             string graphFile = Directory.GetFiles(graphDir).Single();
             Assert.Equal(8, File.ReadAllLines(graphFile).Length);
@@ -265,9 +239,9 @@ namespace Form_MAIN.Tests
             File.WriteAllLines(saved, new[] { string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name)) + "," }
                 .Concat(rows.Select(r => string.Join(",", r) + ",")));
             Assert.True(UiThread.Do(f => page.CSVImportToDataGridView_ReadFileDialog(saved) && page.CSVImportToDataGraph_ReadFileDialog(graphFile)));
-            var grid2 = (DataGridView)Get(page, "dataGridView2");
+            var grid2 = UiThread.Field<DataGridView>(page, "dataGridView2");
             Assert.Equal(2, UiThread.Do(f => grid2.Rows.Count));
-            UiThread.Do(f => Call(page, "DataGridView2_CellContentClick", new DataGridViewCellEventArgs(0, 1)));
+            UiThread.Call(page, "DataGridView2_CellContentClick", new DataGridViewCellEventArgs(0, 1));
             ChartSeries fromFile = UiThread.Do(f => Series(page.My_Curve_patn01.ChartControl3).Single());
             Assert.Equal(rows[1][0], fromFile.Name);
             Assert.Equal(new[] { 10.0, 180.0 }, fromFile.SeriesPoints.Select(p => (double)p.ValueY[0]));
@@ -323,10 +297,10 @@ namespace Form_MAIN.Tests
             {
                 foreach (string button in new[] { "PTT_Confirm_buttonX_Click", "PTT_Clear_buttonX_Click", "PTT_Enable_buttonX_Click", "PTT_Disable_buttonX_Click" })
                 {
-                    Call(page, button);
+                    UiThread.Call(page, button);
                 }
             });
-            Post(page, "PTT_ResetController_buttonX_Click");
+            UiThread.Post(page, "PTT_ResetController_buttonX_Click");
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.Yes));
             Until(f => tool.Sent().Count(c => c[0] == "{CMD151") == 5, "five tool-control commands");
             // Function 0 confirm, 1 clear, 2 enable, 3 disable, 4 reset; only confirm sends "1".
@@ -339,13 +313,13 @@ namespace Form_MAIN.Tests
             {
                 page.ClickEditButton();
                 page.PTT_Set_switchButton.Value = true;
-                ((ComboBox)Get(page, "PTT_Set_comboBox1")).Text = "03";
-                Call(page, "PTT_Set_button_Click");
+                UiThread.Field<ComboBox>(page, "PTT_Set_comboBox1").Text = "03";
+                UiThread.Call(page, "PTT_Set_button_Click");
             });
-            Until(f => ((TextBox)Get(page, "PTT_JobID_textBox")).Text == "03", "the go-to answer on the command bar");
+            Until(f => UiThread.Field<TextBox>(page, "PTT_JobID_textBox").Text == "03", "the go-to answer on the command bar");
             string[] goTo = tool.Sent().Last();
             Assert.Equal(new[] { "{CMD104", "3", "1" }, new[] { goTo[0], goTo[10], goTo[11] });
-            Assert.Equal("01", UiThread.Do(f => ((TextBox)Get(page, "PTT_SeqID_textBox")).Text));
+            Assert.Equal("01", UiThread.Do(f => UiThread.Field<TextBox>(page, "PTT_SeqID_textBox").Text));
         }
 
         [Fact]
@@ -360,21 +334,16 @@ namespace Form_MAIN.Tests
                 MainController.Instance().ReadAuthorityConfig();
                 Assert.Equal("admin", ST_Define.ptt_ValueStruct.PTT_Aut_Stru.CurrAdminAccount);
                 ST_Define.ptt_ValueStruct.PTT_Aut_Stru.AdminPassword = new DesEncryption().DesEncrypt("pw1234");
-                Call(page, "PTT_Edit_buttonX_Click");
+                UiThread.Call(page, "PTT_Edit_buttonX_Click");
             });
             Assert.True(ST_Define.ptt_ValueStruct.CommBarStru.LockStatus);
 
-            Post(page, "PTT_Lock_buttonX_Click");
+            UiThread.Post(page, "PTT_Lock_buttonX_Click");
             Auth_Manager_Form auth = null;
             Until(f => (auth = Auth_Manager_Form.Instance()).Visible, "the authority form");
-            UiThread.Do(f =>
-            {
-                ((TextBox)Get(auth, "Main_Account_textBox")).Text = "admin";
-                ((TextBox)Get(auth, "Main_PassWord_textBox")).Text = "pw1234";
-                Call(auth, "Main_Login_button_Click");
-            });
+            UiThread.Login("admin", "pw1234");
             Assert.False(ST_Define.ptt_ValueStruct.CommBarStru.LockStatus);
-            Assert.Equal(Color.Green, UiThread.Do(f => ((DevComponents.DotNetBar.ButtonX)Get(page, "PTT_Lock_buttonX")).SymbolColor));
+            Assert.Equal(Color.Green, UiThread.Do(f => UiThread.Field<DevComponents.DotNetBar.ButtonX>(page, "PTT_Lock_buttonX").SymbolColor));
 
             UiThread.Do(f => auth.Close());
             Assert.True(ST_Define.ptt_ValueStruct.CommBarStru.LockStatus);
@@ -392,7 +361,7 @@ namespace Form_MAIN.Tests
 
             ChartSeries drawn = UiThread.Do(f => Series(page.My_Curve_patn01.ChartControl1).Single());
             Assert.Equal(new[] { 60.0 }, drawn.SeriesPoints.Select(p => (double)p.ValueY[0]));
-            Assert.Equal(1, UiThread.Do(f => ((DataGridView)Get(page, "dataGridView1")).Rows.Count));
+            Assert.Equal(1, UiThread.Do(f => UiThread.Field<DataGridView>(page, "dataGridView1").Rows.Count));
         }
 
         [Fact]

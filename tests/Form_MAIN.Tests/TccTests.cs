@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
@@ -33,13 +32,8 @@ namespace Form_MAIN.Tests
         {
             UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 0);
             UiThread.Raise("RadialMenuItem_pos3_Click");
-            int port = FreePort();
-            UiThread.Do(f =>
-            {
-                f.Conn_Connection_Type_comboBox.SelectedIndex = 1;
-                f.Conn_IP_textBox1.Text = "127.0.0.1";
-                f.Conn_Port_textBox.Text = port.ToString();
-            });
+            int port = UiThread.FreePort();
+            UiThread.SetEthernet("127.0.0.1", port.ToString());
             UiThread.Raise("Conn_Ethernet_Open_button_Click");
             Assert.True(MainController.Instance().CheckSocketStatus());
             Port = port;
@@ -70,45 +64,7 @@ namespace Form_MAIN.Tests
         #region helpers
         private static TCC_UI Page => UiThread.Do(f => f.TCC_UI);
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        private static T Get<T>(object target, string name)
-        {
-            return (T)UiThread.Do(f => target.GetType().GetField(name, Any).GetValue(target));
-        }
-
-        /// <summary>Runs a handler on the window's thread and waits for it.</summary>
-        private static void Call(object target, string handler, EventArgs args = null)
-        {
-            MethodInfo method = target.GetType().GetMethod(handler, Any);
-            UiThread.Do(f => method.Invoke(target, new object[] { target, args ?? EventArgs.Empty }));
-        }
-
-        /// <summary>Starts a handler that opens a modal form or a message box, without waiting.</summary>
-        private static void Post(object target, string handler, EventArgs args = null)
-        {
-            MethodInfo method = target.GetType().GetMethod(handler, Any);
-            UiThread.Form.BeginInvoke(new Action(() => method.Invoke(target, new object[] { target, args ?? EventArgs.Empty })));
-        }
-
-        private static void Until(Func<bool> condition, string what, int milliseconds = 5000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!UiThread.Do(f => condition()))
-            {
-                Assert.True(DateTime.Now < end, "waited for " + what);
-                Thread.Sleep(50);
-            }
-        }
-
-        private static string StatusOf(Form form) => UiThread.Do(f => Get<Label>(form, "Status_label").Text);
+        private static string StatusOf(Form form) => UiThread.Do(f => UiThread.Field<Label>(form, "Status_label").Text);
 
         private static void SetCell(DataGridView grid, int row, int column, string value)
         {
@@ -141,7 +97,7 @@ namespace Form_MAIN.Tests
             // Names new to the page show that the start-up read is done.
             string prefix = "C" + (char)('A' + connects++ % 26);
             c.Answer(c.Expect(131), "00", JobNames(prefix));
-            Until(() => Page.TCC_Job_comboBox.Items[0].ToString() == "1 " + prefix + "1", "the start-up read");
+            UiThread.Until(() => Page.TCC_Job_comboBox.Items[0].ToString() == "1 " + prefix + "1", "the start-up read");
             return c;
         }
 
@@ -189,12 +145,12 @@ namespace Form_MAIN.Tests
         {
             Unlock();
             UiThread.Do(f => f.TCC_UI.TCC_Job_comboBox.SelectedIndex = 0);
-            Post(Page, "TCC_Job_button_Click");
+            UiThread.Post(Page, "TCC_Job_button_Click");
             AnswerJobRead(c, "JOBA");
             TCC_Job_Form job = TCC_Job_Form.Instance();
-            Until(() => job.Visible && Get<Label>(job, "Status_label").Text == "Read success", "the job form");
-            Post(job, "DataGridView1_CellClick", new DataGridViewCellEventArgs(2, 0));
-            Until(() => TCC_Program_Form.Instance().Visible && TCC_Program_Form.Instance().dataGridView1.Rows.Count == 15, "the sequence form");
+            UiThread.Until(() => job.Visible && UiThread.Field<Label>(job, "Status_label").Text == "Read success", "the job form");
+            UiThread.Post(job, "DataGridView1_CellClick", new DataGridViewCellEventArgs(2, 0));
+            UiThread.Until(() => TCC_Program_Form.Instance().Visible && TCC_Program_Form.Instance().dataGridView1.Rows.Count == 15, "the sequence form");
         }
 
         /// <summary>The sequence form's [Step Edit] of sequence 1, answered with the given steps.</summary>
@@ -203,15 +159,15 @@ namespace Form_MAIN.Tests
             OpenJobAndSequences(c);
             TCC_Step_Form form = TCC_Step_Form.Instance();
             // The form keeps its status from the last time it was open.
-            UiThread.Do(f => Get<Label>(form, "Status_label").Text = "");
-            Post(TCC_Program_Form.Instance(), "DataGridView1_CellClick", new DataGridViewCellEventArgs(2, 0));
+            UiThread.Do(f => UiThread.Field<Label>(form, "Status_label").Text = "");
+            UiThread.Post(TCC_Program_Form.Instance(), "DataGridView1_CellClick", new DataGridViewCellEventArgs(2, 0));
             foreach (string[] step in steps)
             {
                 string[] cmd = c.Expect(128);
                 Assert.Equal(new[] { "1", "1", step[2].Split('/')[0] == "0" ? "1" : step[2].Split('/')[0] }, FakeTcc.Payload(cmd));
                 c.Answer(cmd, "00", step);
             }
-            Until(() => form.Visible && Get<Label>(form, "Status_label").Text == "Read success", "the step form");
+            UiThread.Until(() => form.Visible && UiThread.Field<Label>(form, "Status_label").Text == "Read success", "the step form");
             return form;
         }
 
@@ -233,7 +189,7 @@ namespace Form_MAIN.Tests
             string[] names = c.Expect(131);
             c.Answer(names, "00", JobNames("NAME"));
 
-            Until(() => Page.TCC_Job_comboBox.Items[0].ToString() == "1 NAME1", "the start-up read");
+            UiThread.Until(() => Page.TCC_Job_comboBox.Items[0].ToString() == "1 NAME1", "the start-up read");
             Assert.Equal("TSN1", UiThread.Do(f => f.TCC_UI.TCC_Tool_textBox.Text));
             Assert.Contains(c.LocalEndPoint, UiThread.Do(f => f.TCC_UI.TCC_Conn_checkedListBox.Items.Cast<string>().ToList()));
             Assert.Equal("10 NAME10", UiThread.Do(f => f.TCC_UI.TCC_Job_comboBox.Items[9].ToString()));
@@ -246,23 +202,23 @@ namespace Form_MAIN.Tests
         {
             FakeTcc c = Connect();
             Unlock();
-            Post(Page, "TCC_Controller_button_Click");
+            UiThread.Post(Page, "TCC_Controller_button_Click");
             c.Answer(c.Expect(108), "00", Settings("5"));
             TCC_Controller_Form form = TCC_Controller_Form.Instance();
-            Until(() => form.Visible && form.TCC_DC_numericUpDown1.Value == 5, "the controller form");
+            UiThread.Until(() => form.Visible && form.TCC_DC_numericUpDown1.Value == 5, "the controller form");
             Assert.Equal("Read success", StatusOf(form));
 
             UiThread.Do(f => { form.TCC_DC_numericUpDown1.Value = 7; form.TCC_DC_comboBox6.SelectedIndex = 1; });
-            Call(form, "Modify_button_Click");
+            UiThread.Call(form, "Modify_button_Click");
             string[] write = c.Expect(103);
             Assert.Equal(new[] { "7", "0", "1", "0", "1", "1", "0", "2", "1", "0", "1" }, FakeTcc.Payload(write));
             c.Answer(write, "00");
-            Until(() => StatusOf(form) == "Save success", "the save");
+            UiThread.Until(() => StatusOf(form) == "Save success", "the save");
 
             UiThread.Do(f => { form.TCC_DC_numericUpDown1.Value = 1; form.TCC_DC_comboBox6.SelectedIndex = 0; });
-            Call(form, "Read_button_Click");
+            UiThread.Call(form, "Read_button_Click");
             c.Answer(c.Expect(108), "00", Settings("7", "1"));
-            Until(() => form.TCC_DC_numericUpDown1.Value == 7, "the read");
+            UiThread.Until(() => form.TCC_DC_numericUpDown1.Value == 7, "the read");
             Assert.Equal(1, UiThread.Do(f => form.TCC_DC_comboBox6.SelectedIndex));
         }
 
@@ -271,17 +227,17 @@ namespace Form_MAIN.Tests
         {
             FakeTcc c = Connect();
             Unlock();
-            Post(Page, "TCC_Job_button_Click");
+            UiThread.Post(Page, "TCC_Job_button_Click");
             AnswerJobRead(c, "JOBA");
             TCC_Job_Form form = TCC_Job_Form.Instance();
-            Until(() => form.Visible && StatusOf(form) == "Read success", "the job form");
+            UiThread.Until(() => form.Visible && StatusOf(form) == "Read success", "the job form");
             Assert.Equal("JOBA", UiThread.Do(f => form.dataGridView1.Rows[0].Cells[1].Value));
 
             SetCell(form.dataGridView1, 0, 1, "NEWJ");
             SetCell(form.dataGridView1, 0, 3, "0");
             SetCell(form.dataGridView1, 0, 4, "9");
             SetCell(form.dataGridView1, 0, 5, "3");
-            Call(form, "Modify_button_Click");
+            UiThread.Call(form, "Modify_button_Click");
             foreach (int start in new[] { 1, 6, 11 })
             {
                 string[] write = c.Expect(133);
@@ -290,13 +246,13 @@ namespace Form_MAIN.Tests
                 Assert.Equal(7 + 5 * 11, p.Length);
                 c.Answer(write, "00");
             }
-            Until(() => StatusOf(form) == "Save success", "the save");
+            UiThread.Until(() => StatusOf(form) == "Save success", "the save");
 
             SetCell(form.dataGridView1, 0, 4, "11");
-            Post(form, "Modify_button_Click");
+            UiThread.Post(form, "Modify_button_Click");
             Assert.Contains("'reverse force' value is not a valid value", UiThread.CloseMessageBox());
             Assert.Null(c.Next(500));
-            Until(() => StatusOf(form) == "Save failed", "the failed save");
+            UiThread.Until(() => StatusOf(form) == "Save failed", "the failed save");
             Assert.Equal("9", UiThread.Do(f => form.dataGridView1.Rows[0].Cells[4].Value));
         }
 
@@ -307,13 +263,13 @@ namespace Form_MAIN.Tests
             OpenJobAndSequences(c);
             TCC_Program_Form form = TCC_Program_Form.Instance();
 
-            Call(form, "Read_button_Click");
+            UiThread.Call(form, "Read_button_Click");
             AnswerJobRead(c, "JOBA");
-            Until(() => StatusOf(form) == "Read success" && form.dataGridView1.Rows.Count == 15, "the sequence read");
+            UiThread.Until(() => StatusOf(form) == "Read success" && form.dataGridView1.Rows.Count == 15, "the sequence read");
 
             SetCell(form.dataGridView1, 6, 1, "S7NEW");
             SetCell(form.dataGridView1, 6, 3, "4");
-            Call(form, "Save_button_Click");
+            UiThread.Call(form, "Save_button_Click");
             foreach (int start in new[] { 1, 6, 11 })
             {
                 string[] write = c.Expect(134);
@@ -324,7 +280,7 @@ namespace Form_MAIN.Tests
                     Assert.Equal(new[] { "7", "S7NEW", "4" }, p.Skip(3 + 11).Take(3));
                 c.Answer(write, "00");
             }
-            Until(() => StatusOf(form) == "Save success", "the save");
+            UiThread.Until(() => StatusOf(form) == "Save success", "the save");
         }
 
         [Fact]
@@ -336,7 +292,7 @@ namespace Form_MAIN.Tests
             Assert.Equal(new[] { "300", "400" }, UiThread.Do(f => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToArray()));
 
             SetCell(grid, 0, 2, "500");
-            Call(form, "Modify_button_Click");
+            UiThread.Call(form, "Modify_button_Click");
             foreach (string n in new[] { "1/2", "2/2" })
             {
                 string[] write = c.Expect(132);
@@ -344,26 +300,26 @@ namespace Form_MAIN.Tests
                 Assert.Equal(19, FakeTcc.Payload(write).Length);
                 c.Answer(write, "00");
             }
-            Until(() => StatusOf(form) == "Save success", "the save");
+            UiThread.Until(() => StatusOf(form) == "Save success", "the save");
 
-            Call(form, "INS_button_Click");
+            UiThread.Call(form, "INS_button_Click");
             foreach (string n in new[] { "1/3", "2/3", "3/3" })
             {
                 string[] write = c.Expect(132);
                 Assert.Equal(n, FakeTcc.Payload(write)[2]);
                 c.Answer(write, "00");
             }
-            Until(() => StatusOf(form) == "Save success" && grid.Rows.Count == 3, "the insert");
+            UiThread.Until(() => StatusOf(form) == "Save success" && grid.Rows.Count == 3, "the insert");
 
             UiThread.Do(f => grid.CurrentCell = grid.Rows[0].Cells[0]);
-            Call(form, "DEL_button_Click");
+            UiThread.Call(form, "DEL_button_Click");
             string[] first = c.Expect(132);
             Assert.Equal(new[] { "1/2", "******", "2", "400" }, FakeTcc.Payload(first).Skip(2).Take(4));
             c.Answer(first, "00");
             string[] second = c.Expect(132);
             Assert.Equal(new[] { "2/2", "******", "2", "100" }, FakeTcc.Payload(second).Skip(2).Take(4));
             c.Answer(second, "00");
-            Until(() => StatusOf(form) == "Save success" && grid.Rows.Count == 2, "the delete");
+            UiThread.Until(() => StatusOf(form) == "Save success" && grid.Rows.Count == 2, "the delete");
             Assert.False(ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList.ContainsKey(1013));
         }
 
@@ -375,7 +331,7 @@ namespace Form_MAIN.Tests
             string graph = Path.Combine(Application.StartupPath, "Graph", "TCC_Graph_" + DateTime.Now.ToString("yyyyMMdd") + ".csv");
             File.Delete(csv);
             File.Delete(graph);
-            Call(Page, "ClearData_button_Click");
+            UiThread.Call(Page, "ClearData_button_Click");
             UiThread.Do(f => { f.TCC_UI.TCC_AutoSaveCSV_checkBox.Checked = true; f.TCC_UI.TCC_AutoSaveGraph_checkBox.Checked = true; });
 
             long g = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmss")) * 100;
@@ -386,14 +342,14 @@ namespace Form_MAIN.Tests
             c.Send("DATA300", "11", "00", (g + 2).ToString(), "1", "2", "3.400", "1", "715", "0.80", "OKALL", "002/002", "TSN1");
 
             DataGridView grid = Page.dataGridView1;
-            Until(() => grid.Rows.Count == 3, "three rows");
+            UiThread.Until(() => grid.Rows.Count == 3, "three rows");
             Assert.Equal(new[] { g.ToString(), "1", "2", "3.500", "N.m", "720", "0.80", "OK", "'001/002", "TSN1" },
                 UiThread.Do(f => grid.Rows[0].Cells.Cast<DataGridViewCell>().Where(x => x.ColumnIndex != 1).Select(x => x.Value.ToString()).ToArray()));
             Assert.Equal(new[] { "OK: 2", "NG: 1", "OKALL: 1" }, UiThread.Do(f => new[] { f.TCC_UI.TCC_OK_label.Text, f.TCC_UI.TCC_NG_label.Text, f.TCC_UI.TCC_OKALL_label.Text }));
-            Until(() => File.Exists(csv) && File.ReadAllText(csv).Contains((g + 2).ToString()), "the CSV file");
+            UiThread.Until(() => File.Exists(csv) && File.ReadAllText(csv).Contains((g + 2).ToString()), "the CSV file");
             Assert.Equal(4, File.ReadAllLines(csv).Length);
 
-            Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
+            UiThread.Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
             TCC_CurveUI_Pattem01 curve = TCC_CurveUI_Pattem01.Instance();
             Assert.Equal(new[] { 0.1, 1.0, 2.0, 3.0, 3.5 }, Ys(Chart(curve.ChartControl1), g.ToString()));
             Assert.Equal(new[] { 0.0, 10, 20, 30, 40 }, Ys(Chart(curve.ChartControl2), g.ToString()));
@@ -453,11 +409,11 @@ namespace Form_MAIN.Tests
                 Button button = Page.TCC_ToolControl_buttons[i];
                 UiThread.Do(f => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty }));
             }
-            Until(() => { lock (written) return written.Count(w => w[0] == "CMD151") == 4; }, "the four tool controls");
+            UiThread.Until(() => { lock (written) return written.Count(w => w[0] == "CMD151") == 4; }, "the four tool controls");
             Assert.Equal(new[] { "1", "2", "3", "4" }, written.Where(w => w[0] == "CMD151").Select(w => FakeTcc.Payload(w)[0]));
             // Force connect (4) runs the start-up read again once it is answered (the export read
             // 108 and 131 once before).
-            Until(() => { lock (c.Served) return c.Served.Count(x => x == "CMD108") == 2 && c.Served.Count(x => x == "CMD131") == 2; },
+            UiThread.Until(() => { lock (c.Served) return c.Served.Count(x => x == "CMD108") == 2 && c.Served.Count(x => x == "CMD131") == 2; },
                 "the start-up read after force connect");
         }
 
@@ -472,7 +428,7 @@ namespace Form_MAIN.Tests
 
             string gone = a.LocalEndPoint;
             a.Dispose();
-            Until(() => !listed().Contains(gone), "the disconnected controller to leave the list");
+            UiThread.Until(() => !listed().Contains(gone), "the disconnected controller to leave the list");
             Assert.Contains(b.LocalEndPoint, listed());
             Assert.DoesNotContain(gone, ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.ItemNameList.Values);
 
@@ -490,11 +446,11 @@ namespace Form_MAIN.Tests
         public void Answers_WrongInstructionNumberIsDropped_BadChecksumIsOnlyLogged_ErrorStatusIsShown()
         {
             FakeTcc c = Connect();
-            Post(Page, "TCC_Controller_button_Click");
+            UiThread.Post(Page, "TCC_Controller_button_Click");
             string[] read = c.Expect(108);
             TCC_Controller_Form form = TCC_Controller_Form.Instance();
-            Until(() => form.Visible, "the controller form");
-            UiThread.Do(f => Get<Label>(form, "Status_label").Text = "");
+            UiThread.Until(() => form.Visible, "the controller form");
+            UiThread.Do(f => UiThread.Field<Label>(form, "Status_label").Text = "");
 
             int no = int.Parse(read[read.Length - 1]);
             c.Send("ANS108", (no % 255 + 1).ToString(), "00", Settings("8"));
@@ -503,13 +459,13 @@ namespace Form_MAIN.Tests
             Assert.NotEqual("8", ST_Define.tcc_ValueStruct.TCC_DC_Stru.DeiviceID);
 
             c.Send("ANS108", no.ToString(), "00", Settings("9"), badChecksum: true);
-            Until(() => StatusOf(form) == "Read success", "the answer with a bad checksum");
+            UiThread.Until(() => StatusOf(form) == "Read success", "the answer with a bad checksum");
             Assert.Equal(9, UiThread.Do(f => form.TCC_DC_numericUpDown1.Value));
 
-            Call(form, "Read_button_Click");
+            UiThread.Call(form, "Read_button_Click");
             c.Answer(c.Expect(108), "02");
-            Until(() => StatusOf(form) == "Read failed (02)", "the error status");
-            Assert.True(UiThread.Do(f => Get<Button>(form, "Read_button").Enabled));
+            UiThread.Until(() => StatusOf(form) == "Read failed (02)", "the error status");
+            Assert.True(UiThread.Do(f => UiThread.Field<Button>(form, "Read_button").Enabled));
             Assert.Equal(9, UiThread.Do(f => form.TCC_DC_numericUpDown1.Value));
         }
 
@@ -518,13 +474,13 @@ namespace Form_MAIN.Tests
         {
             FakeTcc c = Connect();
             Unlock();
-            Post(Page, "TCC_Job_button_Click");
+            UiThread.Post(Page, "TCC_Job_button_Click");
             string[] first = c.Expect(129);
             c.Answer(first, "00", JobPacket(1, "JOBA", 1));
             c.Expect(129);
             TCC_Job_Form form = TCC_Job_Form.Instance();
-            Until(() => form.Visible && StatusOf(form) == "Timeout", "the timeout", 6000);
-            Assert.True(UiThread.Do(f => Get<Button>(form, "Read_button").Enabled && Get<Button>(form, "Modify_button").Enabled));
+            UiThread.Until(() => form.Visible && StatusOf(form) == "Timeout", "the timeout", 6000);
+            Assert.True(UiThread.Do(f => UiThread.Field<Button>(form, "Read_button").Enabled && UiThread.Field<Button>(form, "Modify_button").Enabled));
             Assert.Null(c.Next(300));
         }
 
@@ -535,18 +491,18 @@ namespace Form_MAIN.Tests
             TCC_Step_Form steps = OpenSteps(c, Step(1, 1, "1/1"));
 
             SetCell(steps.dataGridView1, 0, 2, "10");
-            Post(steps, "Modify_button_Click");
+            UiThread.Post(steps, "Modify_button_Click");
             Assert.Contains("'rpm' value is not a valid value", UiThread.CloseMessageBox());
             Assert.Null(c.Next(500));
-            Until(() => StatusOf(steps) == "Save failed", "the failed step save");
+            UiThread.Until(() => StatusOf(steps) == "Save failed", "the failed step save");
             UiThread.Do(f => steps.Close());
 
             TCC_Program_Form sequences = TCC_Program_Form.Instance();
             SetCell(sequences.dataGridView1, 0, 10, "100");
-            Post(sequences, "Save_button_Click");
+            UiThread.Post(sequences, "Save_button_Click");
             Assert.Contains("'K Value' value is not a valid value", UiThread.CloseMessageBox());
             Assert.Null(c.Next(500));
-            Until(() => StatusOf(sequences) == "Save failed", "the failed sequence save");
+            UiThread.Until(() => StatusOf(sequences) == "Save failed", "the failed sequence save");
             Assert.Equal("1000", UiThread.Do(f => sequences.dataGridView1.Rows[0].Cells[10].Value));
         }
 
@@ -557,15 +513,15 @@ namespace Form_MAIN.Tests
             TCC_Step_Form form = OpenSteps(c, Step(1, 1, "0/0"));
             Assert.Equal(0, UiThread.Do(f => form.dataGridView1.Rows.Count));
 
-            Call(form, "Read_button_Click");
+            UiThread.Call(form, "Read_button_Click");
             c.Answer(c.Expect(128), "00", Step(1, 1, "0/0"));
-            Until(() => StatusOf(form) == "Read success", "the read");
+            UiThread.Until(() => StatusOf(form) == "Read success", "the read");
 
-            Call(form, "INS_button_Click");
+            UiThread.Call(form, "INS_button_Click");
             string[] write = c.Expect(132);
             Assert.Equal(new[] { "1", "1", "1/1" }, FakeTcc.Payload(write).Take(3));
             c.Answer(write, "00");
-            Until(() => StatusOf(form) == "Save success" && form.dataGridView1.Rows.Count == 1, "the first step");
+            UiThread.Until(() => StatusOf(form) == "Save success" && form.dataGridView1.Rows.Count == 1, "the first step");
         }
 
         [Fact]
@@ -588,7 +544,7 @@ namespace Form_MAIN.Tests
                 }
                 closed = true;
             }));
-            Until(() => closed, "the dialog");
+            UiThread.Until(() => closed, "the dialog");
             Assert.True(UiThread.Do(f => f.TCC_UI.TCC_ImportCSV_button.Enabled));
         }
 
@@ -619,7 +575,6 @@ namespace Form_MAIN.Tests
         /// </summary>
         private sealed class FakeTcc : IDisposable
         {
-            private static readonly CommFunction comm = new CommFunction();
             private readonly TcpClient client;
             private readonly Socket socket;
             private readonly StringBuilder pending = new StringBuilder();
@@ -679,7 +634,7 @@ namespace Form_MAIN.Tests
                 Assert.Equal("CMD" + code, f[0]);
                 int sum = Enumerable.Range(1, 6).Sum(i => int.Parse(f[i]));
                 Assert.Equal(new[] { sum.ToString(), (sum + 5438).ToString() }, new[] { f[7], f[8] });
-                Assert.Equal(CheckSum(f), f[9]);
+                Assert.Equal(TestFrames.CheckSum(f), f[9]);
                 return f;
             }
 
@@ -696,16 +651,8 @@ namespace Form_MAIN.Tests
             /// <summary>Sends "{tag,time header,checksum,no,status,payload...}".</summary>
             public void Send(string tag, string no, string status, string[] payload, bool badChecksum = false)
             {
-                DateTime now = DateTime.Now;
-                int sum = now.Year + now.Month + now.Day + now.Hour + now.Minute + now.Second;
-                var f = new List<string>
-                {
-                    tag, now.ToString("yyyy"), now.ToString("MM"), now.ToString("dd"), now.ToString("HH"), now.ToString("mm"), now.ToString("ss"),
-                    sum.ToString(), (sum + 5438).ToString(), "", no, status
-                };
-                f.AddRange(payload);
-                f[9] = badChecksum ? "FFFF" : CheckSum(f);
-                byte[] bytes = Encoding.ASCII.GetBytes("{" + string.Join(",", f) + "}");
+                string frame = TestFrames.Build(tag, no, new[] { status }.Concat(payload).ToArray());
+                byte[] bytes = Encoding.ASCII.GetBytes(badChecksum ? TestFrames.Spoil(frame) : frame);
                 lock (sendLock) socket.Send(bytes);
             }
 
@@ -724,11 +671,6 @@ namespace Form_MAIN.Tests
                     lock (Served) Served.Add(cmd[0]);
                     Answer(cmd, "00", payload);
                 }
-            }
-
-            private static string CheckSum(IList<string> f)
-            {
-                return comm.CheckSumFunc(string.Concat(f.Skip(10).Select(x => "," + x))).PadLeft(4, '0');
             }
 
             public void Dispose()

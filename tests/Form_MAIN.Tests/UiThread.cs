@@ -1,6 +1,9 @@
+using Form_MAIN.Src.View.Dedicated;
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,10 +16,12 @@ namespace Form_MAIN.Tests
     /// <summary>
     /// Runs the program's main window on its own thread with a message loop, as Program.Main does,
     /// so that the links' callbacks reach it; tests act on it through Do. Message boxes that the
-    /// program shows are answered by CloseMessageBox.
+    /// program shows are answered by CloseMessageBox. It also holds the helpers the test classes
+    /// share: handlers and fields reached by reflection, waiting, the Connect page and the login.
     /// </summary>
     public static class UiThread
     {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         private static SmartTools_Form form;
 
         public static SmartTools_Form Form
@@ -55,18 +60,80 @@ namespace Form_MAIN.Tests
             Do(f => { action(f); return 0; });
         }
 
-        /// <summary>Runs a handler that the designer wires to a control's event.</summary>
+        /// <summary>Runs a handler of the main window that the designer wires to a control's event.</summary>
         public static void Raise(string handler, EventArgs args = null)
         {
-            MethodInfo method = typeof(SmartTools_Form).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
-            Do(f => method.Invoke(f, new object[] { f, args ?? EventArgs.Empty }));
+            Call(Form, handler, args);
         }
 
-        /// <summary>Starts a handler without waiting, for one that shows a message box.</summary>
+        /// <summary>As Post below, for a handler of the main window.</summary>
         public static void Post(string handler)
         {
-            MethodInfo method = typeof(SmartTools_Form).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
-            Form.BeginInvoke(new Action(() => method.Invoke(form, new object[] { form, EventArgs.Empty })));
+            Post(Form, handler);
+        }
+
+        /// <summary>Runs a handler of target (a private one too, target as sender) on the window's thread and waits for it.</summary>
+        public static void Call(object target, string handler, EventArgs args = null)
+        {
+            MethodInfo method = target.GetType().GetMethod(handler, Any);
+            Do(f => method.Invoke(target, new object[] { target, args ?? EventArgs.Empty }));
+        }
+
+        /// <summary>As Call, without waiting, for a handler that shows a message box or a modal form.</summary>
+        public static void Post(object target, string handler, EventArgs args = null)
+        {
+            MethodInfo method = target.GetType().GetMethod(handler, Any);
+            Form.BeginInvoke(new Action(() => method.Invoke(target, new object[] { target, args ?? EventArgs.Empty })));
+        }
+
+        /// <summary>A field of target, a private one too.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        /// <summary>Waits until the condition, tested on the window's thread, holds; fails after the time.</summary>
+        public static void Until(Func<bool> condition, string what, int milliseconds = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!Do(f => condition()))
+            {
+                Assert.True(DateTime.Now < end, "waited for " + what);
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>A loopback port that nothing listens on.</summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>Chooses Ethernet on the Connect page, with the address and port to open.</summary>
+        public static void SetEthernet(string ip, string port)
+        {
+            Do(f =>
+            {
+                f.Conn_Connection_Type_comboBox.SelectedIndex = 1;
+                f.Conn_IP_textBox1.Text = ip;
+                f.Conn_Port_textBox.Text = port;
+            });
+        }
+
+        /// <summary>Types the account and password into the authority dialog and presses its Login.</summary>
+        public static void Login(string account, string password)
+        {
+            Do(f =>
+            {
+                Auth_Manager_Form dialog = Auth_Manager_Form.Instance();
+                Field<TextBox>(dialog, "Main_Account_textBox").Text = account;
+                Field<TextBox>(dialog, "Main_PassWord_textBox").Text = password;
+                Call(dialog, "Main_Login_button_Click");
+            });
         }
 
         /// <summary>Lets queued callbacks run on the window's thread.</summary>
