@@ -69,21 +69,9 @@ namespace Form_MAIN.Src.Controller
                 {
                 }
             }
-            if (list.SocketList[idx] != null || list.ItemNameList[idx] != string.Empty)
-                DecreaseCount(listType);
             list.SocketList[idx] = null;
             list.CheckList[idx] = false;
             list.ItemNameList[idx] = string.Empty;
-        }
-
-        private static void DecreaseCount(int listType)
-        {
-            switch (listType)
-            {
-                case 1: ST_Define.tcc_ValueStruct.TCC_CMDStru.ClientStruct.ConnectedCount--; break;
-                case 2: ST_Define.tcc_ValueStruct.TCC_CMDStru.ToolsStruct.ConnectedCount--; break;
-                default: ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.ConnectedCount--; break;
-            }
         }
 
         /// <summary>Slot of the item named "ip:port", or -1.</summary>
@@ -109,7 +97,6 @@ namespace Form_MAIN.Src.Controller
                 if (ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.SocketList[i] == null)
                 {
                     string ipPort = socketClient.RemoteEndPoint.ToString();
-                    ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.ConnectedCount++;
                     ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.SocketList[i] = socketClient;
                     ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.CheckList[i] = true;
                     ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.ItemNameList[i] = ipPort;
@@ -156,6 +143,14 @@ namespace Form_MAIN.Src.Controller
         }
         #endregion
 
+        /// <summary>Replaces the contents of target with those of source, keeping the target instance.</summary>
+        private static void Refill<TKey, TValue>(Dictionary<TKey, TValue> target, Dictionary<TKey, TValue> source)
+        {
+            target.Clear();
+            foreach (KeyValuePair<TKey, TValue> item in source)
+                target[item.Key] = item.Value;
+        }
+
         #region CSV profile
         public string SetCombinationField(string name, string value = "")
         {
@@ -198,9 +193,7 @@ namespace Form_MAIN.Src.Controller
                         csv.Add(SetCombinationField(seqPre + "TorqueOffset", seq.TorqueOffset));
 
                         int baseKey = jobID * 1000 + seqID * 10;
-                        int stepCount = 0;
-                        while (stepCount < StepMaxCount && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList.ContainsKey(baseKey + stepCount + 1))
-                            stepCount++;
+                        int stepCount = CachedStepCount(jobID, seqID);
                         csv.Add(SetCombinationField(seqPre + "StepCount", stepCount.ToString()));
                         for (int stepID = 1; stepID <= stepCount; stepID++)
                         {
@@ -367,12 +360,9 @@ namespace Form_MAIN.Src.Controller
 
                 // The whole file parsed: replace the caches in place (the forms hold these
                 // dictionaries).
-                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.JobList.Clear();
-                foreach (KeyValuePair<int, TCC_Job_Struct> item in jobs) ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.JobList[item.Key] = item.Value;
-                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SeqList.Clear();
-                foreach (KeyValuePair<int, TCC_Seq_Struct> item in seqs) ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SeqList[item.Key] = item.Value;
-                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList.Clear();
-                foreach (KeyValuePair<int, TCC_Step_Struct> item in steps) ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList[item.Key] = item.Value;
+                Refill(ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.JobList, jobs);
+                Refill(ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SeqList, seqs);
+                Refill(ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList, steps);
                 foreach (KeyValuePair<int, string> item in names) ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.JobNameList[item.Key] = item.Value;
                 ST_Define.tcc_ValueStruct.TCC_DC_Stru = dc;
             }
@@ -501,18 +491,12 @@ namespace Form_MAIN.Src.Controller
 
         public void ReloadCurveData(int count, List<string> myList)
         {
-            Dictionary<long, Dictionary<int, TCC_GraphData_Struct>> target = ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.CurveDataList;
-            target.Clear();
-            foreach (KeyValuePair<long, Dictionary<int, TCC_GraphData_Struct>> item in ParseCurveLines(count, myList))
-                target[item.Key] = item.Value;
+            Refill(ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.CurveDataList, ParseCurveLines(count, myList));
         }
 
         public void ReadFileReloadCurveData(int count, List<string> myList)
         {
-            Dictionary<long, Dictionary<int, TCC_GraphData_Struct>> target = ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.ReadFileCurveDataList;
-            target.Clear();
-            foreach (KeyValuePair<long, Dictionary<int, TCC_GraphData_Struct>> item in ParseCurveLines(count, myList))
-                target[item.Key] = item.Value;
+            Refill(ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.ReadFileCurveDataList, ParseCurveLines(count, myList));
         }
         #endregion
     }

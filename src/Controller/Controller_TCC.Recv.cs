@@ -83,7 +83,6 @@ namespace Form_MAIN.Src.Controller
                 Console.WriteLine("TCC: ANS{0} instruction number {1}, expected {2}; ignored", code, f[10], ST_Define.tcc_ValueStruct.TCC_CMDStru.SendInstructionNo);
                 return;
             }
-            ST_Define.tcc_ValueStruct.TCC_CMDStru.RecvInstructionNo = ToInt(f[10]);
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SendCmdCheckEnable = false;
 
             bool ok = f[11] == "00";
@@ -537,8 +536,6 @@ namespace Form_MAIN.Src.Controller
             if (p.Length < 9)
                 return;
             ST_Define.tcc_ValueStruct.TCC_DataLog_Stru.ReceivedTime = receivedTime;
-            ST_Define.tcc_ValueStruct.TCC_DataLog_Stru.GraphNo = p[0];
-            ST_Define.tcc_ValueStruct.TCC_DataLog_Stru.DeiviceCount = p[0];
             ST_Define.tcc_ValueStruct.CommBarStru.JobID = p[1];
             ST_Define.tcc_ValueStruct.CommBarStru.SeqID = p[2];
             ST_Define.tcc_ValueStruct.TCC_DataLog_Stru.FastenTorque = p[3];
@@ -581,7 +578,6 @@ namespace Form_MAIN.Src.Controller
             row[8] = status;
             row[9] = "'" + p[8];
             row[10] = ST_Define.tcc_ValueStruct.TCC_DI_Stru.ToolSN ?? string.Empty;
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.DataGridValueInfo = row;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.DataGridValueInfoList.Add(row);
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGrid = true;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsUpdateCommandBarFlag = true;
@@ -631,7 +627,7 @@ namespace Form_MAIN.Src.Controller
                 int b = 4 + i * 3;
                 if (b + 2 >= p.Length) break;
                 pointNo++;
-                TCC_GraphData_Struct point = new TCC_GraphData_Struct
+                points[pointNo] = new TCC_GraphData_Struct
                 {
                     GraphNo = graphNo.ToString(),
                     PointNo = pointNo,
@@ -639,8 +635,6 @@ namespace Form_MAIN.Src.Controller
                     Torque = p[b + 1],
                     Angle = p[b + 2]
                 };
-                points[pointNo] = point;
-                ST_Define.tcc_ValueStruct.TCC_GraphData_Stru = point;
             }
             curvePointCount[graphNo] = pointNo;
 

@@ -29,7 +29,7 @@ namespace Form_MAIN.Src.Controller
         }
 
         /// <summary>
-        /// Checksum text of fields[first..]: CheckSumFunc over "," + each field, padded to 4.
+        /// Checksum text of fields[first..]: CheckSumFunc (4 hex digits) over "," + each field.
         /// </summary>
         private static string FieldsCheckSum(IList<string> fields, int first)
         {
@@ -39,7 +39,7 @@ namespace Form_MAIN.Src.Controller
                 sum += ",";
                 sum += fields[i];
             }
-            return commFunc.CheckSumFunc(sum).PadLeft(4, '0');
+            return commFunc.CheckSumFunc(sum);
         }
 
         /// <summary>
@@ -71,11 +71,7 @@ namespace Form_MAIN.Src.Controller
             }
             fields.Add(instructionNo.ToString());
             fields[9] = FieldsCheckSum(fields, 10);
-
-            Dictionary<string, string> mesDict = new Dictionary<string, string>();
-            for (int i = 0; i < fields.Count; i++)
-                mesDict.Add("str" + (i + 1).ToString("00"), fields[i]);
-            return commFunc.DictionaryValueToString(mesDict);
+            return "{" + string.Join(",", fields) + "}";
         }
 
         /// <summary>
@@ -106,12 +102,8 @@ namespace Form_MAIN.Src.Controller
             string frame = BuildFrame(code, payload);
             Console.WriteLine("Send{0} = {1}", code, frame);
             lastSentCode = code;
-            ST_Define.tcc_ValueStruct.TCC_CMDStru.LastCMD = frame;
+            // SmartTools_Form.SendData arms the answer watchdog (SendCmdCheckEnable).
             RunOnUI(() => SmartTools_Form.Instance().SendData(frame));
-            // SmartTools_Form.SendData arms the same watchdog; arming here covers callers that
-            // skip it.
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SendCmdCheckEnable = true;
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SendCmdStartTime = DateTime.Now;
             return true;
         }
         #endregion
@@ -161,6 +153,16 @@ namespace Form_MAIN.Src.Controller
                 };
             }
             return seq;
+        }
+
+        /// <summary>Number of steps cached for the sequence: 1, 2, .. while present, at most StepMaxCount.</summary>
+        private static int CachedStepCount(int jobID, int seqID)
+        {
+            int baseKey = jobID * 1000 + seqID * 10;
+            int count = 0;
+            while (count < StepMaxCount && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList.ContainsKey(baseKey + count + 1))
+                count++;
+            return count;
         }
 
         private static void AddSeqBlock(List<string> payload, int jobID, int seqStart, int seqCount)
@@ -597,9 +599,7 @@ namespace Form_MAIN.Src.Controller
             {
                 for (int seq = 1; seq <= SeqMaxCount; seq++)
                 {
-                    int total = 0;
-                    while (total < StepMaxCount && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList.ContainsKey(job * 1000 + seq * 10 + total + 1))
-                        total++;
+                    int total = CachedStepCount(job, seq);
                     for (int n = 1; n <= total; n++)
                     {
                         int j = job, s = seq, k = n, t = total;

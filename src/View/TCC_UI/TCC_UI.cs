@@ -329,7 +329,8 @@ namespace Form_MAIN.Src.View.TCC_UI
             }
             curve.GraphPageInit(this, My_Language);
 
-            UiTextInit();
+            UpdateTotals();
+            UpdateDeviceLabel();
             FillJobComboBox();
             TCC_Log_checkBox.Visible = ST_Define.tcc_ValueStruct.TCC_CMDStru.LogVisible;
             TCC_LogDisplay_button.Visible = ST_Define.tcc_ValueStruct.TCC_CMDStru.LogVisible;
@@ -678,7 +679,7 @@ namespace Form_MAIN.Src.View.TCC_UI
                     ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
                     break;
             }
-            TCC_ImportCSV_button.Enabled = commandBarEnabled && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel == 0;
+            SetCommandBarButton(commandBarEnabled);
         }
 
         private void ShowIdentity()
