@@ -658,9 +658,7 @@ namespace Form_MAIN
             {
                 CloseComportProcess();
                 CloseEthernetProcess();
-            }
-            if (MainController.Instance().SetCurrProductType(prodctType))
-            {
+                MainController.Instance().SetCurrProductType(prodctType);
                 MainController.Instance().LoadCommConfig();
                 switch (Setting_language_combox.SelectedIndex)
                 {
