@@ -109,12 +109,8 @@ namespace Form_MAIN.Src.Model
         /// </summary>
         public void WriteLogToFile(ref string logFileName, string text, string prefix)
         {
-            string fileName = LogFilePath(prefix + DateTime.Now.ToString("yyyyMMdd") + ".log");
-            if (logFileName != fileName)
-            {
-                logFileName = fileName;
-            }
-            AppendLine(logFileName, DateTime.Now.ToString("HH:mm:ss.fff") + " " + text);
+            WriteLog(ref logFileName, prefix + DateTime.Now.ToString("yyyyMMdd") + ".log",
+                DateTime.Now.ToString("HH:mm:ss.fff") + " " + text);
         }
 
         /// <summary>
@@ -124,34 +120,30 @@ namespace Form_MAIN.Src.Model
         /// </summary>
         public void HighLevelWriteLogToFile(ref string logFileName, string text, string title)
         {
-            string fileName = LogFilePath(title + "HighLevel_" + DateTime.Now.ToString("yyyyMMdd") + ".log");
-            if (logFileName != fileName)
-            {
-                logFileName = fileName;
-            }
-            AppendLine(logFileName, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + text);
+            WriteLog(ref logFileName, title + "HighLevel_" + DateTime.Now.ToString("yyyyMMdd") + ".log",
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + text);
         }
 
         /// <summary>
-        /// The full name of a file in the Log folder beside the program.
+        /// Appends the line, without its own trailing line ends, to the file name in the Log
+        /// folder beside the program. The folder is created only when the file's full path
+        /// differs from logFileName (a new day or prefix, or the null the *_SetForm methods set),
+        /// and logFileName is then set to that path.
         /// </summary>
-        private static string LogFilePath(string name)
+        private static void WriteLog(ref string logFileName, string name, string line)
         {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", name);
-        }
-
-        /// <summary>
-        /// Appends the text, without its own trailing line ends, as one line.
-        /// </summary>
-        private static void AppendLine(string fileName, string text)
-        {
-            string line = (text ?? string.Empty).TrimEnd('\r', '\n') + "\r\n";
+            string fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", name);
+            string entry = line.TrimEnd('\r', '\n') + "\r\n";
             try
             {
                 lock (logLock)
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(fileName));
-                    File.AppendAllText(fileName, line, Encoding.UTF8);
+                    if (logFileName != fileName)
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+                        logFileName = fileName;
+                    }
+                    File.AppendAllText(fileName, entry, Encoding.UTF8);
                 }
             }
             catch (IOException ex)

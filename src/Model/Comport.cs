@@ -65,13 +65,7 @@ namespace Form_MAIN.Src.Model
         private void SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             string text = ((SerialPort)sender).ReadExisting();
-            Post(() => MainController.Instance().ComportReceive(text));
-        }
-
-        private void Post(Action action)
-        {
-            if (uiContext != null) uiContext.Post(_ => action(), null);
-            else action();
+            UiPost.Post(uiContext, () => MainController.Instance().ComportReceive(text));
         }
     }
 }

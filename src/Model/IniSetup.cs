@@ -24,13 +24,15 @@ namespace Form_MAIN.Src.Model
         /// </summary>
         private static readonly Encoding fileEncoding = new UTF8Encoding(false);
 
+        private static readonly FileManagement fileManagement = new FileManagement();
+
         /// <summary>
         /// Returns the trimmed value of key in section of path\file, or "" when the file, the
         /// section or the key is missing.
         /// </summary>
         public string IniReadValue(string section, string key, string path, string file)
         {
-            string fullName = CombineFileName(path, file);
+            string fullName = fileManagement.CombinedPathName(path, file);
             lock (fileLock)
             {
                 if (!File.Exists(fullName))
@@ -64,12 +66,12 @@ namespace Form_MAIN.Src.Model
                 text = OneLine(defaultValue);
             }
             string keyText = key.Trim() + "=" + text;
-            string fullName = CombineFileName(path, file);
+            string fullName = fileManagement.CombinedPathName(path, file);
 
             lock (fileLock)
             {
                 string folder = Path.GetDirectoryName(fullName);
-                if (!string.IsNullOrEmpty(folder) && !Directory.Exists(folder))
+                if (!string.IsNullOrEmpty(folder))
                 {
                     Directory.CreateDirectory(folder);
                 }
@@ -170,11 +172,6 @@ namespace Form_MAIN.Src.Model
                 return string.Empty;
             }
             return text.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
-        }
-
-        private static string CombineFileName(string path, string file)
-        {
-            return Path.Combine(path ?? string.Empty, file ?? string.Empty);
         }
     }
 }

@@ -76,7 +76,7 @@ namespace Form_MAIN.Src.Model
                 while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     string text = Encoding.ASCII.GetString(buffer, 0, count);
-                    Post(() => MainController.Instance().SocketClientReceive(text));
+                    UiPost.Post(uiContext, () => MainController.Instance().SocketClientReceive(text));
                 }
             }
             catch (Exception ex)
@@ -84,12 +84,6 @@ namespace Form_MAIN.Src.Model
                 Console.WriteLine("TCP_Client: " + ex.Message);
             }
             if (client == tcp) CloseClient();
-        }
-
-        private void Post(Action action)
-        {
-            if (uiContext != null) uiContext.Post(_ => action(), null);
-            else action();
         }
     }
 }

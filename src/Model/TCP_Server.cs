@@ -101,7 +101,7 @@ namespace Form_MAIN.Src.Model
                 while (true)
                 {
                     Socket socket = tcp.AcceptSocket();
-                    Post(() => Accepted(socket));
+                    UiPost.Post(uiContext, () => Accepted(socket));
                 }
             }
             catch (Exception ex)
@@ -133,7 +133,7 @@ namespace Form_MAIN.Src.Model
                     string text = count > 1 && buffer[0] == 0x3B && buffer[1] == 0x2C
                         ? BitConverter.ToString(buffer, 0, count)
                         : Encoding.ASCII.GetString(buffer, 0, count);
-                    Post(() => MainController.Instance().SocketServerReceive(text, socket));
+                    UiPost.Post(uiContext, () => MainController.Instance().SocketServerReceive(text, socket));
                 }
             }
             catch (Exception ex)
@@ -142,13 +142,7 @@ namespace Form_MAIN.Src.Model
             }
             lock (clients) clients.Remove(socket);
             socket.Close();
-            Post(() => SmartTools_Form.Instance().CheckedListItemRemove(endPoint));
-        }
-
-        private void Post(Action action)
-        {
-            if (uiContext != null) uiContext.Post(_ => action(), null);
-            else action();
+            UiPost.Post(uiContext, () => SmartTools_Form.Instance().CheckedListItemRemove(endPoint));
         }
     }
 }
