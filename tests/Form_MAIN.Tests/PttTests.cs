@@ -10,6 +10,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -85,8 +86,16 @@ namespace Form_MAIN.Tests
             {
                 tool.Hex(0x0A, Encoding.ASCII.GetBytes(name));
             }
-            Until(f => Sel.CListBox0.Items.Contains(tool.EndPoint), "the tool in the Unknown list");
+            Until(f => Sel.CListBox0.Items.Contains(tool.EndPoint) && (name == null || NameKept(tool)), "the tool (and its name) in the Unknown list");
             return tool;
+        }
+
+        /// <summary>Whether the program keeps the name frame the tool sent while it is unknown.</summary>
+        private static bool NameKept(Tool tool)
+        {
+            object controller = typeof(MainController).GetField("controller_PTT", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var endPoints = UiThread.Field<Dictionary<Socket, string>>(controller, "endPoints");
+            return UiThread.Field<Dictionary<Socket, string[]>>(controller, "unknownNameFrames").Keys.Any(s => endPoints[s] == tool.EndPoint);
         }
 
         /// <summary>Ticks the tool in the Unknown list and presses "Tool".</summary>
