@@ -323,7 +323,7 @@ namespace Form_MAIN
                 case (int)DistributorType.ELREDEX_CN:
                     return Resources.logo_Elredex;
                 case (int)DistributorType.TORRAVIO:
-                    return Resources.logo_BSD;
+                    return Resources.logo_TORRAVIO;
                 default:
                     return Resources.logo_Elredex;
             }

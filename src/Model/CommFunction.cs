@@ -21,7 +21,7 @@ namespace Form_MAIN.Src.Model
         /// The frame checksum: the sum of the text's UTF-8 byte values (for the ASCII frames the
         /// controllers build, simply the sum of the character codes) modulo 0x10000, written as
         /// four upper-case hex digits. Example: "," + "1" + "," + "2" = 44 + 49 + 44 + 50 = 187
-        /// gives "00BB". A device simulator computes the same over the same text.
+        /// gives "00BB".
         /// </summary>
         public string CheckSumFunc(string text)
         {

@@ -51,9 +51,10 @@ namespace Form_MAIN.Src.Model
         {
             CloseServer();
             uiContext = SynchronizationContext.Current;
-            TcpListener tcp = new TcpListener(IPAddress.Parse(ip), port);
+            TcpListener tcp;
             try
             {
+                tcp = new TcpListener(IPAddress.Parse(ip), port);
                 tcp.Start();
             }
             catch (Exception ex)

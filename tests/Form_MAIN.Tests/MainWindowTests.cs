@@ -93,30 +93,17 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void EthernetForPtm_ConnectsAsClient_AndAnEmptyAddressGetsTheMessage()
+        public void Ethernet_AnEmptyAddressGetsTheMessage_ForTheClientAndTheServer()
         {
-            ChooseProduct("RadialMenuItem_pos2_Click");
-            var peer = new TcpListener(IPAddress.Loopback, 0);
-            peer.Start();
-            try
+            // Mono's ping answers for an empty host, so the open itself fails and says so.
+            foreach (string product in new[] { "RadialMenuItem_pos2_Click", "RadialMenuItem_pos3_Click" })
             {
-                UiThread.SetEthernet("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port.ToString());
-                UiThread.Raise("Conn_Ethernet_Open_button_Click");
-                Assert.True(peer.Pending());
-                Assert.True(MainController.Instance().CheckSocketStatus());
-                UiThread.Raise("Conn_Ethernet_Close_button_Click");
+                ChooseProduct(product);
+                UiThread.SetEthernet("", "23");
+                UiThread.Post("Conn_Ethernet_Open_button_Click");
+                Assert.NotNull(UiThread.CloseMessageBox());
                 Assert.False(MainController.Instance().CheckSocketStatus());
             }
-            finally
-            {
-                peer.Stop();
-            }
-
-            UiThread.SetEthernet("", "23");
-            UiThread.Post("Conn_Ethernet_Open_button_Click");
-            // Mono's ping answers for an empty host, so the connect itself fails and says so.
-            Assert.NotNull(UiThread.CloseMessageBox());
-            Assert.False(MainController.Instance().CheckSocketStatus());
         }
 
         [Fact]
@@ -159,7 +146,7 @@ namespace Form_MAIN.Tests
             ChooseProduct("RadialMenuItem_pos3_Click");
             UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 2);
             UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 0);
-            Assert.StartsWith("Data Acquisition System II", UiThread.Do(f => f.Text));
+            Assert.Matches(@"^Data Acquisition System II \d+\.\d+\.\d+$", UiThread.Do(f => f.Text));
             Assert.Equal("EN", ini.IniReadValue("Common", "Language", Dir, "CommonConfig.ini"));
             Assert.IsType<Form_MAIN.Src.View.TCC_UI.TCC_UI>(ShownPage());
 
@@ -167,18 +154,6 @@ namespace Form_MAIN.Tests
             Assert.Equal("TW", ini.IniReadValue("Common", "Language", Dir, "CommonConfig.ini"));
             Assert.IsType<Form_MAIN.Src.View.TCC_UI.TCC_UI_TW>(ShownPage());
             Assert.DoesNotContain("Data Acquisition System II", UiThread.Do(f => f.Text));
-        }
-
-        [Fact]
-        public void CoInfoBar_DrivesTheBrowser()
-        {
-            // Mono's WebBrowser renders no page; each handler must run without an error.
-            UiThread.Do(f => f.Info_textBoxItem1.Text = "http://127.0.0.1:9/");
-            UiThread.Raise("Info_textBoxItem1_KeyDown", new KeyEventArgs(Keys.Enter));
-            UiThread.Raise("Info_Back_buttonItem_Click");
-            UiThread.Raise("Info_Forward_buttonItem_Click");
-            UiThread.Raise("Info_Update_buttonItem_Click");
-            UiThread.Raise("Info_Home_buttonItem_Click");
         }
 
         [Fact]

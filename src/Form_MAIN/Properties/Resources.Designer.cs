@@ -190,6 +190,16 @@ namespace Form_MAIN.Properties {
         /// <summary>
         ///   查閱 System.Drawing.Bitmap 類型的當地語系化資源。
         /// </summary>
+        internal static System.Drawing.Bitmap logo_TORRAVIO {
+            get {
+                object obj = ResourceManager.GetObject("logo_TORRAVIO", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   查閱 System.Drawing.Bitmap 類型的當地語系化資源。
+        /// </summary>
         internal static System.Drawing.Bitmap logo_WELDARIX {
             get {
                 object obj = ResourceManager.GetObject("logo_WELDARIX", resourceCulture);
