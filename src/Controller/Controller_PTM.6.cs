@@ -49,13 +49,9 @@ namespace Form_MAIN.Src.Controller
         /// <param name="sfd">檔案對話框</param>
         public void ExportProcess(SaveFileDialog sfd)
         {
-            // This method writes no file. It keeps the dialog, turns on every block and the export
-            // mode, starts reading all settings from the controller and shows the progress
-            // indicator.
+            // This method writes no file. It keeps the dialog, starts reading all settings from
+            // the controller and shows the progress indicator.
             ExportImportSfd = sfd;
-            for (int i = 1; i <= BK_MAX; i++) ST_Define.ptm_ValueStruct.PTM_CMDStru.SwitchButtonList[i] = true;
-            ST_Define.ptm_ValueStruct.PTM_CMDStru.IsExportCSVConfigFlag = true;
-            ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.ReadFlag = 1;
             ReadAllProcessControl();
             IsOpenCircularProgress(true);
         }

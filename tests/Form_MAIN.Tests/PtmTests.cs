@@ -53,6 +53,13 @@ namespace Form_MAIN.Tests
             UiThread.Do(f => m.Invoke(Page, new object[] { start }));
         }
 
+        /// <summary>What the page's Export button runs once its file dialog gave the name.</summary>
+        private static void Export(string file)
+        {
+            MethodInfo m = typeof(PTM_UI).GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic);
+            UiThread.Do(f => m.Invoke(Page, new object[] { new SaveFileDialog { FileName = file } }));
+        }
+
         private static string Cell(int block, int row)
         {
             return UiThread.Do(f => Convert.ToString(Field<DataGridView[]>("block_dataGridView")[block].Rows[row].Cells[1].Value));
@@ -546,9 +553,10 @@ namespace Form_MAIN.Tests
             device.Names[7] = "EXPORT_07___";
             try
             {
-                UiThread.Do(f => MainController.Instance().ExportProcess(new SaveFileDialog { FileName = file }));
+                Export(file);
                 Assert.Contains("Export profile successfully!", UiThread.CloseMessageBox(DialogResult.OK, 20000));
                 ProgressClosed();
+                UiThread.Until(Ready, "the end of the export", 15000);
                 string[] lines = File.ReadAllLines(file);
                 Assert.Contains("DeviceID,'07", lines);
                 Assert.Contains("Program_Name07,'EXPORT_07___", lines);

@@ -955,8 +955,17 @@ namespace Form_MAIN.Src.View.PTM_UI
                 FileName = "PTM_Config_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".csv"
             };
             if (sfd.ShowDialog() != DialogResult.OK) return;
+            Export(sfd);
+        }
+
+        /// <summary>Reads every block in export mode; the controller writes them to the chosen file.</summary>
+        private void Export(SaveFileDialog sfd)
+        {
             StartBusy(T("Exporting...", "匯出中...", "汇出中..."));
             V.PTM_CtrlProc_Stru.IsLoad = false;
+            for (int i = 1; i <= 8; i++) V.PTM_CMDStru.SwitchButtonList[i] = true;
+            V.PTM_CMDStru.IsExportCSVConfigFlag = true;
+            V.PTM_CtrlProc_Stru.ReadFlag = 1;
             MainController.Instance().ExportProcess(sfd);
         }
 
