@@ -599,14 +599,13 @@ namespace Form_MAIN.Src.Controller
             }
             else//直接接收ans避免覆蓋資訊
             {
-                // In export mode StartSEQ and UseSEQ are not overwritten, so the count comes from
-                // the UseSEQ stored by an earlier reply while the start comes from this reply. No
-                // UI refresh happens in this branch.
+                // In export mode StartSEQ and UseSEQ are not overwritten; the start and the count
+                // come from this reply. No UI refresh happens in this branch.
                 int startIDsNum = Convert.ToInt32(list[15]);
 
                 //段號資訊存置
                 //之後出條碼掃碼照舊
-                int qtyNum = Convert.ToInt32(SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_ASL_Stru.UseSEQ);
+                int qtyNum = Convert.ToInt32(list[16]);
                 if (qtyNum > 0)
                 {
                     for (int i = 0; i < qtyNum && 17 + i < list.Length; i++)

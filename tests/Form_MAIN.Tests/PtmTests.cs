@@ -551,8 +551,18 @@ namespace Form_MAIN.Tests
             OpenAndRead();
             string file = Path.Combine(Path.GetTempPath(), "ptm_profile_" + Guid.NewGuid().ToString("N") + ".csv");
             device.Names[7] = "EXPORT_07___";
+            device.Seqs[16] = "1607";
             try
             {
+                // After a read of 5 SEQ groups the export still keeps the 10 of each answer.
+                UiThread.Do(f =>
+                {
+                    Field<DataGridView[]>("block_dataGridView")[3].Rows[0].Cells[1].Value = "01";
+                    Field<DataGridView[]>("block_dataGridView")[3].Rows[1].Cells[1].Value = "05";
+                });
+                Choose(3);
+                UiThread.Call(Page, "Read_Click");
+                UiThread.Until(Ready, "the SEQ read", 15000);
                 Export(file);
                 Assert.Contains("Export profile successfully!", UiThread.CloseMessageBox(DialogResult.OK, 20000));
                 ProgressClosed();
@@ -561,6 +571,7 @@ namespace Form_MAIN.Tests
                 Assert.Contains("DeviceID,'07", lines);
                 Assert.Contains("Program_Name07,'EXPORT_07___", lines);
                 Assert.Contains("ProgramName99,'PROGRAM99___", lines);
+                Assert.Contains("PT16,'1607", lines);
 
                 var changes = new Dictionary<string, string>
                 {
