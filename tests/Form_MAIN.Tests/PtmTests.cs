@@ -183,6 +183,8 @@ namespace Form_MAIN.Tests
             public Func<string[], string> Result = r => "00";
             /// <summary>The heartbeat's Job, Seq, Prog, Tool and BLE fields.</summary>
             public string[] Bar = { "01", "01", "01", "01", "0" };
+            /// <summary>The heartbeat's tool SN.</summary>
+            public string ToolSN = "TOOL_0001";
 
             public Controller()
             {
@@ -228,7 +230,7 @@ namespace Form_MAIN.Tests
 
             public string Heartbeat()
             {
-                return TestFrames.Build("REQ201", Next(), "5", "01", "SN_0001", "TOOL_0001", "0", "1", Bar[0], Bar[1], Bar[2], Bar[3], Bar[4], "2", "0", "001/002");
+                return TestFrames.Build("REQ201", Next(), "5", "01", "SN_0001", ToolSN, "0", "1", Bar[0], Bar[1], Bar[2], Bar[3], Bar[4], "2", "0", "001/002");
             }
 
             public string Next()
@@ -397,10 +399,11 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job2_Heartbeat_FillsTheCommandBar_AndIsAcknowledged()
+        public void Job2_Heartbeat_FillsTheCommandBarAndTheControllerBlock_AndIsAcknowledged()
         {
             OpenAndRead();
             device.Bar = new[] { "03", "04", "05", "02", "0" };
+            device.ToolSN = "TOOL_0042";
             int from = device.Count;
 
             string[] ack = device.WaitFor(from, r => r[0] == "CMD200" && r[12] == "2");
@@ -408,6 +411,9 @@ namespace Form_MAIN.Tests
             UiThread.Until(() => Field<TextBox>("job_textBox").Text == "03", "the command bar", 15000);
             Assert.Equal(new[] { "04", "05", "02" },
                 UiThread.Do(f => new[] { Field<TextBox>("seq_textBox").Text, Field<TextBox>("prog_textBox").Text, Field<TextBox>("tool_textBox").Text }));
+            // Device type, tool SN and BLE status in block 1, with no block read.
+            UiThread.Until(() => Cell(1, 26) == "TOOL0042", "the tool SN in block 1", 15000);
+            Assert.Equal(new[] { "WSCBSN-PTM", "0" }, new[] { Cell(1, 20), Cell(1, 27) });
         }
 
         [Fact]

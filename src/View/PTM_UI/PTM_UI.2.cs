@@ -603,6 +603,14 @@ namespace Form_MAIN.Src.View.PTM_UI
             SetText(tool_textBox, V.CommBarStru.ToolID);
             SetText(toolStatus_textBox, ((V.PTM_DI_Stru.ToolStatus ?? "") + " " + (V.PTM_DI_Stru.NsAsStatus ?? "")).Trim());
             SetText(state_textBox, busyText ?? (editMode ? T("Setting mode", "設定模式", "设定模式") : T("Ready", "就緒", "就绪")));
+            // The read-only rows of block 1 (device type, tool SN, BLE status...) are what the
+            // heartbeats and version answers keep current, not a block read.
+            for (int i = 0; i < blockFields[1].Count && i < block_dataGridView[1].Rows.Count; i++)
+            {
+                DataGridViewCell cell = block_dataGridView[1].Rows[i].Cells[1];
+                string value = blockFields[1][i].Get() ?? "";
+                if (blockFields[1][i].Set == null && !value.Equals(cell.Value)) cell.Value = value;
+            }
         }
 
         private void UpdateFastenDisplay()
