@@ -585,12 +585,15 @@ namespace Form_MAIN.Src.Controller
                         {
                             case ConnectDefine.languaType.DE:
                                 SmartTools_Form.Instance().PTM_UI.ReadBarcodeList();
+                                SmartTools_Form.Instance().PTM_UI.BarcodeReadSuccess(true);
                                 break;
                             case ConnectDefine.languaType.ZH_TW:
                                 SmartTools_Form.Instance().PTM_UI_TW.ReadBarcodeList();
+                                SmartTools_Form.Instance().PTM_UI_TW.BarcodeReadSuccess(true);
                                 break;
                             case ConnectDefine.languaType.ZH_CN:
                                 SmartTools_Form.Instance().PTM_UI_CN.ReadBarcodeList();
+                                SmartTools_Form.Instance().PTM_UI_CN.BarcodeReadSuccess(true);
                                 break;
                         }
                     }));

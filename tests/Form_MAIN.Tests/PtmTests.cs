@@ -628,6 +628,7 @@ namespace Form_MAIN.Tests
             string[] ask = device.Since(from).Single(r => r[0] == "CMD204");
             Assert.Equal(new[] { "3", "03", "01" }, new[] { ask[12], ask[13], ask[14] });
             Assert.Equal("0030705FFFFCODE03", Cell(4, 2));
+            Assert.StartsWith("Read OK", Status(4));
             Assert.False(V.PTM_CMDStru.CurrSelBarcodeSeqFlag);
 
             Edit();
