@@ -573,10 +573,8 @@ namespace Form_MAIN.Src.Controller
                             retSeq.PadLeft(3, '0') + list[17].Substring(0, 2) + list[17].Substring(2, 2) +
                                  SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_CMDStru.BarcodeList[retSeqPos].Substring(7);
 
-                    // SetBarcodeData runs after the entry is rebuilt, so it sees the new value. The
-                    // barcode selection ends with this reply, so later SEQ reads use StartSEQ again.
+                    // SetBarcodeData runs after the entry is rebuilt, so it sees the new value.
                     SetBarcodeData();
-                    ST_Define.ptm_ValueStruct.PTM_CMDStru.CurrSelBarcodeSeqFlag = false;
                     //根據狀態決定是否更新UI畫面
                     if (!SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.IsUpdateCommandBarFlag) return;
                     SmartTools_Form.Instance().Invoke(new EventHandler(delegate

@@ -933,7 +933,6 @@ namespace Form_MAIN.Src.View.PTM_UI
         {
             if (!CanStart() || !ApplySwitches()) return;
             if ((block_checkBox[3].Checked && !ApplyOrTell(3, true)) || (block_checkBox[7].Checked && !ApplyOrTell(7, true))) return;
-            V.PTM_CMDStru.CurrSelBarcodeSeqFlag = false;
             MarkSelected(T("Reading...", "讀取中...", "读取中..."));
             StartBusy(T("Reading...", "讀取中...", "读取中..."));
             V.PTM_CtrlProc_Stru.IsLoad = false;
