@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Form_MAIN.Src.Controller;
+using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.Dedicated;
 using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
@@ -393,26 +394,12 @@ namespace Form_MAIN.Src.View.PTM_UI
         public bool IsCloseFastenFile()
         {
             string file = csvFile != null && File.Exists(csvFile) ? csvFile : LatestCsv();
-            if (file == null) return true;
-            try
-            {
-                using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-                {
-                }
-                return true;
-            }
-            catch (IOException)
-            {
-                MessageBox.Show(T("The fastening data file is in use, please close it first.\n",
-                                  "鎖附數據檔案使用中，請先關閉檔案。\n",
-                                  "锁附数据档案使用中，请先关闭档案。\n") + file,
-                                T("Loading error", "載入錯誤", "载入错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return false;
-            }
-            catch (UnauthorizedAccessException)
-            {
-                return true;
-            }
+            if (!new FileManagement().FileIsOpen(file)) return true;
+            MessageBox.Show(T("The fastening data file is in use, please close it first.\n",
+                              "鎖附數據檔案使用中，請先關閉檔案。\n",
+                              "锁附数据档案使用中，请先关闭档案。\n") + file,
+                            T("Loading error", "載入錯誤", "载入错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
         }
 
         private static string LatestCsv()
