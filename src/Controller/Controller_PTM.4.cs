@@ -573,10 +573,8 @@ namespace Form_MAIN.Src.Controller
                             retSeq.PadLeft(3, '0') + list[17].Substring(0, 2) + list[17].Substring(2, 2) +
                                  SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_CMDStru.BarcodeList[retSeqPos].Substring(7);
 
-                    // SetBarcodeData runs after the entry is rebuilt, so it sees the new value. The
-                    // barcode selection ends with this reply, so later SEQ reads use StartSEQ again.
+                    // SetBarcodeData runs after the entry is rebuilt, so it sees the new value.
                     SetBarcodeData();
-                    ST_Define.ptm_ValueStruct.PTM_CMDStru.CurrSelBarcodeSeqFlag = false;
                     //根據狀態決定是否更新UI畫面
                     if (!SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.IsUpdateCommandBarFlag) return;
                     SmartTools_Form.Instance().Invoke(new EventHandler(delegate
@@ -585,12 +583,15 @@ namespace Form_MAIN.Src.Controller
                         {
                             case ConnectDefine.languaType.DE:
                                 SmartTools_Form.Instance().PTM_UI.ReadBarcodeList();
+                                SmartTools_Form.Instance().PTM_UI.BarcodeReadSuccess(true);
                                 break;
                             case ConnectDefine.languaType.ZH_TW:
                                 SmartTools_Form.Instance().PTM_UI_TW.ReadBarcodeList();
+                                SmartTools_Form.Instance().PTM_UI_TW.BarcodeReadSuccess(true);
                                 break;
                             case ConnectDefine.languaType.ZH_CN:
                                 SmartTools_Form.Instance().PTM_UI_CN.ReadBarcodeList();
+                                SmartTools_Form.Instance().PTM_UI_CN.BarcodeReadSuccess(true);
                                 break;
                         }
                     }));
@@ -599,14 +600,13 @@ namespace Form_MAIN.Src.Controller
             }
             else//直接接收ans避免覆蓋資訊
             {
-                // In export mode StartSEQ and UseSEQ are not overwritten, so the count comes from
-                // the UseSEQ stored by an earlier reply while the start comes from this reply. No
-                // UI refresh happens in this branch.
+                // In export mode StartSEQ and UseSEQ are not overwritten; the start and the count
+                // come from this reply. No UI refresh happens in this branch.
                 int startIDsNum = Convert.ToInt32(list[15]);
 
                 //段號資訊存置
                 //之後出條碼掃碼照舊
-                int qtyNum = Convert.ToInt32(SmartToolsrDefine.ST_Define.ptm_ValueStruct.PTM_ASL_Stru.UseSEQ);
+                int qtyNum = Convert.ToInt32(list[16]);
                 if (qtyNum > 0)
                 {
                     for (int i = 0; i < qtyNum && 17 + i < list.Length; i++)

@@ -53,6 +53,13 @@ namespace Form_MAIN.Tests
             UiThread.Do(f => m.Invoke(Page, new object[] { start }));
         }
 
+        /// <summary>What the page's Export button runs once its file dialog gave the name.</summary>
+        private static void Export(string file)
+        {
+            MethodInfo m = typeof(PTM_UI).GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic);
+            UiThread.Do(f => m.Invoke(Page, new object[] { new SaveFileDialog { FileName = file } }));
+        }
+
         private static string Cell(int block, int row)
         {
             return UiThread.Do(f => Convert.ToString(Field<DataGridView[]>("block_dataGridView")[block].Rows[row].Cells[1].Value));
@@ -176,6 +183,8 @@ namespace Form_MAIN.Tests
             public Func<string[], string> Result = r => "00";
             /// <summary>The heartbeat's Job, Seq, Prog, Tool and BLE fields.</summary>
             public string[] Bar = { "01", "01", "01", "01", "0" };
+            /// <summary>The heartbeat's tool SN.</summary>
+            public string ToolSN = "TOOL_0001";
 
             public Controller()
             {
@@ -221,7 +230,7 @@ namespace Form_MAIN.Tests
 
             public string Heartbeat()
             {
-                return TestFrames.Build("REQ201", Next(), "5", "01", "SN_0001", "TOOL_0001", "0", "1", Bar[0], Bar[1], Bar[2], Bar[3], Bar[4], "2", "0", "001/002");
+                return TestFrames.Build("REQ201", Next(), "5", "01", "SN_0001", ToolSN, "0", "1", Bar[0], Bar[1], Bar[2], Bar[3], Bar[4], "2", "0", "001/002");
             }
 
             public string Next()
@@ -390,10 +399,11 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job2_Heartbeat_FillsTheCommandBar_AndIsAcknowledged()
+        public void Job2_Heartbeat_FillsTheCommandBarAndTheControllerBlock_AndIsAcknowledged()
         {
             OpenAndRead();
             device.Bar = new[] { "03", "04", "05", "02", "0" };
+            device.ToolSN = "TOOL_0042";
             int from = device.Count;
 
             string[] ack = device.WaitFor(from, r => r[0] == "CMD200" && r[12] == "2");
@@ -401,6 +411,9 @@ namespace Form_MAIN.Tests
             UiThread.Until(() => Field<TextBox>("job_textBox").Text == "03", "the command bar", 15000);
             Assert.Equal(new[] { "04", "05", "02" },
                 UiThread.Do(f => new[] { Field<TextBox>("seq_textBox").Text, Field<TextBox>("prog_textBox").Text, Field<TextBox>("tool_textBox").Text }));
+            // Device type, tool SN and BLE status in block 1, with no block read.
+            UiThread.Until(() => Cell(1, 26) == "TOOL0042", "the tool SN in block 1", 15000);
+            Assert.Equal(new[] { "WSCBSN-PTM", "0" }, new[] { Cell(1, 20), Cell(1, 27) });
         }
 
         [Fact]
@@ -544,15 +557,27 @@ namespace Form_MAIN.Tests
             OpenAndRead();
             string file = Path.Combine(Path.GetTempPath(), "ptm_profile_" + Guid.NewGuid().ToString("N") + ".csv");
             device.Names[7] = "EXPORT_07___";
+            device.Seqs[16] = "1607";
             try
             {
-                UiThread.Do(f => MainController.Instance().ExportProcess(new SaveFileDialog { FileName = file }));
+                // After a read of 5 SEQ groups the export still keeps the 10 of each answer.
+                UiThread.Do(f =>
+                {
+                    Field<DataGridView[]>("block_dataGridView")[3].Rows[0].Cells[1].Value = "01";
+                    Field<DataGridView[]>("block_dataGridView")[3].Rows[1].Cells[1].Value = "05";
+                });
+                Choose(3);
+                UiThread.Call(Page, "Read_Click");
+                UiThread.Until(Ready, "the SEQ read", 15000);
+                Export(file);
                 Assert.Contains("Export profile successfully!", UiThread.CloseMessageBox(DialogResult.OK, 20000));
                 ProgressClosed();
+                UiThread.Until(Ready, "the end of the export", 15000);
                 string[] lines = File.ReadAllLines(file);
                 Assert.Contains("DeviceID,'07", lines);
                 Assert.Contains("Program_Name07,'EXPORT_07___", lines);
                 Assert.Contains("ProgramName99,'PROGRAM99___", lines);
+                Assert.Contains("PT16,'1607", lines);
 
                 var changes = new Dictionary<string, string>
                 {
@@ -603,6 +628,7 @@ namespace Form_MAIN.Tests
             string[] ask = device.Since(from).Single(r => r[0] == "CMD204");
             Assert.Equal(new[] { "3", "03", "01" }, new[] { ask[12], ask[13], ask[14] });
             Assert.Equal("0030705FFFFCODE03", Cell(4, 2));
+            Assert.StartsWith("Read OK", Status(4));
             Assert.False(V.PTM_CMDStru.CurrSelBarcodeSeqFlag);
 
             Edit();

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Form_MAIN.Src.Controller;
+using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View.Dedicated;
 using static Form_MAIN.Src.Controller.SmartToolsrDefine;
 
@@ -393,26 +394,12 @@ namespace Form_MAIN.Src.View.PTM_UI
         public bool IsCloseFastenFile()
         {
             string file = csvFile != null && File.Exists(csvFile) ? csvFile : LatestCsv();
-            if (file == null) return true;
-            try
-            {
-                using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-                {
-                }
-                return true;
-            }
-            catch (IOException)
-            {
-                MessageBox.Show(T("The fastening data file is in use, please close it first.\n",
-                                  "鎖附數據檔案使用中，請先關閉檔案。\n",
-                                  "锁附数据档案使用中，请先关闭档案。\n") + file,
-                                T("Loading error", "載入錯誤", "载入错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return false;
-            }
-            catch (UnauthorizedAccessException)
-            {
-                return true;
-            }
+            if (!new FileManagement().FileIsOpen(file)) return true;
+            MessageBox.Show(T("The fastening data file is in use, please close it first.\n",
+                              "鎖附數據檔案使用中，請先關閉檔案。\n",
+                              "锁附数据档案使用中，请先关闭档案。\n") + file,
+                            T("Loading error", "載入錯誤", "载入错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
         }
 
         private static string LatestCsv()
@@ -603,6 +590,14 @@ namespace Form_MAIN.Src.View.PTM_UI
             SetText(tool_textBox, V.CommBarStru.ToolID);
             SetText(toolStatus_textBox, ((V.PTM_DI_Stru.ToolStatus ?? "") + " " + (V.PTM_DI_Stru.NsAsStatus ?? "")).Trim());
             SetText(state_textBox, busyText ?? (editMode ? T("Setting mode", "設定模式", "设定模式") : T("Ready", "就緒", "就绪")));
+            // The read-only rows of block 1 (device type, tool SN, BLE status...) are what the
+            // heartbeats and version answers keep current, not a block read.
+            for (int i = 0; i < blockFields[1].Count && i < block_dataGridView[1].Rows.Count; i++)
+            {
+                DataGridViewCell cell = block_dataGridView[1].Rows[i].Cells[1];
+                string value = blockFields[1][i].Get() ?? "";
+                if (blockFields[1][i].Set == null && !value.Equals(cell.Value)) cell.Value = value;
+            }
         }
 
         private void UpdateFastenDisplay()
@@ -925,7 +920,6 @@ namespace Form_MAIN.Src.View.PTM_UI
         {
             if (!CanStart() || !ApplySwitches()) return;
             if ((block_checkBox[3].Checked && !ApplyOrTell(3, true)) || (block_checkBox[7].Checked && !ApplyOrTell(7, true))) return;
-            V.PTM_CMDStru.CurrSelBarcodeSeqFlag = false;
             MarkSelected(T("Reading...", "讀取中...", "读取中..."));
             StartBusy(T("Reading...", "讀取中...", "读取中..."));
             V.PTM_CtrlProc_Stru.IsLoad = false;
@@ -955,8 +949,17 @@ namespace Form_MAIN.Src.View.PTM_UI
                 FileName = "PTM_Config_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".csv"
             };
             if (sfd.ShowDialog() != DialogResult.OK) return;
+            Export(sfd);
+        }
+
+        /// <summary>Reads every block in export mode; the controller writes them to the chosen file.</summary>
+        private void Export(SaveFileDialog sfd)
+        {
             StartBusy(T("Exporting...", "匯出中...", "汇出中..."));
             V.PTM_CtrlProc_Stru.IsLoad = false;
+            for (int i = 1; i <= 8; i++) V.PTM_CMDStru.SwitchButtonList[i] = true;
+            V.PTM_CMDStru.IsExportCSVConfigFlag = true;
+            V.PTM_CtrlProc_Stru.ReadFlag = 1;
             MainController.Instance().ExportProcess(sfd);
         }
 
