@@ -618,7 +618,6 @@ namespace Form_MAIN.Src.Controller
                 curves[graphNo] = new Dictionary<int, TCC_GraphData_Struct>();
                 curvePointCount[graphNo] = 0;
             }
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsDataGraphRunning = true;
             Dictionary<int, TCC_GraphData_Struct> points = curves[graphNo];
             int pointNo;
             curvePointCount.TryGetValue(graphNo, out pointNo);
@@ -641,7 +640,6 @@ namespace Form_MAIN.Src.Controller
             if (packetNo >= packetTotal)
             {
                 curvePointCount.Remove(graphNo);
-                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsDataGraphRunning = false;
                 ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGraph = true;
                 ST_Define.tcc_ValueStruct.TCC_GraphLog_Stru.ReceivedTime = receivedTime;
                 try

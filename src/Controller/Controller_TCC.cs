@@ -243,17 +243,14 @@ namespace Form_MAIN.Src.Controller
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsUpdateCommandBarFlag = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsReadFishishFlag = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGrid = false;
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsDataGraphRunning = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGraph = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SendCmdCheckEnable = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SendCmdStartTime = DateTime.Now;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsResetCmd = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsResetRunning = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.ResetStartTime = DateTime.Now;
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.ResetType = 0;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.ResetReqCount = 0;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsClickToolCotrolBtn = false;
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsOpenGotoJobSeqUI = false;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.SetJobSeqType = 0;
             ST_Define.tcc_ValueStruct.TCC_CMDStru.IsExportCSVConfigFlag = false;
             ST_Define.tcc_ValueStruct.TCC_CMDStru.IsImportCSVConfigFlag = false;

@@ -1,4 +1,5 @@
 using Form_MAIN.Src.Controller;
+using Form_MAIN.Src.Model;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -197,25 +198,11 @@ namespace Form_MAIN.Src.View.TCC_UI
         /// </summary>
         private bool CheckFileClosed(string fileName)
         {
-            if (string.IsNullOrEmpty(fileName) || !File.Exists(fileName))
+            if (!new FileManagement().FileIsOpen(fileName))
                 return true;
-            try
-            {
-                using (FileStream stream = File.Open(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-                {
-                }
-                return true;
-            }
-            catch (IOException)
-            {
-                MessageBox.Show(L("Please close the file first: ", "請先關閉檔案: ", "请先关闭档案: ") + fileName,
-                    L("File is open", "檔案已開啟", "档案已开启"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return false;
-            }
-            catch
-            {
-                return true;
-            }
+            MessageBox.Show(L("Please close the file first: ", "請先關閉檔案: ", "请先关闭档案: ") + fileName,
+                L("File is open", "檔案已開啟", "档案已开启"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
         }
         #endregion
     }
