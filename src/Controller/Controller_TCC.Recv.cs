@@ -576,7 +576,7 @@ namespace Form_MAIN.Src.Controller
             row[6] = p[5];
             row[7] = p[6];
             row[8] = status;
-            row[9] = "'" + p[8];
+            row[9] = p[8];
             row[10] = ST_Define.tcc_ValueStruct.TCC_DI_Stru.ToolSN ?? string.Empty;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.DataGridValueInfoList.Add(row);
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGrid = true;
@@ -590,8 +590,8 @@ namespace Form_MAIN.Src.Controller
         private const int TccPage_DataColumns = 11;
 
         /// <summary>
-        /// DATA301: one packet of curve points. The finished curve lands in CurveDataList and is
-        /// handed to the page's graph auto-save.
+        /// DATA301: one packet of curve points. The finished curve lands in CurveDataList, is
+        /// flagged for the page to draw (TCC_RefreshUI) and is handed to the page's graph auto-save.
         /// </summary>
         private void Recv_CurveData(string[] p, string receivedTime)
         {

@@ -343,21 +343,26 @@ namespace Form_MAIN.Tests
 
             DataGridView grid = Page.dataGridView1;
             UiThread.Until(() => grid.Rows.Count == 3, "three rows");
-            Assert.Equal(new[] { g.ToString(), "1", "2", "3.500", "N.m", "720", "0.80", "OK", "'001/002", "TSN1" },
+            Assert.Equal(new[] { g.ToString(), "1", "2", "3.500", "N.m", "720", "0.80", "OK", "001/002", "TSN1" },
                 UiThread.Do(f => grid.Rows[0].Cells.Cast<DataGridViewCell>().Where(x => x.ColumnIndex != 1).Select(x => x.Value.ToString()).ToArray()));
             Assert.Equal(new[] { "OK: 2", "NG: 1", "OKALL: 1" }, UiThread.Do(f => new[] { f.TCC_UI.TCC_OK_label.Text, f.TCC_UI.TCC_NG_label.Text, f.TCC_UI.TCC_OKALL_label.Text }));
             UiThread.Until(() => File.Exists(csv) && File.ReadAllText(csv).Contains((g + 2).ToString()), "the CSV file");
             Assert.Equal(4, File.ReadAllLines(csv).Length);
+            Assert.Contains(",'001/002,", File.ReadAllLines(csv)[1]);
 
-            UiThread.Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
+            // The completed curve draws as it comes in; a click on its row hides it, another shows it.
             TCC_CurveUI_Pattem01 curve = TCC_CurveUI_Pattem01.Instance();
+            UiThread.Until(() => Chart(curve.ChartControl1).ChartSeries.Cast<ChartSeries>().Any(s => s.Name == g.ToString()), "the live curve");
             Assert.Equal(new[] { 0.1, 1.0, 2.0, 3.0, 3.5 }, Ys(Chart(curve.ChartControl1), g.ToString()));
             Assert.Equal(new[] { 0.0, 10, 20, 30, 40 }, Ys(Chart(curve.ChartControl2), g.ToString()));
+            UiThread.Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(0, UiThread.Do(f => Chart(curve.ChartControl1).ChartSeries.Count));
+            UiThread.Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(new[] { 0.1, 1.0, 2.0, 3.0, 3.5 }, Ys(Chart(curve.ChartControl1), g.ToString()));
 
-            List<string> lines = File.ReadAllLines(graph, Encoding.UTF8).ToList();
-            Assert.Equal(4, lines.Count);
-            UiThread.Do(f => MainController.Instance().TCC_ReloadCurveData(lines.Count, lines, 2));
-            UiThread.Do(f => MainController.Instance().TCC_SetupSeries(g, true, 2));
+            Assert.Equal(4, File.ReadAllLines(graph, Encoding.UTF8).Length);
+            UiThread.Do(f => f.TCC_UI.OpenGraphFile(graph));
+            UiThread.Do(f => f.TCC_UI.TCC_ReadFile_checkedListBox.SetItemChecked(f.TCC_UI.TCC_ReadFile_checkedListBox.Items.IndexOf(g.ToString()), true));
             Assert.Equal(new[] { 0.1, 1.0, 2.0, 3.0, 3.5 }, Ys(Chart(curve.ChartControl3), g.ToString()));
             Assert.Equal(new[] { 0.0, 10, 20, 30, 40 }, Ys(Chart(curve.ChartControl4), g.ToString()));
             UiThread.Do(f => { f.TCC_UI.TCC_AutoSaveCSV_checkBox.Checked = false; f.TCC_UI.TCC_AutoSaveGraph_checkBox.Checked = false; });

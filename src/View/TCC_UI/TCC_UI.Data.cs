@@ -40,6 +40,22 @@ namespace Form_MAIN.Src.View.TCC_UI
             MainController.Instance().TCC_SetupSeries(graphNo, select, 1);
         }
 
+        /// <summary>
+        /// Shows the newest completed curve alone on the live charts and marks its row, as a click
+        /// on that row would.
+        /// </summary>
+        private void ShowNewestCurve()
+        {
+            long graphNo = ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.CurveDataList.Keys.Max();
+            TCC_CurveUI_Pattem01.Instance().RealData_CurveInit();
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                if (Convert.ToString(row.Cells[0].Value) == graphNo.ToString())
+                    row.DefaultCellStyle.BackColor = CurveRowColor;
+            }
+            MainController.Instance().TCC_SetupSeries(graphNo, true, 1);
+        }
+
         /// <summary>Clears the curve-selection colour of every data row.</summary>
         public void RealData_DataGridViewColorInit()
         {
@@ -75,11 +91,16 @@ namespace Form_MAIN.Src.View.TCC_UI
                 Filter = "CSV (*.csv)|*.csv",
                 InitialDirectory = Directory.Exists(GraphFolder) ? GraphFolder : Application.StartupPath
             };
-            if (ofd.ShowDialog() != DialogResult.OK)
-                return;
+            if (ofd.ShowDialog() == DialogResult.OK)
+                OpenGraphFile(ofd.FileName);
+        }
+
+        /// <summary>Reads the graph file's curves and lists their graph numbers for ticking.</summary>
+        public void OpenGraphFile(string fileName)
+        {
             try
             {
-                List<string> lines = File.ReadAllLines(ofd.FileName, Encoding.UTF8).Where(l => l.Trim() != string.Empty).ToList();
+                List<string> lines = File.ReadAllLines(fileName, Encoding.UTF8).Where(l => l.Trim() != string.Empty).ToList();
                 TCC_CurveUI_Pattem01.Instance().ReadFile_CurveInit();
                 MainController.Instance().TCC_ReloadCurveData(lines.Count, lines, 2);
                 suppressReadFileCheck = true;
@@ -142,8 +163,9 @@ namespace Form_MAIN.Src.View.TCC_UI
                 for (int i = saved; i < rowCount; i++)
                 {
                     List<string> cells = new List<string>();
+                    // The screw count "cur/total" gets a leading ' so that a spreadsheet keeps it as text.
                     foreach (DataGridViewCell cell in dataGridView1.Rows[i].Cells)
-                        cells.Add(CsvCell(cell.Value));
+                        cells.Add((cell.ColumnIndex == 9 ? "'" : string.Empty) + CsvCell(cell.Value));
                     lines.Add(string.Join(",", cells));
                 }
                 File.AppendAllLines(fileName, lines, Encoding.UTF8);

@@ -405,7 +405,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         }
 
         /// <summary>
-        /// 40 ms refresh: answer watchdog, new data rows and the command bar.
+        /// 40 ms refresh: answer watchdog, new data rows, a newly completed curve and the command bar.
         /// </summary>
         public void TCC_RefreshUI()
         {
@@ -424,6 +424,12 @@ namespace Form_MAIN.Src.View.TCC_UI
                         dataGridView1.FirstDisplayedScrollingRowIndex = dataGridView1.Rows.Count - 1;
                 }
                 UpdateTotals();
+            }
+
+            if (ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGraph)
+            {
+                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGraph = false;
+                ShowNewestCurve();
             }
 
             if (ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsUpdateCommandBarFlag)
