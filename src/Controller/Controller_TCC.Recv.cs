@@ -48,6 +48,8 @@ namespace Form_MAIN.Src.Controller
                 Console.WriteLine("TCC ReceiveData {0}: {1}", f[0], ex.Message);
                 if (batchKind != 0)
                     FailBatch(L("Data exception: ", "資料異常: ", "资料异常: ") + ex.Message);
+                else if (head.StartsWith("ANS"))
+                    AnswerFailed(ToInt(head.Substring(3), -1), string.Empty);
             }
         }
 
@@ -90,14 +92,13 @@ namespace Form_MAIN.Src.Controller
             if (!ok)
             {
                 Console.WriteLine("TCC: ANS{0} error code {1}", code, f[11]);
-                isStartChain = false;
                 if (batchKind != 0)
                 {
+                    isStartChain = false;
                     FailBatch(L("Controller error code: ", "控制器錯誤碼: ", "控制器错误码: ") + f[11]);
                     return;
                 }
-                bool isRead = code == 108 || code == 129 || code == 135 || code == 128 || code == 131 || code == 127;
-                FormStatus(code, (isRead ? L("Read failed", "讀取異常", "读取异常") : L("Save failed", "儲存異常", "储存异常")) + " (" + f[11] + ")", false);
+                AnswerFailed(code, " (" + f[11] + ")");
                 return;
             }
 
@@ -121,6 +122,17 @@ namespace Form_MAIN.Src.Controller
                     Console.WriteLine("TCC: ANS{0} not handled", code);
                     break;
             }
+        }
+
+        /// <summary>
+        /// An answer with an error status or one that could not be taken in: ends the start-up
+        /// read and shows "Read failed" or "Save failed", then the detail, in the waiting form.
+        /// </summary>
+        private void AnswerFailed(int code, string detail)
+        {
+            isStartChain = false;
+            bool isRead = code == 108 || code == 129 || code == 135 || code == 128 || code == 131 || code == 127;
+            FormStatus(code, (isRead ? L("Read failed", "讀取異常", "读取异常") : L("Save failed", "儲存異常", "储存异常")) + detail, false);
         }
 
         private void Recv_Read_Controller(string[] p)

@@ -448,7 +448,7 @@ namespace Form_MAIN.Tests
 
         #region rules, branches and error paths
         [Fact]
-        public void Answers_WrongInstructionNumberIsDropped_BadChecksumIsOnlyLogged_ErrorStatusIsShown()
+        public void Answers_WrongInstructionNumberIsDropped_BadChecksumIsOnlyLogged_ErrorStatusAndUnreadableAnswerAreShown()
         {
             FakeTcc c = Connect();
             UiThread.Post(Page, "TCC_Controller_button_Click");
@@ -472,6 +472,11 @@ namespace Form_MAIN.Tests
             UiThread.Until(() => StatusOf(form) == "Read failed (02)", "the error status");
             Assert.True(UiThread.Do(f => UiThread.Field<Button>(form, "Read_button").Enabled));
             Assert.Equal(9, UiThread.Do(f => form.TCC_DC_numericUpDown1.Value));
+
+            UiThread.Call(form, "Read_button_Click");
+            c.Answer(c.Expect(108), "00", "4", "8");
+            UiThread.Until(() => StatusOf(form) == "Read failed", "the unreadable answer");
+            Assert.True(UiThread.Do(f => UiThread.Field<Button>(form, "Read_button").Enabled));
         }
 
         [Fact]
