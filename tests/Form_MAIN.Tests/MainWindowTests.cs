@@ -70,29 +70,6 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void EthernetForTcc_ListensAndRegistersTheController_ThenCloses()
-        {
-            ChooseProduct("RadialMenuItem_pos3_Click");
-            int port = UiThread.FreePort();
-            UiThread.SetEthernet("127.0.0.1", port.ToString());
-            UiThread.Raise("Conn_Ethernet_Open_button_Click");
-            Assert.True(MainController.Instance().CheckSocketStatus());
-            Assert.True(UiThread.Do(f => f.RefreshTimer.Enabled && !f.Conn_Ethernet_Open_button.Enabled));
-
-            using (var controller = new TcpClient("127.0.0.1", port))
-            {
-                UiThread.Pump();
-                var sockets = new Dictionary<int, Socket>();
-                UiThread.Do(f => MainController.Instance().TCC_GetSocketList(0, ref sockets));
-                Assert.Contains(sockets.Values, s => s.RemoteEndPoint.ToString() == controller.Client.LocalEndPoint.ToString());
-            }
-
-            UiThread.Raise("Conn_Ethernet_Close_button_Click");
-            Assert.False(MainController.Instance().CheckSocketStatus());
-            Assert.True(UiThread.Do(f => !f.RefreshTimer.Enabled && f.Conn_Ethernet_Open_button.Enabled));
-        }
-
-        [Fact]
         public void EthernetForPtm_ConnectsAsClient_AndAnEmptyAddressGetsTheMessage()
         {
             ChooseProduct("RadialMenuItem_pos2_Click");

@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar.Charts;
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
+using Form_MAIN.Src.View.Dedicated;
 using Form_MAIN.Src.View.TCC_UI;
 using System;
 using System.Collections.Generic;
@@ -430,16 +431,19 @@ namespace Form_MAIN.Tests
             Func<List<string>> listed = () => UiThread.Do(f => f.TCC_UI.TCC_Conn_checkedListBox.Items.Cast<string>().ToList());
             Assert.Contains(a.LocalEndPoint, listed());
             Assert.Contains(b.LocalEndPoint, listed());
+            Assert.True(UiThread.Do(f => f.RefreshTimer.Enabled && !f.Conn_Ethernet_Open_button.Enabled));
 
             string gone = a.LocalEndPoint;
             a.Dispose();
             UiThread.Until(() => !listed().Contains(gone), "the disconnected controller to leave the list");
             Assert.Contains(b.LocalEndPoint, listed());
             Assert.DoesNotContain(gone, ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.ItemNameList.Values);
+            Assert.Contains(ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.SocketList.Values, s => s?.RemoteEndPoint.ToString() == b.LocalEndPoint);
 
             UiThread.Raise("Conn_Ethernet_Close_button_Click");
             Assert.Empty(listed());
             Assert.False(MainController.Instance().CheckSocketStatus());
+            Assert.True(UiThread.Do(f => !f.RefreshTimer.Enabled && f.Conn_Ethernet_Open_button.Enabled));
             Assert.True(b.IsClosedByPeer(3000));
             Assert.All(ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.SocketList.Values, s => Assert.Null(s));
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", Port));
@@ -539,22 +543,13 @@ namespace Form_MAIN.Tests
         {
             Connect();
             Assert.False(UiThread.Do(f => f.TCC_UI.TCC_ImportCSV_button.Enabled));
-            bool closed = false;
-            UiThread.Form.BeginInvoke(new Action(() =>
-            {
-                using (var dialog = new Form())
-                {
-                    dialog.Shown += (s, e) =>
-                    {
-                        Page.SetLockStatus(false);
-                        Page.AuthorityUpdate();
-                        dialog.Close();
-                    };
-                    dialog.ShowDialog();
-                }
-                closed = true;
-            }));
-            UiThread.Until(() => closed, "the dialog");
+            Auth_Manager_Form dialog = Auth_Manager_Form.Instance();
+            UiThread.Until(() => !dialog.Visible && !dialog.Modal, "a dialog closed before to end");
+            UiThread.Post(Page, "TCC_Lock_button_Click");
+            UiThread.Until(() => dialog.Visible, "the authority dialog");
+            UiThread.Login("<SUPER_ID>", "<SUPER_PWD>");
+            UiThread.Do(f => dialog.Close());
+            UiThread.Until(() => !dialog.Modal, "the dialog to end");
             Assert.True(UiThread.Do(f => f.TCC_UI.TCC_ImportCSV_button.Enabled));
         }
 
