@@ -48,6 +48,8 @@ namespace Form_MAIN.Src.Controller
                 Console.WriteLine("TCC ReceiveData {0}: {1}", f[0], ex.Message);
                 if (batchKind != 0)
                     FailBatch(L("Data exception: ", "資料異常: ", "资料异常: ") + ex.Message);
+                else if (head.StartsWith("ANS"))
+                    AnswerFailed(ToInt(head.Substring(3), -1), string.Empty);
             }
         }
 
@@ -90,14 +92,13 @@ namespace Form_MAIN.Src.Controller
             if (!ok)
             {
                 Console.WriteLine("TCC: ANS{0} error code {1}", code, f[11]);
-                isStartChain = false;
                 if (batchKind != 0)
                 {
+                    isStartChain = false;
                     FailBatch(L("Controller error code: ", "控制器錯誤碼: ", "控制器错误码: ") + f[11]);
                     return;
                 }
-                bool isRead = code == 108 || code == 129 || code == 135 || code == 128 || code == 131 || code == 127;
-                FormStatus(code, (isRead ? L("Read failed", "讀取異常", "读取异常") : L("Save failed", "儲存異常", "储存异常")) + " (" + f[11] + ")", false);
+                AnswerFailed(code, " (" + f[11] + ")");
                 return;
             }
 
@@ -121,6 +122,17 @@ namespace Form_MAIN.Src.Controller
                     Console.WriteLine("TCC: ANS{0} not handled", code);
                     break;
             }
+        }
+
+        /// <summary>
+        /// An answer with an error status or one that could not be taken in: ends the start-up
+        /// read and shows "Read failed" or "Save failed", then the detail, in the waiting form.
+        /// </summary>
+        private void AnswerFailed(int code, string detail)
+        {
+            isStartChain = false;
+            bool isRead = code == 108 || code == 129 || code == 135 || code == 128 || code == 131 || code == 127;
+            FormStatus(code, (isRead ? L("Read failed", "讀取異常", "读取异常") : L("Save failed", "儲存異常", "储存异常")) + detail, false);
         }
 
         private void Recv_Read_Controller(string[] p)
@@ -576,7 +588,7 @@ namespace Form_MAIN.Src.Controller
             row[6] = p[5];
             row[7] = p[6];
             row[8] = status;
-            row[9] = "'" + p[8];
+            row[9] = p[8];
             row[10] = ST_Define.tcc_ValueStruct.TCC_DI_Stru.ToolSN ?? string.Empty;
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.DataGridValueInfoList.Add(row);
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGrid = true;
@@ -590,8 +602,8 @@ namespace Form_MAIN.Src.Controller
         private const int TccPage_DataColumns = 11;
 
         /// <summary>
-        /// DATA301: one packet of curve points. The finished curve lands in CurveDataList and is
-        /// handed to the page's graph auto-save.
+        /// DATA301: one packet of curve points. The finished curve lands in CurveDataList, is
+        /// flagged for the page to draw (TCC_RefreshUI) and is handed to the page's graph auto-save.
         /// </summary>
         private void Recv_CurveData(string[] p, string receivedTime)
         {
@@ -618,7 +630,6 @@ namespace Form_MAIN.Src.Controller
                 curves[graphNo] = new Dictionary<int, TCC_GraphData_Struct>();
                 curvePointCount[graphNo] = 0;
             }
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsDataGraphRunning = true;
             Dictionary<int, TCC_GraphData_Struct> points = curves[graphNo];
             int pointNo;
             curvePointCount.TryGetValue(graphNo, out pointNo);
@@ -641,7 +652,6 @@ namespace Form_MAIN.Src.Controller
             if (packetNo >= packetTotal)
             {
                 curvePointCount.Remove(graphNo);
-                ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsDataGraphRunning = false;
                 ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.IsMustAddDataGraph = true;
                 ST_Define.tcc_ValueStruct.TCC_GraphLog_Stru.ReceivedTime = receivedTime;
                 try

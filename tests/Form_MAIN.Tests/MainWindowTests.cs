@@ -3,12 +3,9 @@ using Form_MAIN.Src.Model;
 using Form_MAIN.Src.View;
 using Form_MAIN.Src.View.PTT_UI;
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -67,29 +64,6 @@ namespace Form_MAIN.Tests
             ChooseProduct("RadialMenuItem_pos2_Click");
             Assert.Equal("KL-WSCBSN-PTM", UiThread.Do(f => f.Conn_ProductType_label.Text));
             Assert.IsAssignableFrom<Form_MAIN.Src.View.PTM_UI.PTM_UI>(ShownPage());
-        }
-
-        [Fact]
-        public void EthernetForTcc_ListensAndRegistersTheController_ThenCloses()
-        {
-            ChooseProduct("RadialMenuItem_pos3_Click");
-            int port = UiThread.FreePort();
-            UiThread.SetEthernet("127.0.0.1", port.ToString());
-            UiThread.Raise("Conn_Ethernet_Open_button_Click");
-            Assert.True(MainController.Instance().CheckSocketStatus());
-            Assert.True(UiThread.Do(f => f.RefreshTimer.Enabled && !f.Conn_Ethernet_Open_button.Enabled));
-
-            using (var controller = new TcpClient("127.0.0.1", port))
-            {
-                UiThread.Pump();
-                var sockets = new Dictionary<int, Socket>();
-                UiThread.Do(f => MainController.Instance().TCC_GetSocketList(0, ref sockets));
-                Assert.Contains(sockets.Values, s => s.RemoteEndPoint.ToString() == controller.Client.LocalEndPoint.ToString());
-            }
-
-            UiThread.Raise("Conn_Ethernet_Close_button_Click");
-            Assert.False(MainController.Instance().CheckSocketStatus());
-            Assert.True(UiThread.Do(f => !f.RefreshTimer.Enabled && f.Conn_Ethernet_Open_button.Enabled));
         }
 
         [Fact]

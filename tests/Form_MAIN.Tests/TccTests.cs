@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar.Charts;
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
+using Form_MAIN.Src.View.Dedicated;
 using Form_MAIN.Src.View.TCC_UI;
 using System;
 using System.Collections.Generic;
@@ -343,21 +344,26 @@ namespace Form_MAIN.Tests
 
             DataGridView grid = Page.dataGridView1;
             UiThread.Until(() => grid.Rows.Count == 3, "three rows");
-            Assert.Equal(new[] { g.ToString(), "1", "2", "3.500", "N.m", "720", "0.80", "OK", "'001/002", "TSN1" },
+            Assert.Equal(new[] { g.ToString(), "1", "2", "3.500", "N.m", "720", "0.80", "OK", "001/002", "TSN1" },
                 UiThread.Do(f => grid.Rows[0].Cells.Cast<DataGridViewCell>().Where(x => x.ColumnIndex != 1).Select(x => x.Value.ToString()).ToArray()));
             Assert.Equal(new[] { "OK: 2", "NG: 1", "OKALL: 1" }, UiThread.Do(f => new[] { f.TCC_UI.TCC_OK_label.Text, f.TCC_UI.TCC_NG_label.Text, f.TCC_UI.TCC_OKALL_label.Text }));
             UiThread.Until(() => File.Exists(csv) && File.ReadAllText(csv).Contains((g + 2).ToString()), "the CSV file");
             Assert.Equal(4, File.ReadAllLines(csv).Length);
+            Assert.Contains(",'001/002,", File.ReadAllLines(csv)[1]);
 
-            UiThread.Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
+            // The completed curve draws as it comes in; a click on its row hides it, another shows it.
             TCC_CurveUI_Pattem01 curve = TCC_CurveUI_Pattem01.Instance();
+            UiThread.Until(() => Chart(curve.ChartControl1).ChartSeries.Cast<ChartSeries>().Any(s => s.Name == g.ToString()), "the live curve");
             Assert.Equal(new[] { 0.1, 1.0, 2.0, 3.0, 3.5 }, Ys(Chart(curve.ChartControl1), g.ToString()));
             Assert.Equal(new[] { 0.0, 10, 20, 30, 40 }, Ys(Chart(curve.ChartControl2), g.ToString()));
+            UiThread.Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(0, UiThread.Do(f => Chart(curve.ChartControl1).ChartSeries.Count));
+            UiThread.Call(Page, "DataGridView1_CellClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(new[] { 0.1, 1.0, 2.0, 3.0, 3.5 }, Ys(Chart(curve.ChartControl1), g.ToString()));
 
-            List<string> lines = File.ReadAllLines(graph, Encoding.UTF8).ToList();
-            Assert.Equal(4, lines.Count);
-            UiThread.Do(f => MainController.Instance().TCC_ReloadCurveData(lines.Count, lines, 2));
-            UiThread.Do(f => MainController.Instance().TCC_SetupSeries(g, true, 2));
+            Assert.Equal(4, File.ReadAllLines(graph, Encoding.UTF8).Length);
+            UiThread.Do(f => f.TCC_UI.OpenGraphFile(graph));
+            UiThread.Do(f => f.TCC_UI.TCC_ReadFile_checkedListBox.SetItemChecked(f.TCC_UI.TCC_ReadFile_checkedListBox.Items.IndexOf(g.ToString()), true));
             Assert.Equal(new[] { 0.1, 1.0, 2.0, 3.0, 3.5 }, Ys(Chart(curve.ChartControl3), g.ToString()));
             Assert.Equal(new[] { 0.0, 10, 20, 30, 40 }, Ys(Chart(curve.ChartControl4), g.ToString()));
             UiThread.Do(f => { f.TCC_UI.TCC_AutoSaveCSV_checkBox.Checked = false; f.TCC_UI.TCC_AutoSaveGraph_checkBox.Checked = false; });
@@ -425,16 +431,19 @@ namespace Form_MAIN.Tests
             Func<List<string>> listed = () => UiThread.Do(f => f.TCC_UI.TCC_Conn_checkedListBox.Items.Cast<string>().ToList());
             Assert.Contains(a.LocalEndPoint, listed());
             Assert.Contains(b.LocalEndPoint, listed());
+            Assert.True(UiThread.Do(f => f.RefreshTimer.Enabled && !f.Conn_Ethernet_Open_button.Enabled));
 
             string gone = a.LocalEndPoint;
             a.Dispose();
             UiThread.Until(() => !listed().Contains(gone), "the disconnected controller to leave the list");
             Assert.Contains(b.LocalEndPoint, listed());
             Assert.DoesNotContain(gone, ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.ItemNameList.Values);
+            Assert.Contains(ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.SocketList.Values, s => s?.RemoteEndPoint.ToString() == b.LocalEndPoint);
 
             UiThread.Raise("Conn_Ethernet_Close_button_Click");
             Assert.Empty(listed());
             Assert.False(MainController.Instance().CheckSocketStatus());
+            Assert.True(UiThread.Do(f => !f.RefreshTimer.Enabled && f.Conn_Ethernet_Open_button.Enabled));
             Assert.True(b.IsClosedByPeer(3000));
             Assert.All(ST_Define.tcc_ValueStruct.TCC_CMDStru.UnknownStruct.SocketList.Values, s => Assert.Null(s));
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", Port));
@@ -443,7 +452,7 @@ namespace Form_MAIN.Tests
 
         #region rules, branches and error paths
         [Fact]
-        public void Answers_WrongInstructionNumberIsDropped_BadChecksumIsOnlyLogged_ErrorStatusIsShown()
+        public void Answers_WrongInstructionNumberIsDropped_BadChecksumIsOnlyLogged_ErrorStatusAndUnreadableAnswerAreShown()
         {
             FakeTcc c = Connect();
             UiThread.Post(Page, "TCC_Controller_button_Click");
@@ -467,6 +476,11 @@ namespace Form_MAIN.Tests
             UiThread.Until(() => StatusOf(form) == "Read failed (02)", "the error status");
             Assert.True(UiThread.Do(f => UiThread.Field<Button>(form, "Read_button").Enabled));
             Assert.Equal(9, UiThread.Do(f => form.TCC_DC_numericUpDown1.Value));
+
+            UiThread.Call(form, "Read_button_Click");
+            c.Answer(c.Expect(108), "00", "4", "8");
+            UiThread.Until(() => StatusOf(form) == "Read failed", "the unreadable answer");
+            Assert.True(UiThread.Do(f => UiThread.Field<Button>(form, "Read_button").Enabled));
         }
 
         [Fact]
@@ -529,22 +543,13 @@ namespace Form_MAIN.Tests
         {
             Connect();
             Assert.False(UiThread.Do(f => f.TCC_UI.TCC_ImportCSV_button.Enabled));
-            bool closed = false;
-            UiThread.Form.BeginInvoke(new Action(() =>
-            {
-                using (var dialog = new Form())
-                {
-                    dialog.Shown += (s, e) =>
-                    {
-                        Page.SetLockStatus(false);
-                        Page.AuthorityUpdate();
-                        dialog.Close();
-                    };
-                    dialog.ShowDialog();
-                }
-                closed = true;
-            }));
-            UiThread.Until(() => closed, "the dialog");
+            Auth_Manager_Form dialog = Auth_Manager_Form.Instance();
+            UiThread.Until(() => !dialog.Visible && !dialog.Modal, "a dialog closed before to end");
+            UiThread.Post(Page, "TCC_Lock_button_Click");
+            UiThread.Until(() => dialog.Visible, "the authority dialog");
+            UiThread.Login("<SUPER_ID>", "<SUPER_PWD>");
+            UiThread.Do(f => dialog.Close());
+            UiThread.Until(() => !dialog.Modal, "the dialog to end");
             Assert.True(UiThread.Do(f => f.TCC_UI.TCC_ImportCSV_button.Enabled));
         }
 
