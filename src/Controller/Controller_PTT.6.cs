@@ -14,7 +14,7 @@ namespace Form_MAIN.Src.Controller
         public void LinkSetupSeries(long graphNo, bool isSelected, PTT_UI_MAIN page)
         {
             Console.WriteLine(string.Format("LinkSetupSeries-> graphNo:{0} isSelected:{1}", graphNo, isSelected));
-            var curveDataList = ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList[graphNo];
+            var curveDataList = page.CurveDataList[graphNo];
             var torqueChartXy = (ChartXy)page.My_Curve_patn01.ChartControl1.ChartPanel
                 .ChartContainers[0];
             var angleChartXy = (ChartXy)page.My_Curve_patn01.ChartControl2.ChartPanel
@@ -81,11 +81,11 @@ namespace Form_MAIN.Src.Controller
         public void ReloadCurveData(int count, List<string> myList, PTT_UI_MAIN page)
         {
             var curveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
-            // The global list is replaced before parsing, so curves loaded earlier are gone even
+            // The page's list is replaced before parsing, so curves loaded earlier are gone even
             // if parsing throws.
-            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList =
+            page.CurveDataList =
                 new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
-            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList.Clear();
+            page.CurveDataList.Clear();
             var torqueChartXy =
                 (ChartXy)page.My_Curve_patn01.ChartControl1.ChartPanel
                     .ChartContainers[0];
@@ -134,9 +134,9 @@ namespace Form_MAIN.Src.Controller
                     curveDataList[curveNo] = pointDataList;
                 }
 
-                // The global list is pointed at the local dictionary on every pass. After the loop
+                // The page's list is pointed at the local dictionary on every pass. After the loop
                 // it holds every curve parsed.
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList = curveDataList;
+                page.CurveDataList = curveDataList;
             }
         }
 

@@ -109,7 +109,6 @@ namespace Form_MAIN.Src.Controller
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.SeqList = new Dictionary<int, PTT_Seq_Struct>();
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.StepList = new Dictionary<int, PTT_Step_Struct>();
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.JobNameList = new Dictionary<int, string>();
-            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFileCurveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
         }
         private void CreateUnknownConnectCount()

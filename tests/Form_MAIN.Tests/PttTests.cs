@@ -194,11 +194,13 @@ namespace Form_MAIN.Tests
             PTT_UI_MAIN pageA = OpenWindow(a);
             PTT_UI_MAIN pageB = OpenWindow(b);
 
+            Thread.Sleep(1000 - DateTime.Now.Millisecond); // A's curve and B's first start in the same second
+            a.Hex(0x09, 1, 0, 0, 0, 9, 0, 4);
             Curve(b, new[] { 0, 5, 0 }, new[] { 500, 150, 90 }, new[] { 1000, 300, 180 });
             Thread.Sleep(1000); // graph numbers are to the second
             Curve(b, new[] { 0, 7, 0 }, new[] { 250, 70, 45 });
 
-            Assert.Empty(UiThread.Do(f => Series(pageA.My_Curve_patn01.ChartControl1)).SelectMany(s => s.SeriesPoints));
+            Assert.Equal(new[] { 9.0 }, UiThread.Do(f => Series(pageA.My_Curve_patn01.ChartControl1).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
             ChartSeries live = UiThread.Do(f => Series(pageB.My_Curve_patn01.ChartControl1).Single());
             Assert.Equal(new[] { 0.0, 0.25 }, live.SeriesPoints.Select(p => (double)p.ValueX));
             Assert.Equal(new[] { 7.0, 70.0 }, live.SeriesPoints.Select(p => (double)p.ValueY[0]));
@@ -211,6 +213,8 @@ namespace Form_MAIN.Tests
             ChartSeries again = UiThread.Do(f => Series(pageB.My_Curve_patn01.ChartControl1).Single());
             Assert.Equal(first, again.Name);
             Assert.Equal(new[] { 5.0, 150.0, 300.0 }, again.SeriesPoints.Select(p => (double)p.ValueY[0]));
+            UiThread.Call(pageA, "DataGridView1_CellContentClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(new[] { 9.0 }, UiThread.Do(f => Series(pageA.My_Curve_patn01.ChartControl1).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
         }
 
         [Fact]

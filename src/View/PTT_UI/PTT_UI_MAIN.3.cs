@@ -339,7 +339,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             {
                 return;
             }
-            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList[Convert.ToInt64(this.GraphNumber)] = this.MultiPointList;
+            this.CurveDataList[Convert.ToInt64(this.GraphNumber)] = this.MultiPointList;
             PTT_GraphData_Struct peak = this.MultiPointList[1];
             foreach (PTT_GraphData_Struct point in this.MultiPointList.Values)
             {
@@ -803,7 +803,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                 // lookup.
                 long graphNo = System.Convert.ToInt64(this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString());
 
-                foreach (var item in ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList)
+                foreach (var item in this.CurveDataList)
                 {
                     if (graphNo == item.Key)
                     {

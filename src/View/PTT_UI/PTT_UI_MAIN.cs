@@ -50,6 +50,11 @@ namespace Form_MAIN.Src.View.PTT_UI
     public Dictionary<int, PTT_GraphData_Struct> MultiPointList;
 
     /// <summary>
+    /// This tool's kept curves by graph number, for the grid's first column
+    /// </summary>
+    public Dictionary<long, Dictionary<int, PTT_GraphData_Struct>> CurveDataList = new Dictionary<long, Dictionary<int, PTT_GraphData_Struct>>();
+
+    /// <summary>
     /// 曲線的名稱編號
     /// </summary>
     public string GraphNumber;
