@@ -227,9 +227,12 @@ namespace Form_MAIN.Tests
                 Directory.Delete(dir, true);
             }
             Tool tool = Connect("TOOL04");
+            Tool other = Connect("TOOL4B");
             PTT_UI_MAIN page = OpenWindow(tool);
+            OpenWindow(other);
 
             Curve(tool, new[] { 0, 10, 0 }, new[] { 400, 220, 360 }, new[] { 800, 0, 370 });
+            Curve(other, new[] { 0, 30, 5 });
             Thread.Sleep(1000);
             Curve(tool, new[] { 0, 10, 0 }, new[] { 300, 180, 200 });
 
@@ -244,8 +247,9 @@ namespace Form_MAIN.Tests
             Assert.Equal(new[] { 220.0, 180.0 }, UiThread.Do(f => Series(UiThread.Field<ChartControl>(page, "Chart1")).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
 
             string graphFile = Directory.GetFiles(graphDir).Single();
-            Assert.Equal(8, File.ReadAllLines(graphFile).Length);
-            Assert.Contains(File.ReadAllLines(Directory.GetFiles(fastenDir).Single()), l => l.StartsWith(rows[1][0] + ",2,"));
+            Assert.Equal(12, File.ReadAllLines(graphFile).Length);
+            // Every result of both tools is in the file, the first of the session too.
+            Assert.Equal(new[] { "1 TOOL04", "1 TOOL4B", "2 TOOL04" }, File.ReadAllLines(Directory.GetFiles(fastenDir).Single()).Skip(1).Select(l => l.Split(',')[1] + " " + l.Split(',')[4]));
 
             // The saved rows and curves come back under the file pages, and a row shows its curve.
             string saved = Path.Combine(fastenDir, "saved.csv");

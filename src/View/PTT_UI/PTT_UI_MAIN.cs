@@ -535,6 +535,11 @@ namespace Form_MAIN.Src.View.PTT_UI
     public int RecvivedNo = 0;
 
     /// <summary>
+    /// The grid's row count at this tool's last auto-saved row
+    /// </summary>
+    public int LastAutoSaveDataGridViewCount;
+
+    /// <summary>
     /// DataGirdView NG數量
     /// </summary>
     public int NG_Count;
