@@ -166,6 +166,7 @@ namespace Form_MAIN.Src.Controller
             }
             catch
             {
+                IsOpenCircularProgress(false);
                 string codeStr = string.Empty;
                 string mssgBoxStr = string.Empty;
 

@@ -244,6 +244,14 @@ namespace Form_MAIN.Src.Controller
             catch (Exception ex)
             {
                 Console.WriteLine("PTT ReceiveData {0}: {1}", list[0], ex.Message);
+                // An export or import ends here: the dialog closes and the page gets its command
+                // bar back as at a finished one.
+                if (PTT_CMDStru.IsExportCSVConfigFlag || PTT_CMDStru.IsImportCSVConfigFlag)
+                {
+                    IsOpenCircularProgress(false);
+                    PTT_CtrlProc_Stru.IsLoad = PTT_CMDStru.IsExportCSVConfigFlag;
+                    PTT_CtrlProc_Stru.IsSave = PTT_CMDStru.IsImportCSVConfigFlag;
+                }
             }
         }
 
@@ -589,9 +597,11 @@ namespace Form_MAIN.Src.Controller
             var checkList = new Dictionary<int, bool>();
             GetCheckList(listType,ref checkList);
 
+            // A profile export or import runs against the tool whose window started it only.
+            bool isProfileRun = PTT_CMDStru.IsExportCSVConfigFlag || PTT_CMDStru.IsImportCSVConfigFlag;
             for (int i = 0; i <= checkList.Count-1; i++)
             {
-                if (checkList[i + 1])
+                if (isProfileRun ? i + 1 == PTT_CMDStru.ProfileToolID : checkList[i + 1])
                 {
                     var socket = socketClient[i + 1];
                     TCP_Server.Instance().SendData(socket, data);

@@ -544,6 +544,11 @@ namespace Form_MAIN.Src.Controller
 
             public bool IsExportCSVConfigFlag;
             public bool IsImportCSVConfigFlag;
+            /// <summary>
+            /// The Tools-list slot of the tool window that started the profile export or import;
+            /// while one runs, commands go to that tool only.
+            /// </summary>
+            public int ProfileToolID;
             public int ImportJobID;
             public int ImportSeqID;
             public int ImportStepID;

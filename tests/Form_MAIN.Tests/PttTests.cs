@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar.Charts;
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
+using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
 using Form_MAIN.Src.View.PTT_UI;
 using System;
@@ -149,6 +150,26 @@ namespace Form_MAIN.Tests
             UiThread.Pump(200);
         }
 
+        /// <summary>Waits for the file dialog a handler opened, types the name and presses its Open or Save.</summary>
+        private static void ChooseFile(string path)
+        {
+            Form dialog = null;
+            Until(f => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "DialogForm" && o.Visible)) != null, "the file dialog");
+            UiThread.Do(f =>
+            {
+                object owner = UiThread.Field<FileDialog>(dialog, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick();
+            });
+        }
+
+        /// <summary>Whether the progress dialog is gone and the page's command bar is back.</summary>
+        private static bool Ended(PTT_UI_MAIN page)
+        {
+            var thread = (Thread)typeof(ProgressBarDialog_Form).GetField("thread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return !thread.IsAlive && UiThread.Field<Control>(page, "PTT_ConfToCSV_buttonX").Enabled;
+        }
+
         [Fact]
         public void Job1_ConnectedToolsAreTakenAsToolsWithTheirNames_RemovedOrGone()
         {
@@ -268,20 +289,27 @@ namespace Form_MAIN.Tests
         public void Job5_ProfileExportReadsEverythingAndImportWritesItBack()
         {
             Tool tool = Connect("TOOL05");
+            Tool other = Connect("TOOL5B");
             var written = new ConcurrentQueue<string[]>();
-            tool.Answer = command => Settings(command, written);
+            bool broken = true;
+            tool.Answer = command => broken && command[0] == "{CMD129" ? new[] { Tool.AnswerText("129", new[] { "x" }) } : Settings(command, written);
             PTT_UI_MAIN page = OpenWindow(tool);
+            OpenWindow(other); // ticked too (it answers nothing): the export and import go to the page's tool only
             string file = Path.Combine(Path.GetTempPath(), "PttTests_" + port + "_Profile_.csv");
             File.Delete(file);
+            UiThread.Do(f => page.ClickEditButton());
 
-            // What EXPORT does once its dialogs are answered.
-            UiThread.Do(f =>
+            // EXPORT, the file chosen, Yes. An answer that doesn't parse ends it; the next runs through.
+            Action export = () =>
             {
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFlag = 1;
-                ST_Define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = true;
-                for (int i = 1; i <= 4; i++) ST_Define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[i] = i < 4;
-                MainController.Instance().ExportProcess(new SaveFileDialog { FileName = file });
-            });
+                UiThread.Post(page, "PTT_ConfToCSV_buttonX_Click");
+                ChooseFile(file);
+                Assert.NotNull(UiThread.CloseMessageBox(DialogResult.Yes));
+            };
+            export();
+            Until(f => Ended(page), "the progress dialog to close and the command bar to come back");
+            broken = false;
+            export();
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.OK, 30000));
             string[] profile = File.ReadAllLines(file);
             Assert.Contains("job20_seq15_step01_TargetTorque,'007.5000", profile);
@@ -290,17 +318,31 @@ namespace Form_MAIN.Tests
             Assert.Contains("DeiviceID,'7", profile);
             // Each sequence's steps were asked for once, after its last step came.
             Assert.Equal(20 * 15, tool.Sent().Count(c => c[0] == "{CMD128"));
+            Until(f => Ended(page), "the page to end the export");
+
+            // IMPORT of a file that isn't a profile: the box, then the dialog closes and the bar comes back.
+            string notProfile = Path.Combine(Path.GetTempPath(), "PttTests_" + port + "_NotProfile.csv");
+            File.WriteAllLines(notProfile, new[] { "Recv. No,Time,", "1,2," });
+            Action<string> import = name =>
+            {
+                UiThread.Post(page, "PTT_CSVToConf_buttonX_Click");
+                ChooseFile(name);
+            };
+            import(notProfile);
+            Assert.NotNull(UiThread.CloseMessageBox());
+            Until(f => Ended(page), "the progress dialog to close and the command bar to come back");
 
             File.WriteAllLines(file, profile.Select(l => l == "JobName02,'NAME02" ? "JobName02,'NEW02" : l), Encoding.UTF8);
-            Until(f => !ST_Define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag, "the page to end the export");
-            UiThread.Do(f => MainController.Instance().CSVToConf(file));
+            import(file);
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.OK, 30000));
             string[][] writes = written.ToArray();
             Assert.Equal(60, writes.Count(w => w[0] == "{CMD127"));
             Assert.Equal(20 * 16, writes.Count(w => w[0] == "{CMD126"));
             Assert.Equal("NEW02", writes.Single(w => w[0] == "{CMD130")[11]);
             Assert.Equal("7", writes.Single(w => w[0] == "{CMD103")[10]);
+            Assert.Empty(other.Sent());
             File.Delete(file);
+            File.Delete(notProfile);
         }
 
         [Fact]

@@ -554,6 +554,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     this.SetCommandBarButton(false);
                     define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFlag = 1;
                     define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = true;
+                    define.ptt_ValueStruct.PTT_CMDStru.ProfileToolID = this.ToolID;
                     define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[1] = true;
                     define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[2] = true;
                     define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[3] = true;
@@ -586,6 +587,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 this.SetCommandBarButton(false);
+                define.ptt_ValueStruct.PTT_CMDStru.ProfileToolID = this.ToolID;
                 MainController.Instance().CSVToConf(ofd.FileName);
             }
         }
