@@ -12,9 +12,6 @@ namespace Form_MAIN.Src.Controller
 {
     partial class Controller_PTT
     {
-        /// <summary>
-        /// Holds only the most recently started dialog thread. Closing acts on that one.
-        /// </summary>
         private readonly IniSetup ini = new IniSetup();
         public int UnknownMaxCount = 5;
         public int ClientMaxCount = 5;

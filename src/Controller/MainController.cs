@@ -1946,7 +1946,7 @@ namespace Form_MAIN.Src.Controller
         /// <summary>
         /// 根據勾選後的值初始化序列名稱 -PTT-
         /// </summary>
-        public void PTT_SetupSeries(long graphNo, bool isSelected, int dtNum = 1, PTT_UI_MAIN page = null)
+        public void PTT_SetupSeries(long graphNo, bool isSelected, int dtNum, PTT_UI_MAIN page)
         {
             // dtNum 1 is the live curves, 2 the curves read from a file. Other values do nothing.
             switch (dtNum)
@@ -1965,7 +1965,7 @@ namespace Form_MAIN.Src.Controller
         /// <summary>
         /// 根據勾選後的值重載表格數據 -PTT-
         /// </summary>
-        public void PTT_ReloadCurveData(int count, List<string> myList, int dtNum = 1, PTT_UI_MAIN page = null)
+        public void PTT_ReloadCurveData(int count, List<string> myList, int dtNum, PTT_UI_MAIN page)
         {
             switch (dtNum)
             {

@@ -296,7 +296,6 @@ namespace Form_MAIN.Src.View.PTT_UI
 
             // A reset answer or the end of a profile export or import was for every page; the
             // pages have taken it above.
-            var define = SmartToolsrDefine.ST_Define;
             if (define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsResetRunning || define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsLoad || define.ptt_ValueStruct.PTT_CtrlProc_Stru.IsSave)
             {
                 define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = false;

@@ -5,10 +5,8 @@ namespace Form_MAIN.Src.View.PTT_UI
     public partial class PTT_UI : UserControl
     {
         /// <summary>
-        /// The first commit has no designer layout for this page: the control fields declared in
-        /// PTT_UI.cs are not created here and stay null. Nothing constructs this page (only
-        /// Auth_Manager_Form casts to it); PTT_UI_CN.Designer.cs is the nearest layout to port
-        /// if it is ever shown.
+        /// Creates the components container and sets the page's name and size only; the control
+        /// fields declared in PTT_UI.cs are not created here and stay null.
         /// </summary>
         private void InitializeComponent()
         {
