@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar.Charts;
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
+using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
 using Form_MAIN.Src.View.PTT_UI;
 using System;
@@ -149,6 +150,26 @@ namespace Form_MAIN.Tests
             UiThread.Pump(200);
         }
 
+        /// <summary>Waits for the file dialog a handler opened, types the name and presses its Open or Save.</summary>
+        private static void ChooseFile(string path)
+        {
+            Form dialog = null;
+            Until(f => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "DialogForm" && o.Visible)) != null, "the file dialog");
+            UiThread.Do(f =>
+            {
+                object owner = UiThread.Field<FileDialog>(dialog, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick();
+            });
+        }
+
+        /// <summary>Whether the progress dialog is gone and the page's command bar is back.</summary>
+        private static bool Ended(PTT_UI_MAIN page)
+        {
+            var thread = (Thread)typeof(ProgressBarDialog_Form).GetField("thread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return !thread.IsAlive && UiThread.Field<Control>(page, "PTT_ConfToCSV_buttonX").Enabled;
+        }
+
         [Fact]
         public void Job1_ConnectedToolsAreTakenAsToolsWithTheirNames_RemovedOrGone()
         {
@@ -194,11 +215,13 @@ namespace Form_MAIN.Tests
             PTT_UI_MAIN pageA = OpenWindow(a);
             PTT_UI_MAIN pageB = OpenWindow(b);
 
+            Thread.Sleep(1000 - DateTime.Now.Millisecond); // A's curve and B's first start in the same second
+            a.Hex(0x09, 1, 0, 0, 0, 9, 0, 4);
             Curve(b, new[] { 0, 5, 0 }, new[] { 500, 150, 90 }, new[] { 1000, 300, 180 });
             Thread.Sleep(1000); // graph numbers are to the second
             Curve(b, new[] { 0, 7, 0 }, new[] { 250, 70, 45 });
 
-            Assert.Empty(UiThread.Do(f => Series(pageA.My_Curve_patn01.ChartControl1)).SelectMany(s => s.SeriesPoints));
+            Assert.Equal(new[] { 9.0 }, UiThread.Do(f => Series(pageA.My_Curve_patn01.ChartControl1).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
             ChartSeries live = UiThread.Do(f => Series(pageB.My_Curve_patn01.ChartControl1).Single());
             Assert.Equal(new[] { 0.0, 0.25 }, live.SeriesPoints.Select(p => (double)p.ValueX));
             Assert.Equal(new[] { 7.0, 70.0 }, live.SeriesPoints.Select(p => (double)p.ValueY[0]));
@@ -211,6 +234,8 @@ namespace Form_MAIN.Tests
             ChartSeries again = UiThread.Do(f => Series(pageB.My_Curve_patn01.ChartControl1).Single());
             Assert.Equal(first, again.Name);
             Assert.Equal(new[] { 5.0, 150.0, 300.0 }, again.SeriesPoints.Select(p => (double)p.ValueY[0]));
+            UiThread.Call(pageA, "DataGridView1_CellContentClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(new[] { 9.0 }, UiThread.Do(f => Series(pageA.My_Curve_patn01.ChartControl1).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
         }
 
         [Fact]
@@ -223,9 +248,12 @@ namespace Form_MAIN.Tests
                 Directory.Delete(dir, true);
             }
             Tool tool = Connect("TOOL04");
+            Tool other = Connect("TOOL4B");
             PTT_UI_MAIN page = OpenWindow(tool);
+            OpenWindow(other);
 
             Curve(tool, new[] { 0, 10, 0 }, new[] { 400, 220, 360 }, new[] { 800, 0, 370 });
+            Curve(other, new[] { 0, 30, 5 });
             Thread.Sleep(1000);
             Curve(tool, new[] { 0, 10, 0 }, new[] { 300, 180, 200 });
 
@@ -240,8 +268,9 @@ namespace Form_MAIN.Tests
             Assert.Equal(new[] { 220.0, 180.0 }, UiThread.Do(f => Series(UiThread.Field<ChartControl>(page, "Chart1")).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
 
             string graphFile = Directory.GetFiles(graphDir).Single();
-            Assert.Equal(8, File.ReadAllLines(graphFile).Length);
-            Assert.Contains(File.ReadAllLines(Directory.GetFiles(fastenDir).Single()), l => l.StartsWith(rows[1][0] + ",2,"));
+            Assert.Equal(12, File.ReadAllLines(graphFile).Length);
+            // Every result of both tools is in the file, the first of the session too.
+            Assert.Equal(new[] { "1 TOOL04", "1 TOOL4B", "2 TOOL04" }, File.ReadAllLines(Directory.GetFiles(fastenDir).Single()).Skip(1).Select(l => l.Split(',')[1] + " " + l.Split(',')[4]));
 
             // The saved rows and curves come back under the file pages, and a row shows its curve.
             string saved = Path.Combine(fastenDir, "saved.csv");
@@ -260,20 +289,27 @@ namespace Form_MAIN.Tests
         public void Job5_ProfileExportReadsEverythingAndImportWritesItBack()
         {
             Tool tool = Connect("TOOL05");
+            Tool other = Connect("TOOL5B");
             var written = new ConcurrentQueue<string[]>();
-            tool.Answer = command => Settings(command, written);
+            bool broken = true;
+            tool.Answer = command => broken && command[0] == "{CMD129" ? new[] { Tool.AnswerText("129", new[] { "x" }) } : Settings(command, written);
             PTT_UI_MAIN page = OpenWindow(tool);
+            OpenWindow(other); // ticked too (it answers nothing): the export and import go to the page's tool only
             string file = Path.Combine(Path.GetTempPath(), "PttTests_" + port + "_Profile_.csv");
             File.Delete(file);
+            UiThread.Do(f => page.ClickEditButton());
 
-            // What EXPORT does once its dialogs are answered.
-            UiThread.Do(f =>
+            // EXPORT, the file chosen, Yes. An answer that doesn't parse ends it; the next runs through.
+            Action export = () =>
             {
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFlag = 1;
-                ST_Define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = true;
-                for (int i = 1; i <= 4; i++) ST_Define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[i] = i < 4;
-                MainController.Instance().ExportProcess(new SaveFileDialog { FileName = file });
-            });
+                UiThread.Post(page, "PTT_ConfToCSV_buttonX_Click");
+                ChooseFile(file);
+                Assert.NotNull(UiThread.CloseMessageBox(DialogResult.Yes));
+            };
+            export();
+            Until(f => Ended(page), "the progress dialog to close and the command bar to come back");
+            broken = false;
+            export();
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.OK, 30000));
             string[] profile = File.ReadAllLines(file);
             Assert.Contains("job20_seq15_step01_TargetTorque,'007.5000", profile);
@@ -282,17 +318,31 @@ namespace Form_MAIN.Tests
             Assert.Contains("DeiviceID,'7", profile);
             // Each sequence's steps were asked for once, after its last step came.
             Assert.Equal(20 * 15, tool.Sent().Count(c => c[0] == "{CMD128"));
+            Until(f => Ended(page), "the page to end the export");
+
+            // IMPORT of a file that isn't a profile: the box, then the dialog closes and the bar comes back.
+            string notProfile = Path.Combine(Path.GetTempPath(), "PttTests_" + port + "_NotProfile.csv");
+            File.WriteAllLines(notProfile, new[] { "Recv. No,Time,", "1,2," });
+            Action<string> import = name =>
+            {
+                UiThread.Post(page, "PTT_CSVToConf_buttonX_Click");
+                ChooseFile(name);
+            };
+            import(notProfile);
+            Assert.NotNull(UiThread.CloseMessageBox());
+            Until(f => Ended(page), "the progress dialog to close and the command bar to come back");
 
             File.WriteAllLines(file, profile.Select(l => l == "JobName02,'NAME02" ? "JobName02,'NEW02" : l), Encoding.UTF8);
-            Until(f => !ST_Define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag, "the page to end the export");
-            UiThread.Do(f => MainController.Instance().CSVToConf(file));
+            import(file);
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.OK, 30000));
             string[][] writes = written.ToArray();
             Assert.Equal(60, writes.Count(w => w[0] == "{CMD127"));
             Assert.Equal(20 * 16, writes.Count(w => w[0] == "{CMD126"));
             Assert.Equal("NEW02", writes.Single(w => w[0] == "{CMD130")[11]);
             Assert.Equal("7", writes.Single(w => w[0] == "{CMD103")[10]);
+            Assert.Empty(other.Sent());
             File.Delete(file);
+            File.Delete(notProfile);
         }
 
         [Fact]

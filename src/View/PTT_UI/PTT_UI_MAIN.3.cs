@@ -339,7 +339,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             {
                 return;
             }
-            ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList[Convert.ToInt64(this.GraphNumber)] = this.MultiPointList;
+            this.CurveDataList[Convert.ToInt64(this.GraphNumber)] = this.MultiPointList;
             PTT_GraphData_Struct peak = this.MultiPointList[1];
             foreach (PTT_GraphData_Struct point in this.MultiPointList.Values)
             {
@@ -554,6 +554,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     this.SetCommandBarButton(false);
                     define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFlag = 1;
                     define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = true;
+                    define.ptt_ValueStruct.PTT_CMDStru.ProfileToolID = this.ToolID;
                     define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[1] = true;
                     define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[2] = true;
                     define.ptt_ValueStruct.PTT_CMDStru.SwitchButtonList[3] = true;
@@ -586,6 +587,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 this.SetCommandBarButton(false);
+                define.ptt_ValueStruct.PTT_CMDStru.ProfileToolID = this.ToolID;
                 MainController.Instance().CSVToConf(ofd.FileName);
             }
         }
@@ -803,7 +805,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                 // lookup.
                 long graphNo = System.Convert.ToInt64(this.dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString());
 
-                foreach (var item in ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.CurveDataList)
+                foreach (var item in this.CurveDataList)
                 {
                     if (graphNo == item.Key)
                     {
