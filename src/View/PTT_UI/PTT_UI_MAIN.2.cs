@@ -240,87 +240,91 @@ namespace Form_MAIN.Src.View.PTT_UI
                     file.CreateFolder(filePath);
                 }
 
-                // IsFirstAutoSave stays false until the first write. That write stamps
-                // LastCreateFileTime and adds the header only if the file is not there yet, so
-                // reopening an existing day or hour file keeps a single header line.
-                if (!define.ptt_ValueStruct.PTT_DataLog_Stru.IsFirstAutoSave)  //第一次自動存檔時
+                // The file the row goes to: the first of the session, the remembered one, or a
+                // new one at the day or hour roll-over.
                 {
-                    define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
-                    define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime = parsedValue;
-                    define.ptt_ValueStruct.PTT_DataLog_Stru.IsFirstAutoSave = true;
-
-                    if (!File.Exists(define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName))
+                    // IsFirstAutoSave stays false until the first write. That write stamps
+                    // LastCreateFileTime and adds the header only if the file is not there yet, so
+                    // reopening an existing day or hour file keeps a single header line.
+                    if (!define.ptt_ValueStruct.PTT_DataLog_Stru.IsFirstAutoSave)  //第一次自動存檔時
                     {
-                        AddFastenFirstLine(sfd);
-                    }
-                }
-                else
-                {
-                    if (File.Exists(define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName))
-                    {
-                        // An unchanged row count means no new result since the last write;
-                        // without this the same last row would be appended again on every
-                        // call.
-                        if (this.LastAutoSaveDataGridViewCount == dataGridView1.Rows.Count)
-                        {
-                            return;
-                        }
+                        define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
+                        define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime = parsedValue;
+                        define.ptt_ValueStruct.PTT_DataLog_Stru.IsFirstAutoSave = true;
 
-                        // Writing is skipped while file.FileIsOpen reports the file in use,
-                        // and the stored row count is left as it was.
-                        if (file.FileIsOpen(define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName))
+                        if (!File.Exists(define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName))
                         {
-                            Console.WriteLine("File is open!");
-                            return;
-                        }
-
-                        bool autoSaveCondition = false;
-                        // The spans compare calendar fields of the local clock with those of
-                        // LastCreateFileTime, not elapsed time. Any field that moved forward
-                        // starts a new file, and a lower field that went negative at a
-                        // boundary is covered by the higher one. For example, hour 23 to hour
-                        // 0 of the next day gives HourSpan -23 but daySpan 1. The file name
-                        // comes from ReceivedTime while this test uses DateTime.Now.
-                        int daySpan = DateTime.Now.Day - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Day;
-                        int monthSpan = DateTime.Now.Month - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Month;
-                        int HourSpan = DateTime.Now.Hour - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Hour;
-                        int YearSpan = DateTime.Now.Year - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Year;
-
-                        // Index 0 rolls over per day and 1 per hour, matching timeStampFormat.
-                        // Any other index leaves autoSaveCondition false, so writing stays in
-                        // the remembered file.
-                        if (unitIndex == 0)
-                        {
-                            autoSaveCondition = ((YearSpan >= 1) || (monthSpan >= 1) || (daySpan >= 1));
-                        }
-                        else if (unitIndex == 1)
-                        {
-                            autoSaveCondition = ((YearSpan >= 1) || (monthSpan >= 1) || (daySpan >= 1) || (HourSpan >= 1));
-                        }
-
-                        if (autoSaveCondition)
-                        {
-                            define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
-                            define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime = parsedValue;
-                            // LastAutoSaveBinningNum keeps the row count reached when the
-                            // previous file was closed off.
-                            define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveBinningNum = this.LastAutoSaveDataGridViewCount;
-
                             AddFastenFirstLine(sfd);
-                        }
-                        else
-                        {
-                            sfd.FileName = define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName;
                         }
                     }
                     else
                     {
-                        // The remembered file no longer exists, so the newly built name is
-                        // taken and a fresh header written.
-                        define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
-                        define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime = parsedValue;
+                        if (File.Exists(define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName))
+                        {
+                            // An unchanged row count means no new result since the last write;
+                            // without this the same last row would be appended again on every
+                            // call.
+                            if (this.LastAutoSaveDataGridViewCount == dataGridView1.Rows.Count)
+                            {
+                                return;
+                            }
 
-                        AddFastenFirstLine(sfd);
+                            // Writing is skipped while file.FileIsOpen reports the file in use,
+                            // and the stored row count is left as it was.
+                            if (file.FileIsOpen(define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName))
+                            {
+                                Console.WriteLine("File is open!");
+                                return;
+                            }
+
+                            bool autoSaveCondition = false;
+                            // The spans compare calendar fields of the local clock with those of
+                            // LastCreateFileTime, not elapsed time. Any field that moved forward
+                            // starts a new file, and a lower field that went negative at a
+                            // boundary is covered by the higher one. For example, hour 23 to hour
+                            // 0 of the next day gives HourSpan -23 but daySpan 1. The file name
+                            // comes from ReceivedTime while this test uses DateTime.Now.
+                            int daySpan = DateTime.Now.Day - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Day;
+                            int monthSpan = DateTime.Now.Month - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Month;
+                            int HourSpan = DateTime.Now.Hour - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Hour;
+                            int YearSpan = DateTime.Now.Year - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Year;
+
+                            // Index 0 rolls over per day and 1 per hour, matching timeStampFormat.
+                            // Any other index leaves autoSaveCondition false, so writing stays in
+                            // the remembered file.
+                            if (unitIndex == 0)
+                            {
+                                autoSaveCondition = ((YearSpan >= 1) || (monthSpan >= 1) || (daySpan >= 1));
+                            }
+                            else if (unitIndex == 1)
+                            {
+                                autoSaveCondition = ((YearSpan >= 1) || (monthSpan >= 1) || (daySpan >= 1) || (HourSpan >= 1));
+                            }
+
+                            if (autoSaveCondition)
+                            {
+                                define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
+                                define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime = parsedValue;
+                                // LastAutoSaveBinningNum keeps the row count reached when the
+                                // previous file was closed off.
+                                define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveBinningNum = this.LastAutoSaveDataGridViewCount;
+
+                                AddFastenFirstLine(sfd);
+                            }
+                            else
+                            {
+                                sfd.FileName = define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName;
+                            }
+                        }
+                        else
+                        {
+                            // The remembered file no longer exists, so the newly built name is
+                            // taken and a fresh header written.
+                            define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
+                            define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime = parsedValue;
+
+                            AddFastenFirstLine(sfd);
+                        }
                     }
                 }
 
