@@ -151,10 +151,8 @@ namespace Form_MAIN.Src.Controller
             }
         }
         /// <summary>
-        /// true starts the modal progress dialog on its own thread, because ShowDialog blocks until
-        /// the dialog closes. false closes the dialog on that thread, which then ends (an aborted
-        /// thread leaves the program's windows broken under Mono). Exceptions from either branch
-        /// are swallowed.
+        /// true shows the progress dialog, which doesn't block the caller; false closes it.
+        /// Exceptions from either branch are swallowed.
         /// </summary>
         public void IsOpenCircularProgress(bool isOpen)
         {

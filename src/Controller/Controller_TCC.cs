@@ -261,8 +261,8 @@ namespace Form_MAIN.Src.Controller
         }
 
         /// <summary>
-        /// true shows the modal progress dialog on its own thread (as controller_PTM does);
-        /// false closes it and waits for that thread. Exceptions are swallowed.
+        /// true shows the progress dialog (as controller_PTM does), false closes it. Exceptions
+        /// are swallowed.
         /// </summary>
         public void IsOpenCircularProgress(bool isOpen)
         {

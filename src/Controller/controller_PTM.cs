@@ -88,11 +88,7 @@ namespace Form_MAIN.Src.Controller
         #endregion
 
         /// <summary>
-        /// Opens the progress dialog on its own thread, so the caller is not blocked by the modal
-        /// ShowDialog. Closing it closes the dialog on that thread, which ends the thread (an
-        /// aborted thread leaves the dialog on screen under Mono); a close that comes before the
-        /// dialog has a window is done by the dialog's timer. The close waits up to 2 s for the
-        /// thread, so a message box shown next is not covered by the dialog. Exceptions are
+        /// Opens or closes the progress dialog, which doesn't block the caller. Exceptions are
         /// swallowed, so a failed open or close is silent. Either way, AllowExportImportCount is
         /// reset to 0.
         /// </summary>

@@ -136,19 +136,9 @@ namespace Form_MAIN.Tests
             Assert.True(V.CommBarStru.LockStatus);
         }
 
-        private static void ProgressClosed([System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
+        private static void ProgressClosed()
         {
-            Thread t = ProgressThread();
-            if (!t.Join(5000))
-            {
-                string forms = UiThread.Do(f => string.Join("; ", Application.OpenForms.Cast<Form>().Select(o => o.GetType().Name + " " + o.Visible + " " + o.IsDisposed)));
-                Assert.Fail("the progress dialog stayed open (line " + line + ", " + t.ThreadState + "): " + forms);
-            }
-        }
-
-        private static Thread ProgressThread()
-        {
-            return (Thread)typeof(ProgressBarDialog_Form).GetField("thread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            UiThread.Until(() => !Application.OpenForms.OfType<ProgressBarDialog_Form>().Any(o => o.Visible), "the progress dialog to close");
         }
         #endregion
 
@@ -600,7 +590,7 @@ namespace Form_MAIN.Tests
                 File.WriteAllText(file, "not,a,profile\r\n");
                 UiThread.Form.BeginInvoke(new Action(() => MainController.Instance().CSVToConf(file)));
                 UiThread.Until(() => Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name.Contains("MessageBox")), "the message", 15000);
-                Assert.False(ProgressThread().IsAlive, "the progress dialog is still over the message");
+                Assert.False(UiThread.Do(f => Application.OpenForms.OfType<ProgressBarDialog_Form>().Any(o => o.Visible)), "the progress dialog is still over the message");
                 Assert.Contains("Please confirm whether it is an import configuration file", UiThread.CloseMessageBox(DialogResult.OK, 10000));
                 ProgressClosed();
             }

@@ -166,8 +166,7 @@ namespace Form_MAIN.Tests
         /// <summary>Whether the progress dialog is gone and the page's command bar is back.</summary>
         private static bool Ended(PTT_UI_MAIN page)
         {
-            var thread = (Thread)typeof(ProgressBarDialog_Form).GetField("thread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            return !thread.IsAlive && UiThread.Field<Control>(page, "PTT_ConfToCSV_buttonX").Enabled;
+            return !Application.OpenForms.OfType<ProgressBarDialog_Form>().Any(o => o.Visible) && UiThread.Field<Control>(page, "PTT_ConfToCSV_buttonX").Enabled;
         }
 
         [Fact]

@@ -161,7 +161,12 @@ namespace Form_MAIN.Tests
                     box.DialogResult = answer;
                     return all;
                 });
-                if (text != null) return text;
+                if (text != null)
+                {
+                    // The box's handler goes on once its loop has seen the answer; this waits for that.
+                    Do(f => 0);
+                    return text;
+                }
                 Thread.Sleep(100);
             }
             return null;

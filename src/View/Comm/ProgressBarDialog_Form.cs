@@ -1,24 +1,17 @@
-using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace Form_MAIN.Src.View.Comm
 {
     /// <summary>
-    /// The busy dialog that the controllers show on its own thread while an export or import runs:
-    /// Open starts it, CloseShown ends it.
+    /// The busy dialog that the controllers show while an export or import runs: Open shows it,
+    /// CloseShown closes it. Both run on the thread of the program's windows, where the links hand
+    /// their answers; the dialog doesn't block that thread. (Shown from a thread of its own, its
+    /// painting raced the main window's under Mono and crashed the program.)
     /// </summary>
     public class ProgressBarDialog_Form : Form
     {
         private static ProgressBarDialog_Form _singleton;
-        private static volatile ProgressBarDialog_Form shown;
-        private static Thread thread;
-
-        /// <summary>
-        /// Set true by Open before it starts the thread that runs ShowUntilClosed; CloseShown clears it.
-        /// </summary>
-        private static volatile bool Wanted;
 
         public static ProgressBarDialog_Form Instance()
         {
@@ -30,55 +23,19 @@ namespace Form_MAIN.Src.View.Comm
         }
 
         /// <summary>
-        /// Shows the modal dialog on its own background thread, because ShowDialog blocks until the
-        /// dialog closes. If that thread is still running, its dialog is kept instead.
+        /// Shows the dialog over the program's windows; one already open is kept.
         /// </summary>
         public static void Open()
         {
-            Wanted = true;
-            if (thread != null && thread.IsAlive)
-                return;
-            thread = new Thread(ShowUntilClosed) { IsBackground = true };
-            thread.Start();
+            Instance().Show();
         }
 
         /// <summary>
-        /// Thread entry: shows the dialog until CloseShown, which may come before the dialog has a
-        /// window. The dialog is closed on its own thread, because under Mono a ShowDialog whose
-        /// thread is aborted leaves the program's windows broken.
-        /// </summary>
-        private static void ShowUntilClosed()
-        {
-            try
-            {
-                ProgressBarDialog_Form form = Instance();
-                shown = form;
-                var closer = new System.Windows.Forms.Timer { Interval = 100 };
-                closer.Tick += (s, e) => { if (!Wanted) form.Close(); };
-                closer.Start();
-                if (Wanted) form.ShowDialog();
-                closer.Dispose();
-                shown = null;
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Progress dialog: " + ex.Message);
-            }
-        }
-
-        /// <summary>
-        /// Closes the dialog on its own thread and waits up to 2 s for that thread to end, so a
-        /// message box shown next is not covered by the dialog.
+        /// Closes the dialog if it is open.
         /// </summary>
         public static void CloseShown()
         {
-            Wanted = false;
-            ProgressBarDialog_Form form = shown;
-            if (form != null && form.IsHandleCreated && !form.IsDisposed)
-            {
-                form.BeginInvoke(new MethodInvoker(form.Close));
-            }
-            thread?.Join(2000);
+            if (_singleton != null && _singleton.Visible) _singleton.Close();
         }
 
         public ProgressBarDialog_Form()
