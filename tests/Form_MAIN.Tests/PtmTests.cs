@@ -1,6 +1,5 @@
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
-using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
 using Form_MAIN.Src.View.PTM_UI;
 using System;
@@ -138,7 +137,7 @@ namespace Form_MAIN.Tests
 
         private static void ProgressClosed()
         {
-            UiThread.Until(() => !Application.OpenForms.OfType<ProgressBarDialog_Form>().Any(o => o.Visible), "the progress dialog to close");
+            UiThread.Until(() => !UiThread.ProgressShown, "the progress dialog to close");
         }
         #endregion
 
@@ -590,7 +589,7 @@ namespace Form_MAIN.Tests
                 File.WriteAllText(file, "not,a,profile\r\n");
                 UiThread.Form.BeginInvoke(new Action(() => MainController.Instance().CSVToConf(file)));
                 UiThread.Until(() => Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name.Contains("MessageBox")), "the message", 15000);
-                Assert.False(UiThread.Do(f => Application.OpenForms.OfType<ProgressBarDialog_Form>().Any(o => o.Visible)), "the progress dialog is still over the message");
+                Assert.False(UiThread.Do(f => UiThread.ProgressShown), "the progress dialog is still over the message");
                 Assert.Contains("Please confirm whether it is an import configuration file", UiThread.CloseMessageBox(DialogResult.OK, 10000));
                 ProgressClosed();
             }

@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar.Charts;
 using Form_MAIN.Src.Controller;
 using Form_MAIN.Src.Model;
-using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
 using Form_MAIN.Src.View.PTT_UI;
 using System;
@@ -166,7 +165,7 @@ namespace Form_MAIN.Tests
         /// <summary>Whether the progress dialog is gone and the page's command bar is back.</summary>
         private static bool Ended(PTT_UI_MAIN page)
         {
-            return !Application.OpenForms.OfType<ProgressBarDialog_Form>().Any(o => o.Visible) && UiThread.Field<Control>(page, "PTT_ConfToCSV_buttonX").Enabled;
+            return !UiThread.ProgressShown && UiThread.Field<Control>(page, "PTT_ConfToCSV_buttonX").Enabled;
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using Form_MAIN.Src.View.Comm;
 using Form_MAIN.Src.View.Dedicated;
 using System;
 using System.IO;
@@ -135,6 +136,9 @@ namespace Form_MAIN.Tests
                 Call(dialog, "Main_Login_button_Click");
             });
         }
+
+        /// <summary>Whether the controllers' progress dialog is on screen (to be asked on the window's thread).</summary>
+        public static bool ProgressShown => Application.OpenForms.OfType<ProgressBarDialog_Form>().Any(o => o.Visible);
 
         /// <summary>Lets queued callbacks run on the window's thread.</summary>
         public static void Pump(int milliseconds = 300)
