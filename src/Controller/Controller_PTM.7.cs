@@ -237,9 +237,9 @@ namespace Form_MAIN.Src.Controller
                     }
                     else
                     {
-                        // Block 8 answers end here with no next request unless list[15] is "91" or
+                        // Block 8 answers end here with no next request unless list[15] is "91" and
                         // list[16] is "09".
-                        if (list[14] == "8" && list[15] != "91" && list[16] != "09")
+                        if (list[14] == "8" && (list[15] != "91" || list[16] != "09"))
                         {
                             return;
                         }
