@@ -676,11 +676,10 @@ namespace Form_MAIN.Src.Controller
 
 
 
-                    // For "11", only slots 10 to 18 are cleared and refilled from list[17] onward.
-                    // Slots 0 to 9 keep what an earlier "01" reply stored, and slot 19 is left
-                    // untouched. With len 3, slots 10 to 12 get list[17] to list[19], and slots 13
-                    // to 18 end up empty.
-                    for (int i = 0; i < 9; i++)
+                    // For "11", only slots 10 to 19 are cleared and refilled from list[17] onward.
+                    // Slots 0 to 9 keep what an earlier "01" reply stored. With len 3, slots 10 to
+                    // 12 get list[17] to list[19], and slots 13 to 19 end up empty.
+                    for (int i = 0; i < 10; i++)
                     {
                         ST_Define.ptm_ValueStruct.PTM_CMDStru.MacScanList[10 + i] = "";
                         if (i >= len || 17 + i >= list.Length) continue;
