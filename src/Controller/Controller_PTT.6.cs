@@ -382,8 +382,8 @@ namespace Form_MAIN.Src.Controller
                 ST_Define.ptt_ValueStruct.PTT_DataLog_Stru.FastenTorqueUnit = GetTorqueUnit(list[20]);
                 ST_Define.ptt_ValueStruct.PTT_DataLog_Stru.FastenTime = list[21];
                 // If every character of list[22] is '0', the trim leaves an empty string. That
-                // throws, and the catch drops the rest of this record.
-                var fastenThread = Convert.ToDouble(list[22].TrimStart('0'));
+                // is padded back to "0" before conversion.
+                var fastenThread = Convert.ToDouble(list[22].TrimStart('0').PadLeft(1, '0'));
                 // The format pads to three integer and four decimal digits. For example, 12.5
                 // becomes "012.5000".
                 ST_Define.ptt_ValueStruct.PTT_DataLog_Stru.FastenThread = fastenThread.ToString("#000.0000");
