@@ -340,7 +340,7 @@ namespace Form_MAIN.Src.Controller
             }
             if (list[0].Contains(Recv_ANS_Dict[(int) RecvANS.Write_Controller]) == true)
             {
-                PTT_RecvWriteANS((int) RecvANS.Write_ToolControl, list);
+                PTT_RecvWriteANS((int) RecvANS.Write_Controller, list);
                 PTT_Job_Stru.JobID = "1";
                 isMatchCmd = true;
             }
