@@ -88,6 +88,9 @@ namespace Form_MAIN.Src.Controller
         
         private readonly string MyCommonFileName = "CommonConfig.ini";
         private readonly string MyCommonPwdFileName = "CommonPassword.ini";
+
+        private string comportPending = string.Empty;
+        private string socketClientPending = string.Empty;
         
         #endregion
 
@@ -275,9 +278,16 @@ namespace Form_MAIN.Src.Controller
             try
             {
                 // Splitting on '{' with empty entries removed gives one piece per opening brace. A
-                // piece without '}' is dropped rather than kept for the next call, for example a
-                // frame cut off at the end of this read. Example: "{1,2}{3" handles "{1,2}" and
-                // discards "3".
+                // frame cut off at the end of this read is kept and put in front of the next call.
+                // Example: "{1,2}{3" handles "{1,2}" and keeps "{3".
+                message = comportPending + message;
+                comportPending = string.Empty;
+                int lastOpen = message.LastIndexOf('{');
+                if (lastOpen >= 0 && message.IndexOf('}', lastOpen) < 0)
+                {
+                    comportPending = message.Substring(lastOpen);
+                    message = message.Substring(0, lastOpen);
+                }
                 string[] messages = message.Split(new char[] { '{' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string text in messages)
@@ -416,9 +426,17 @@ namespace Form_MAIN.Src.Controller
         {
             try
             {
-                // Same framing as ComportReceive: pieces without '}' are dropped, and only text
-                // before the first '}' is kept. Frames are logged, then handed to PTM or TCC.
-                // Other products are only logged.
+                // Same framing as ComportReceive: a frame cut off at the end is kept for the next
+                // call, and only text before the first '}' is kept. Frames are logged, then handed
+                // to PTM or TCC. Other products are only logged.
+                message = socketClientPending + message;
+                socketClientPending = string.Empty;
+                int lastOpen = message.LastIndexOf('{');
+                if (lastOpen >= 0 && message.IndexOf('}', lastOpen) < 0)
+                {
+                    socketClientPending = message.Substring(lastOpen);
+                    message = message.Substring(0, lastOpen);
+                }
                 string[] messages = message.Split(new char[] { '{' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string text in messages)
