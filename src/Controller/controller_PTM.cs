@@ -436,8 +436,8 @@ namespace Form_MAIN.Src.Controller
                     {
                         if (cnt == BK_MAX)
                         {
-                            ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.IsSave = true;
-                            ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.SaveFlag = 0;
+                            ST_Define.ptm_ValueStruct.PTM_CtrlProc_Stru.SaveFlag = BK_MAX + 1;
+                            WriteAllProcessControl();
                             return;
                         }
                         cnt += 1;
