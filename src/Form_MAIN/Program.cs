@@ -19,6 +19,11 @@ namespace Form_MAIN
         /// </summary>
         private static bool glExitApp = false;
 
+        /// <summary>
+        /// The thread that runs Main; it alone sets glExitApp, so it must never wait for it.
+        /// </summary>
+        private static Thread glMainThread;
+
         #pragma warning disable CS0169
         /// <summary>
         /// These flags fix the start-up path: either admin flag sends Main through the elevation
@@ -35,6 +40,7 @@ namespace Form_MAIN
         [STAThread]
         static void Main()
         {
+            glMainThread = Thread.CurrentThread;
             // Pins number and date formatting to en-US for threads that don't set their own
             // culture, whatever the Windows locale.
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
@@ -122,7 +128,8 @@ namespace Form_MAIN
         }
 
         /// <summary>
-        /// Blocks the failing thread, polling every 2 seconds, until Main sets glExitApp.
+        /// Blocks the failing thread, polling every 2 seconds, until Main sets glExitApp,
+        /// unless the failing thread is the one running Main.
         /// </summary>
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
@@ -132,7 +139,7 @@ namespace Form_MAIN
             SaveLog(e.ExceptionObject.ToString());
             SaveLog("-----------------------end----------------------------");
 
-            while (true)
+            while (Thread.CurrentThread != glMainThread)
             {
                 if (glExitApp)
                 {
