@@ -434,6 +434,7 @@ namespace Form_MAIN
                     // The failure dialog is shown before the write is attempted. After OK it
                     // switches to the Connect page and closes the link.
                     CommunicationFail(MainController.Instance().ConnectType);
+                    return;
                 }
                 MainController.Instance().ComPortWriteLine(cmdStr);
             }
@@ -442,6 +443,7 @@ namespace Form_MAIN
                 if (!MainController.Instance().CheckSocketStatus())
                 {
                     CommunicationFail(MainController.Instance().ConnectType);
+                    return;
                 }
                 MainController.Instance().WriteDataToSocket(cmdStr);
             }
@@ -1406,9 +1408,10 @@ namespace Form_MAIN
         private void Conn_Ethernet_Open_button_Click(object sender, EventArgs e)
         {
             string IP = Conn_IP_textBox1.Text;
-            // The port text is converted before the ping, so a non-numeric port stops here before
+            // The port text is parsed before the ping, so a non-numeric port is rejected before
             // any network call.
-            int Port = Convert.ToInt32(Conn_Port_textBox.Text);
+            int Port;
+            bool portOk = int.TryParse(Conn_Port_textBox.Text, out Port);
             string ipNoExistPorttext = string.Empty;
             string ipNoExistPortCaption = string.Empty;
             var languageType = define.conn_valueStruct.CommConnectStru.LanguageType;
@@ -1434,7 +1437,7 @@ namespace Form_MAIN
                     }
                     break;
             }
-            if (!PingIpOrDomainName(IP))
+            if (!portOk || !PingIpOrDomainName(IP))
             {
                 // A failed ping stops here without touching the socket, so the buttons stay in
                 // their current state.
