@@ -545,12 +545,13 @@ namespace Form_MAIN.Src.View.PTT_UI
             MainController.Instance().PTT_GetSocketList(toolsList, ref toolsSocketList);
             if (toolsSocketList != null)
             {
-                // Sends the same fixed command to each tool. It assumes tool sockets use keys
-                // 1..n, where n is the number of CListBox2 items.
-                for (int i = 0; i < CListBox2.Items.Count; i++)
+                // Sends the same fixed command to each tool. Empty slots, whose socket is null,
+                // are skipped.
+                foreach (Socket toolSocket in toolsSocketList.Values)
                 {
+                    if (toolSocket == null) continue;
                     string hexArr = "3B 2C 02 10 12";
-                    TCP_Server.Instance().SendData(toolsSocketList[i + 1], hexArr, false);
+                    TCP_Server.Instance().SendData(toolSocket, hexArr, false);
                 }
             }
         }
