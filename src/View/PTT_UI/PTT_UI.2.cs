@@ -427,13 +427,12 @@ public partial class PTT_UI : UserControl
     sfd.FileName = folderPath + "\\" + this.PTT_DI_textBox2.Text + "_" + dateTime.ToString(format) + ".csv";
     if (!file.IsFolderExist(folderPath))
       file.CreateFolder(folderPath);
-    // When the computed name changes, the call only records the new name and writes nothing. Rows
-    // are written from the next call with the same name onward.
+    // When the computed name changes, the new name is recorded first and the row is then written
+    // in the same call.
     if (define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName != sfd.FileName)
     {
       define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
     }
-    else
     {
       // On the first save of a session, the header is written only if the file does not exist yet.
       // The newest row is then appended below it.
@@ -628,7 +627,7 @@ public partial class PTT_UI : UserControl
       double result;
       // Non-numeric cells are skipped. Their X positions stay empty, because X follows the row
       // index.
-      if (double.TryParse(this.dataGridView1.Rows[index].Cells[type].Value.ToString(), out result))
+      if (double.TryParse(this.dataGridView1.Rows[index].Cells[type].Value?.ToString(), out result))
       {
         double yValue = result;
         SeriesPoint seriesPoint = new SeriesPoint((object) (index + 1), (object) yValue);
