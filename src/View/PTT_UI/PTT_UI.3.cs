@@ -97,7 +97,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             PTT_CSVToConf_buttonX.Enabled = true;
 
             //啟動設置頁按鈕
-            SwitchButtonChance(true);
+            SwitchButtonChance(ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel != (int)SmartToolsrDefine.AuthorityLevel.Guest);
 
             //解除發送狀態檢查
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.SendCmdCheckEnable = false;
@@ -641,8 +641,13 @@ namespace Form_MAIN.Src.View.PTT_UI
             };
             if (q.ShowDialog() == DialogResult.OK)
             {
+                bool isConfirmed = System.Windows.Forms.MessageBox.Show("The export time will depend on the set number of Job and Sequence, whether to execute the import?\n" +
+                        "(Try not to do anything during the process to avoid import failure)",
+                        "Import",
+                        MessageBoxButtons.YesNo,
+                        MessageBoxIcon.Question) == DialogResult.Yes;
                 //如果檔案存在，先強制刪掉。
-                if (System.IO.File.Exists(q.FileName))
+                if (isConfirmed && System.IO.File.Exists(q.FileName))
                 {
                     try
                     {
@@ -659,11 +664,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     }
                 }
 
-                if (System.Windows.Forms.MessageBox.Show("The export time will depend on the set number of Job and Sequence, whether to execute the import?\n" +
-                        "(Try not to do anything during the process to avoid import failure)",
-                        "Import",
-                        MessageBoxButtons.YesNo,
-                        MessageBoxIcon.Question) == DialogResult.Yes)
+                if (isConfirmed)
                 {
                     this.SetCommandBarButton(false);
                     define.ptt_ValueStruct.PTT_CtrlProc_Stru.ReadFlag = 1;
