@@ -591,6 +591,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 						return;
 					}
 
+					var firstNewRow = dataGridView1.Rows.Count;
 					//第一次汇出
 					if (!define.ptt_ValueStruct.PTT_DataLog_Stru.IsFirstAutoSave)
 					{
@@ -625,6 +626,10 @@ namespace Form_MAIN.Src.View.PTT_UI
 							}
 
 							var fileNeedUpdate = false;
+							if (define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveDataGridViewCount < dataGridView1.Rows.Count)
+							{
+								firstNewRow = define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveDataGridViewCount + 1;
+							}
 
 							//確認間隔 -- 日與年
 							var dayGap = DateTime.Now.Day - define.ptt_ValueStruct.PTT_DataLog_Stru.LastCreateFileTime.Day;
@@ -700,10 +705,14 @@ namespace Form_MAIN.Src.View.PTT_UI
 							}
 						}
 
-						// Only the last grid row, stOutput[Rows.Count], is appended here. The
-						// header and earlier rows went in on earlier calls, so each call adds just
-						// the newest row.
-						File.AppendAllText(saveFileDialog.FileName, stOutput[dataGridView1.Rows.Count] + "\r\n", Encoding.UTF8);
+						// The grid rows not yet written, up to stOutput[Rows.Count], are appended
+						// here. The header and earlier rows went in on earlier calls.
+						var newRows = new StringBuilder();
+						for (var r = firstNewRow; r <= dataGridView1.Rows.Count; r++)
+						{
+							newRows.Append(stOutput[r] + "\r\n");
+						}
+						File.AppendAllText(saveFileDialog.FileName, newRows.ToString(), Encoding.UTF8);
 
 						define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveWriteTime = receivedTime;
 						// This count is what the equality check above compares against.
