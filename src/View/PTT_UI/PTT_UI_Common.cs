@@ -560,7 +560,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 
             ui_UC.TS_Title_label.Text = "Trend Setting：";
             ui_UC.TS_Fasten_label.Text = "Tightening：";
-            ui_UC.TS_Fasten_label.Text = "Load：";
+            ui_UC.TS_Load_label.Text = "Load：";
         }
 
         public void MainUiTextInitTW(PTT_UI_MAIN ui_UC)
@@ -654,7 +654,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 
             ui_UC.TS_Title_label.Text = "趨勢設定：";
             ui_UC.TS_Fasten_label.Text = "擰緊：";
-            ui_UC.TS_Fasten_label.Text = "讀取：";
+            ui_UC.TS_Load_label.Text = "讀取：";
         }
 
         public void MainUiTextInitCN(PTT_UI_MAIN ui_UC)
@@ -747,7 +747,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 
             ui_UC.TS_Title_label.Text = "趋势设定：";
             ui_UC.TS_Fasten_label.Text = "拧紧：";
-            ui_UC.TS_Fasten_label.Text = "读取：";
+            ui_UC.TS_Load_label.Text = "读取：";
         }
 
         /// <summary>

@@ -2348,7 +2348,7 @@ namespace Form_MAIN.Src.View.PTT_UI
         private System.Windows.Forms.Panel RDL_panel8;
         private System.Windows.Forms.GroupBox RDL_groupBox;
         internal System.Windows.Forms.CheckBox CurveCheck_checkBox;
-        private Label TS_Load_label;
+        internal Label TS_Load_label;
         internal ButtonX HDL_buttonX2;
         internal ComboBox TS_Fasten_comboBox;
         internal Label TS_Title_label;
