@@ -144,9 +144,9 @@ namespace Form_MAIN.Src.View.PTT_UI
             this.PTT_Quit_buttonX.Focus();
             this.PTT_ConfToCSV_buttonX.Enabled = true;
             this.PTT_CSVToConf_buttonX.Enabled = true;
-            // This runs after AuthorityUpdate, so the switches end up enabled whatever identity
-            // level was found.
-            this.SwitchButtonChance(true);
+            // This runs after AuthorityUpdate, so the switches follow the identity level that
+            // was found.
+            this.SwitchButtonChance(ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel != 2);
             this.SendCmdCheckEnable = false;
         }
 
