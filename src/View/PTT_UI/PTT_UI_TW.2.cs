@@ -171,7 +171,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                 System.IO.File.AppendAllText(sfd.FileName, textArray[4] + "\r\n", Encoding.UTF8);
 
                 define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveWriteTime = datetime;
-                define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveDataGridViewCount = this.dataGridView1.Rows.Count;
+                define.ptt_ValueStruct.PTT_GraphLog_Stru.LastAutoSaveDataGridViewCount = this.dataGridView1.Rows.Count;
 
                 System.Console.WriteLine("########## Auto save graph cover file! ##########");
 
@@ -390,14 +390,14 @@ namespace Form_MAIN.Src.View.PTT_UI
             this.PTT_Disable_buttonX.Enabled = false;
             this.PTT_Enable_buttonX.Enabled = false;
             this.PTT_ResetController_buttonX.Enabled = false;
-            // This must run after Edit is disabled above, because AuthorityUpdate returns at once
-            // while Edit is enabled.
-            AuthorityUpdate();
             this.PTT_Quit_buttonX.Enabled = true;
 
             this.PTT_ConfToCSV_buttonX.Enabled = true;
             this.PTT_CSVToConf_buttonX.Enabled = true;
             SwitchButtonChance(true);
+            // This must run after Edit is disabled above, because AuthorityUpdate returns at once
+            // while Edit is enabled.
+            AuthorityUpdate();
             // This stays false while editing, and ClickQuitButton leaves it as is.
             define.ptt_ValueStruct.PTT_CtrlProc_Stru.SendCmdCheckEnable = false;
         }
