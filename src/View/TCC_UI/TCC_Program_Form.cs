@@ -446,8 +446,15 @@ namespace Form_MAIN.Src.View.TCC_UI
                     // The value is rounded to one decimal before AllDataCheck, so the range check
                     // sees the rounded value. "9.94" becomes "9.9" and passes; "9.96" becomes
                     // "10.0" and fails.
-                    eachSeq.OKAlarmTime = Convert.ToDouble(dataGridView1.Rows[i].Cells[++ItemNum].Value.ToString()).ToString("#0.0");
-                    eachSeq.OKALLAlarmTime = Convert.ToDouble(dataGridView1.Rows[i].Cells[++ItemNum].Value.ToString()).ToString("#0.0");
+                    try
+                    {
+                        eachSeq.OKAlarmTime = Convert.ToDouble(dataGridView1.Rows[i].Cells[++ItemNum].Value.ToString()).ToString("#0.0");
+                        eachSeq.OKALLAlarmTime = Convert.ToDouble(dataGridView1.Rows[i].Cells[++ItemNum].Value.ToString()).ToString("#0.0");
+                    }
+                    catch
+                    {
+                        return 99;
+                    }
                     eachSeq.SeqDisplay = "0";
                     eachSeq.KValue = dataGridView1.Rows[i].Cells[++ItemNum].Value.ToString();
                     eachSeq.TorqueOffset = dataGridView1.Rows[i].Cells[++ItemNum].Value.ToString();
@@ -601,7 +608,7 @@ namespace Form_MAIN.Src.View.TCC_UI
             {
                 if (!Clipboard.ContainsText())
                     return;
-                lines = Clipboard.GetText().Split('\n');
+                lines = Clipboard.GetText().TrimEnd('\r', '\n').Split('\n');
                 // CurrentCell is null when no cell is selected; the resulting exception lands in
                 // the catch below.
                 row = dataGridView.CurrentCell.RowIndex;
@@ -610,8 +617,8 @@ namespace Form_MAIN.Src.View.TCC_UI
                 tableRowCount = dataGridView.Rows.Count;  //資料表行數
                 selectRowCount = lines.Length;
                 // This is the number of rows needed past the end of the table. With 5 rows,
-                // current row 3 and 4 pasted lines, 4 - (5 - 3) = 2 rows are added. Text ending in
-                // a newline splits into one more, empty line, which also counts.
+                // current row 3 and 4 pasted lines, 4 - (5 - 3) = 2 rows are added. Trailing line
+                // breaks are trimmed first, so they add no empty line.
                 removeRowCount = Math.Max(0, selectRowCount - (tableRowCount - row));
 
                 if (removeRowCount > 0)  //剩下空間不夠放
@@ -1008,6 +1015,10 @@ namespace Form_MAIN.Src.View.TCC_UI
                 if (col is DataGridViewButtonColumn && col.Name == "btn1")
                 {
                     //取得Seq.Id，顯示於Step Value視窗
+                    if (dataGridView1.Rows[e.RowIndex].Cells[(int)Column_Name.seq_id - 1].Value == null)
+                    {
+                        return;
+                    }
                     string seq_id = dataGridView1.Rows[e.RowIndex].Cells[(int)Column_Name.seq_id - 1].Value.ToString();
                     // The seq id comes from column 0 and the torque unit from grid column 5 (its
                     // Column_Name value). The step editor therefore gets the unit currently shown
