@@ -126,6 +126,7 @@ namespace Form_MAIN.Src.Model
         {
             string endPoint = socket.RemoteEndPoint.ToString();
             byte[] buffer = new byte[8192];
+            string pending = string.Empty;
             try
             {
                 int count;
@@ -133,7 +134,11 @@ namespace Form_MAIN.Src.Model
                 {
                     string text = count > 1 && buffer[0] == 0x3B && buffer[1] == 0x2C
                         ? BitConverter.ToString(buffer, 0, count)
-                        : Encoding.ASCII.GetString(buffer, 0, count);
+                        : pending + Encoding.ASCII.GetString(buffer, 0, count);
+                    // An ASCII frame cut off at the end of this read is kept for the next one.
+                    int lastOpen = text.LastIndexOf('{');
+                    pending = lastOpen >= 0 && text.IndexOf('}', lastOpen) < 0 ? text.Substring(lastOpen) : string.Empty;
+                    text = text.Substring(0, text.Length - pending.Length);
                     UiPost.Post(uiContext, () => MainController.Instance().SocketServerReceive(text, socket));
                 }
             }
