@@ -648,7 +648,7 @@ public partial class PTT_UI : UserControl
     for (int index = 0; index < rowCount; ++index)
     {
       double result;
-      if (double.TryParse(this.dataGridView2.Rows[index].Cells[type].Value.ToString(), out result))
+      if (double.TryParse(this.dataGridView2.Rows[index].Cells[type].Value?.ToString(), out result))
       {
         double yValue = result;
         SeriesPoint seriesPoint = new SeriesPoint((object) (index + 1), (object) yValue);

@@ -846,7 +846,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 				{
 					// Non-numeric cells are skipped, but x stays the row position, so the curve
 					// keeps its gaps.
-					if (double.TryParse(dataGridView1.Rows[i].Cells[type].Value.ToString(), out var a))
+					if (double.TryParse(dataGridView1.Rows[i].Cells[type].Value?.ToString(), out var a))
 					{
 						var yData = a;
 						var point = new SeriesPoint(i + 1, yData);
@@ -867,7 +867,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 			{
 				for (int i = 0; i < rowCount; i++)
 				{
-					if (double.TryParse(dataGridView2.Rows[i].Cells[type].Value.ToString(), out var a))
+					if (double.TryParse(dataGridView2.Rows[i].Cells[type].Value?.ToString(), out var a))
 					{
 						var yData = a;
 						var point = new SeriesPoint(i + 1, yData);

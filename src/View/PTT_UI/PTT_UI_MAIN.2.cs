@@ -712,7 +712,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     double chartSeriesYValue;
                     // A cell that does not parse is skipped but X stays i + 1, so the remaining
                     // points keep their row positions.
-                    if (double.TryParse(dataGridView1.Rows[i].Cells[type].Value.ToString(), out chartSeriesYValue))
+                    if (double.TryParse(dataGridView1.Rows[i].Cells[type].Value?.ToString(), out chartSeriesYValue))
                     {
                         SeriesPoint seriesPoint = new SeriesPoint((i + 1), chartSeriesYValue);
                         chartSeriesXy.SeriesPoints.Add(seriesPoint);
@@ -741,7 +741,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                 for (int i = 0; i < RowCount; ++i)
                 {
                     double chartSeriesYValue;
-                    if (double.TryParse(dataGridView2.Rows[i].Cells[type].Value.ToString(), out chartSeriesYValue))
+                    if (double.TryParse(dataGridView2.Rows[i].Cells[type].Value?.ToString(), out chartSeriesYValue))
                     {
                         SeriesPoint seriesPoint = new SeriesPoint((i + 1), chartSeriesYValue);
                         chartSeriesXy.SeriesPoints.Add(seriesPoint);

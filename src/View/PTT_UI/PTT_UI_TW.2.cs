@@ -300,7 +300,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                 {
                     // Cells that do not parse are skipped, but X stays the row number. The curve
                     // shows a gap rather than shifting later points left.
-                    if (double.TryParse(dataGridView1.Rows[j].Cells[type].Value.ToString(), out temp))
+                    if (double.TryParse(dataGridView1.Rows[j].Cells[type].Value?.ToString(), out temp))
                     {
                         double point_y = temp;
                         SeriesPoint point = new SeriesPoint(j + 1, point_y);
@@ -324,7 +324,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                 for (int j = 0; j < maxLen; j++)
                 {
                     // Same rule as SetChart1: an unparsable cell leaves a gap at its row number.
-                    if (double.TryParse(dataGridView2.Rows[j].Cells[type].Value.ToString(), out temp))
+                    if (double.TryParse(dataGridView2.Rows[j].Cells[type].Value?.ToString(), out temp))
                     {
                         double point_y = temp;
                         SeriesPoint point = new SeriesPoint(j + 1, point_y);
