@@ -583,12 +583,11 @@ namespace Form_MAIN.Src.View.PTT_UI
 						file.CreateFolder(rootPath);
 					}
 
-					// When the computed file name changes, this call only records the new name and
-					// returns without writing. The next call with the same name goes on to write.
+					// When the computed file name changes, this call records the new name and goes
+					// on to write.
 					if (define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName != saveFileDialog.FileName)
 					{
 						define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = saveFileDialog.FileName;
-						return;
 					}
 
 					var firstNewRow = dataGridView1.Rows.Count;

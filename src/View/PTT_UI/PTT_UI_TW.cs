@@ -546,15 +546,12 @@ namespace Form_MAIN.Src.View.PTT_UI
                     file.CreateFolder(shutoffDir);
                 }
 
-                // A changed file name is only recorded here and the call returns without writing,
-                // so the first row after the name changes is written on the next call, when the
-                // names match.
+                // A changed file name is recorded first, and the row is then written in the same
+                // call.
                 if (define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName != sfd.FileName)
                 {
                     define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveFileName = sfd.FileName;
-                    return;
                 }
-                else
                 {
                     // On the first save since start, the header is written only when the file does
                     // not exist yet, so reopening an existing day or hour file appends rows under
