@@ -492,9 +492,11 @@ namespace Form_MAIN.Src.View.PTT_UI
 
             if (save_FileDialog1.ShowDialog() == DialogResult.OK)
             {
-                // An existing file is deleted first. If the delete raises IOException, its message
-                // is shown and the export stops.
-                if (File.Exists(save_FileDialog1.FileName))
+                bool isConfirmed = MessageBox.Show("汇出时间长短会依设定工作工序数量而定，是否执行汇出?\n(过程中一般不要进行任何操作，会汇出失败）",
+                    "汇出", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                // An existing file is deleted once the export is confirmed. If the delete raises
+                // IOException, its message is shown and the export stops.
+                if (isConfirmed && File.Exists(save_FileDialog1.FileName))
                 {
                     try
                     {
@@ -509,8 +511,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     }
                 }
 
-                if (MessageBox.Show("汇出时间长短会依设定工作工序数量而定，是否执行汇出?\n(过程中一般不要进行任何操作，会汇出失败）",
-                    "汇出", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (isConfirmed)
                 {
                     SetCommandBarButton(false);
                     // ReadFlag and these flags are all set before ExportProcess starts. A plain

@@ -525,9 +525,14 @@ namespace Form_MAIN.Src.View.PTT_UI
             };
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                // An existing file is removed before export. If it is locked, message 9 is shown
-                // with the reason and the export is abandoned.
-                if (System.IO.File.Exists(sfd.FileName))
+                string text3 = string.Empty;
+                string caption3 = string.Empty;
+                int errorNo3 = 10;
+                PTT_UI_Common.Instance().MessageBoxMsg(My_Language, errorNo3, ref text3, ref caption3);
+                bool isConfirmed = MessageBox.Show(text3, caption3, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                // An existing file is removed once the export is confirmed. If it is locked,
+                // message 9 is shown with the reason and the export is abandoned.
+                if (isConfirmed && System.IO.File.Exists(sfd.FileName))
                 {
                     try
                     {
@@ -544,11 +549,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     }
                 }
 
-                string text3 = string.Empty;
-                string caption3 = string.Empty;
-                int errorNo3 = 10;
-                PTT_UI_Common.Instance().MessageBoxMsg(My_Language, errorNo3, ref text3, ref caption3);
-                if (MessageBox.Show(text3, caption3, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (isConfirmed)
                 {
                     // The command bar stays disabled while the export runs.
                     this.SetCommandBarButton(false);

@@ -67,9 +67,13 @@ namespace Form_MAIN.Src.View.PTT_UI
 
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // An existing file is deleted before writing. Only IOException is caught, and it
-                // aborts the export with a message.
-                if (File.Exists(saveFileDialog.FileName))
+                bool isConfirmed = MessageBox.Show("匯出時間長短會依設定工作工序數量而定，是否執行匯出?\n(過程中盡可能不要進行任何操作，以免匯出失敗)",
+                    "匯出",
+                    MessageBoxButtons.YesNo,
+                    MessageBoxIcon.Question) == DialogResult.Yes;
+                // An existing file is deleted once the export is confirmed. Only IOException is
+                // caught, and it aborts the export with a message.
+                if (isConfirmed && File.Exists(saveFileDialog.FileName))
                 {
                     try
                     {
@@ -85,10 +89,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     }
                 }
 
-                if (MessageBox.Show("匯出時間長短會依設定工作工序數量而定，是否執行匯出?\n(過程中盡可能不要進行任何操作，以免匯出失敗)",
-                    "匯出",
-                    MessageBoxButtons.YesNo,
-                    MessageBoxIcon.Question) == DialogResult.Yes)
+                if (isConfirmed)
                 {
                     // Export selects the job sequence, controller and barcode sections and leaves
                     // job name out. The read flag and export flag are set before ExportProcess
