@@ -648,8 +648,9 @@ namespace Form_MAIN.Src.View.TCC_UI {
         //貼上格式化
         private void PasteClipboard(DataGridView dataGridView) {
             // Clipboard text is split into rows on '\n' and into cells on '\t', which is how
-            // spreadsheet copies arrive. Pasting starts at the current cell.
-            string[] clipboardRows = Clipboard.GetText().Split('\n');
+            // spreadsheet copies arrive. Trailing line breaks are trimmed first, so they add no
+            // empty row. Pasting starts at the current cell.
+            string[] clipboardRows = Clipboard.GetText().TrimEnd('\r', '\n').Split('\n');
             int rowIndex = dataGridView.CurrentCell.RowIndex;            //獲得目前索引的列
             int columnIndex = dataGridView.CurrentCell.ColumnIndex;      //獲得目前索引的欄
             int rowsCount = dataGridView.Rows.Count;
@@ -1275,7 +1276,14 @@ namespace Form_MAIN.Src.View.TCC_UI {
 
         //送 StepList 到控制器並做異常檢查
         private void SendStepListToController() {
-            int dataError = WriteDataToStepList();
+            int dataError;
+            try {
+                dataError = WriteDataToStepList();
+            }
+            catch {
+                // A torque or delay time cell that isn't a number.
+                dataError = (int)DataError.value_exception_Length_exception;
+            }
             if (dataError != 0) {
                 DisplayErrorMessage(dataError);
                 // The grid is rebuilt from My_StepList, which discards the edits that failed to
