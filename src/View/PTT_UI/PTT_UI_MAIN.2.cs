@@ -240,6 +240,7 @@ namespace Form_MAIN.Src.View.PTT_UI
                     file.CreateFolder(filePath);
                 }
 
+                int firstNewRow = dataGridView1.Rows.Count;
                 // The file the row goes to: the first of the session, the remembered one, or a
                 // new one at the day or hour roll-over.
                 {
@@ -275,6 +276,12 @@ namespace Form_MAIN.Src.View.PTT_UI
                             {
                                 Console.WriteLine("File is open!");
                                 return;
+                            }
+                            // Rows that came while the file was held open are written with the
+                            // newest one.
+                            if (this.LastAutoSaveDataGridViewCount < dataGridView1.Rows.Count)
+                            {
+                                firstNewRow = this.LastAutoSaveDataGridViewCount + 1;
                             }
 
                             bool autoSaveCondition = false;
@@ -352,9 +359,14 @@ namespace Form_MAIN.Src.View.PTT_UI
                         }
                     }
 
-                    // Only the newest grid row is appended per call. With 5 rows outputCsv has 6
-                    // slots, and slot 5 holds row index 4.
-                    File.AppendAllText(sfd.FileName, outputCsv[dataGridView1.Rows.Count] + "\r\n", Encoding.UTF8);
+                    // The grid rows not yet written are appended, up to the newest one. With 5
+                    // rows outputCsv has 6 slots, and slot 5 holds row index 4.
+                    StringBuilder newRows = new StringBuilder();
+                    for (int row = firstNewRow; row <= dataGridView1.Rows.Count; row++)
+                    {
+                        newRows.Append(outputCsv[row] + "\r\n");
+                    }
+                    File.AppendAllText(sfd.FileName, newRows.ToString(), Encoding.UTF8);
 
                     define.ptt_ValueStruct.PTT_DataLog_Stru.LastAutoSaveWriteTime = parsedValue;
                     // The count is stored only after a successful append, so if anything above
