@@ -67,16 +67,19 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Ethernet_AnEmptyAddressGetsTheMessage_ForTheClientAndTheServer()
+        public void Ethernet_AnEmptyAddressOrAPortThatIsNoNumberGetsTheMessage_ForTheClientAndTheServer()
         {
             // Mono's ping answers for an empty host, so the open itself fails and says so.
             foreach (string product in new[] { "RadialMenuItem_pos2_Click", "RadialMenuItem_pos3_Click" })
             {
                 ChooseProduct(product);
-                UiThread.SetEthernet("", "23");
-                UiThread.Post("Conn_Ethernet_Open_button_Click");
-                Assert.NotNull(UiThread.CloseMessageBox());
-                Assert.False(MainController.Instance().CheckSocketStatus());
+                foreach (string[] address in new[] { new[] { "", "23" }, new[] { "127.0.0.1", "x" } })
+                {
+                    UiThread.SetEthernet(address[0], address[1]);
+                    UiThread.Post("Conn_Ethernet_Open_button_Click");
+                    Assert.NotNull(UiThread.CloseMessageBox());
+                    Assert.False(MainController.Instance().CheckSocketStatus());
+                }
             }
         }
 

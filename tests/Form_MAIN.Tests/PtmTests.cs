@@ -236,13 +236,23 @@ namespace Form_MAIN.Tests
                     {
                         byte[] bytes = Encoding.ASCII.GetBytes(frame);
                         stream.Write(bytes, 0, bytes.Length);
-                        // One frame per read on the program's side: it drops a frame cut in two.
-                        Thread.Sleep(2);
                     }
                 }
                 catch (Exception)
                 {
                     closed = true;
+                }
+            }
+
+            /// <summary>Sends the frame in two writes with a pause between, so the program reads it cut in two.</summary>
+            public void SendCut(string frame)
+            {
+                byte[] bytes = Encoding.ASCII.GetBytes(frame);
+                lock (sendLock)
+                {
+                    stream.Write(bytes, 0, 20);
+                    Thread.Sleep(300);
+                    stream.Write(bytes, 20, bytes.Length - 20);
                 }
             }
 
@@ -431,7 +441,8 @@ namespace Form_MAIN.Tests
 
             string ok = TestFrames.Build("DATA200", device.Next(), Fasten("0101", "OK", "0.88"));
             device.Send(ok);
-            device.Send(TestFrames.Build("DATA200", device.Next(), Fasten("0102", "NG", "1.50")));
+            // A frame that reaches the program in two reads is joined.
+            device.SendCut(TestFrames.Build("DATA200", device.Next(), Fasten("0102", "NG", "1.50")));
             device.Send(TestFrames.Build("DATA200", device.Next(), Fasten("0103", "OKALL", "0.96")));
             // A record sent again (same device count) is acknowledged but not counted twice.
             device.Send(TestFrames.Build("DATA200", device.Next(), Fasten("0103", "OKALL", "0.96")));

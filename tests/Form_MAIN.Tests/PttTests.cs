@@ -158,7 +158,8 @@ namespace Form_MAIN.Tests
             {
                 object owner = UiThread.Field<FileDialog>(dialog, "owner");
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick();
+                // Posted, as the dialog may ask first whether to replace the file.
+                f.BeginInvoke(new Action(((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick));
             });
         }
 
@@ -268,19 +269,33 @@ namespace Form_MAIN.Tests
             string graphFile = Directory.GetFiles(graphDir).Single();
             Assert.Equal(12, File.ReadAllLines(graphFile).Length);
             // Every result of both tools is in the file, the first of the session too.
-            Assert.Equal(new[] { "1 TOOL04", "1 TOOL4B", "2 TOOL04" }, File.ReadAllLines(Directory.GetFiles(fastenDir).Single()).Skip(1).Select(l => l.Split(',')[1] + " " + l.Split(',')[4]));
+            string fastenFile = Directory.GetFiles(fastenDir).Single();
+            Assert.Equal(new[] { "1 TOOL04", "1 TOOL4B", "2 TOOL04" }, File.ReadAllLines(fastenFile).Skip(1).Select(l => l.Split(',')[1] + " " + l.Split(',')[4]));
 
             // The saved rows and curves come back under the file pages, and a row shows its curve.
             string saved = Path.Combine(fastenDir, "saved.csv");
+            // A short line gives a row whose charted cell is empty; the trend skips it.
             File.WriteAllLines(saved, new[] { string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name)) + "," }
-                .Concat(rows.Select(r => string.Join(",", r) + ",")));
+                .Concat(rows.Select(r => string.Join(",", r) + ",")).Concat(new[] { "3,3," }));
             Assert.True(UiThread.Do(f => page.CSVImportToDataGridView_ReadFileDialog(saved) && page.CSVImportToDataGraph_ReadFileDialog(graphFile)));
             var grid2 = UiThread.Field<DataGridView>(page, "dataGridView2");
-            Assert.Equal(2, UiThread.Do(f => grid2.Rows.Count));
+            Assert.Equal(3, UiThread.Do(f => grid2.Rows.Count));
+            UiThread.Do(f => UiThread.Field<ComboBox>(page, "TS_Load_comboBox").SelectedIndex = 1);
+            Assert.Equal(new[] { 220.0, 180.0 }, UiThread.Do(f => Series(UiThread.Field<ChartControl>(page, "Chart2")).Single()).SeriesPoints.Select(p => (double)p.ValueY[0]));
             UiThread.Call(page, "DataGridView2_CellContentClick", new DataGridViewCellEventArgs(0, 1));
             ChartSeries fromFile = UiThread.Do(f => Series(page.My_Curve_patn01.ChartControl3).Single());
             Assert.Equal(rows[1][0], fromFile.Name);
             Assert.Equal(new[] { 10.0, 180.0 }, fromFile.SeriesPoints.Select(p => (double)p.ValueY[0]));
+
+            // A result that comes while another program holds the file open goes in with the next.
+            using (File.Open(fastenFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Thread.Sleep(1000);
+                Curve(tool, new[] { 0, 12, 0 });
+            }
+            Thread.Sleep(1000);
+            Curve(tool, new[] { 0, 14, 0 });
+            Assert.Equal(new[] { "3 TOOL04", "4 TOOL04" }, File.ReadAllLines(fastenFile).Skip(4).Select(l => l.Split(',')[1] + " " + l.Split(',')[4]));
         }
 
         [Fact]
@@ -317,6 +332,13 @@ namespace Form_MAIN.Tests
             // Each sequence's steps were asked for once, after its last step came.
             Assert.Equal(20 * 15, tool.Sent().Count(c => c[0] == "{CMD128"));
             Until(f => Ended(page), "the page to end the export");
+
+            // An export answered No keeps the file that was chosen (after the dialog's replace question).
+            UiThread.Post(page, "PTT_ConfToCSV_buttonX_Click");
+            ChooseFile(file);
+            Assert.NotNull(UiThread.CloseMessageBox(DialogResult.Yes));
+            Assert.NotNull(UiThread.CloseMessageBox(DialogResult.No));
+            Assert.Equal(profile, File.ReadAllLines(file));
 
             // IMPORT of a file that isn't a profile: the box, then the dialog closes and the bar comes back.
             string notProfile = Path.Combine(Path.GetTempPath(), "PttTests_" + port + "_NotProfile.csv");

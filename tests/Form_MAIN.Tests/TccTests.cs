@@ -339,7 +339,8 @@ namespace Form_MAIN.Tests
             c.Send("DATA300", "7", "00", g.ToString(), "1", "2", "3.500", "1", "720", "0.80", "OK", "001/002", "TSN1");
             c.Send("DATA301", "8", "00", g.ToString(), "1", "2", "3", "0.00", "0.100", "0", "0.01", "1.000", "10", "0.02", "2.000", "20");
             c.Send("DATA301", "9", "00", g.ToString(), "2", "2", "2", "0.03", "3.000", "30", "0.04", "3.500", "40");
-            c.Send("DATA300", "10", "00", (g + 1).ToString(), "1", "2", "4.100", "1", "760", "0.90", "NG", "001/002", "TSN1");
+            // A frame that reaches the program in two reads is joined.
+            c.Send("DATA300", "10", "00", new[] { (g + 1).ToString(), "1", "2", "4.100", "1", "760", "0.90", "NG", "001/002", "TSN1" }, false, 20);
             c.Send("DATA300", "11", "00", (g + 2).ToString(), "1", "2", "3.400", "1", "715", "0.80", "OKALL", "002/002", "TSN1");
 
             DataGridView grid = Page.dataGridView1;
@@ -503,21 +504,29 @@ namespace Form_MAIN.Tests
         {
             FakeTcc c = Connect();
             TCC_Step_Form steps = OpenSteps(c, Step(1, 1, "1/1"));
-
-            SetCell(steps.dataGridView1, 0, 2, "10");
-            UiThread.Post(steps, "Modify_button_Click");
-            Assert.Contains("'rpm' value is not a valid value", UiThread.CloseMessageBox());
-            Assert.Null(c.Next(500));
-            UiThread.Until(() => StatusOf(steps) == "Save failed", "the failed step save");
-            UiThread.Do(f => steps.Close());
-
             TCC_Program_Form sequences = TCC_Program_Form.Instance();
-            SetCell(sequences.dataGridView1, 0, 10, "100");
-            UiThread.Post(sequences, "Save_button_Click");
-            Assert.Contains("'K Value' value is not a valid value", UiThread.CloseMessageBox());
-            Assert.Null(c.Next(500));
-            UiThread.Until(() => StatusOf(sequences) == "Save failed", "the failed sequence save");
-            Assert.Equal("1000", UiThread.Do(f => sequences.dataGridView1.Rows[0].Cells[10].Value));
+
+            // Out of range, then not a number: the step's rpm and target torque, the sequence's
+            // K value and OK time.
+            foreach (var bad in new[]
+            {
+                Tuple.Create<Form, int, string, string>(steps, 2, "10", "'rpm' value is not a valid value"),
+                Tuple.Create<Form, int, string, string>(steps, 4, "x", "Field handling exception"),
+                Tuple.Create<Form, int, string, string>(sequences, 10, "100", "'K Value' value is not a valid value"),
+                Tuple.Create<Form, int, string, string>(sequences, 8, "x", "Field handling exception"),
+            })
+            {
+                UiThread.Do(f => { if (bad.Item1 == sequences && steps.Visible) steps.Close(); });
+                DataGridView grid = UiThread.Field<DataGridView>(bad.Item1, "dataGridView1");
+                object before = UiThread.Do(f => grid.Rows[0].Cells[bad.Item2].Value);
+                UiThread.Do(f => UiThread.Field<Label>(bad.Item1, "Status_label").Text = "");
+                SetCell(grid, 0, bad.Item2, bad.Item3);
+                UiThread.Post(bad.Item1, bad.Item1 == steps ? "Modify_button_Click" : "Save_button_Click");
+                Assert.Contains(bad.Item4, UiThread.CloseMessageBox());
+                Assert.Null(c.Next(500));
+                UiThread.Until(() => StatusOf(bad.Item1) == "Save failed", "the failed save");
+                Assert.Equal(before, UiThread.Do(f => grid.Rows[0].Cells[bad.Item2].Value));
+            }
         }
 
         [Fact]
@@ -653,12 +662,17 @@ namespace Form_MAIN.Tests
                 Send("ANS" + cmd[0].Substring(3), cmd[cmd.Length - 1], status, payload);
             }
 
-            /// <summary>Sends "{tag,time header,checksum,no,status,payload...}".</summary>
-            public void Send(string tag, string no, string status, string[] payload, bool badChecksum = false)
+            /// <summary>Sends "{tag,time header,checksum,no,status,payload...}"; with cut, in two writes with a pause between.</summary>
+            public void Send(string tag, string no, string status, string[] payload, bool badChecksum = false, int cut = 0)
             {
                 string frame = TestFrames.Build(tag, no, new[] { status }.Concat(payload).ToArray());
                 byte[] bytes = Encoding.ASCII.GetBytes(badChecksum ? TestFrames.Spoil(frame) : frame);
-                lock (sendLock) socket.Send(bytes);
+                lock (sendLock)
+                {
+                    socket.Send(bytes, cut, SocketFlags.None);
+                    Thread.Sleep(cut > 0 ? 300 : 0);
+                    socket.Send(bytes, cut, bytes.Length - cut, SocketFlags.None);
+                }
             }
 
             public void Send(string tag, string no, string status, params string[] payload)
