@@ -426,6 +426,15 @@ namespace Form_MAIN.Tests
 
             UiThread.Do(f => auth.Close());
             Assert.True(ST_Define.ptt_ValueStruct.CommBarStru.LockStatus);
+
+            // Edit mode for an identity that is neither ADMIN nor GENERAL keeps the setting switches off.
+            Assert.False(UiThread.Do(f =>
+            {
+                page.ClickQuitButton();
+                UiThread.Field<TextBox>(page, "PTT_Identity_textBox").Text = "OPERATOR";
+                page.ClickEditButton();
+                return page.PTT_Set_switchButton.Enabled;
+            }));
         }
 
         [Fact]
