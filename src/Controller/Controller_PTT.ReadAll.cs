@@ -7,7 +7,7 @@ namespace Form_MAIN.Src.Controller
 
     partial class Controller_PTT
     {
-        // Shorthands for the shared state that Controller_PTT.2.cs, .5.cs and .7.cs use unqualified.
+        // Shorthands for the shared state that Controller_PTT.Config.cs, .ReadAll.cs and .Receive.cs use unqualified.
         static ref ConnectValueStruct conn_valueStruct => ref ST_Define.conn_valueStruct;
         static ref PTT_ValueStruct ptt_ValueStruct => ref ST_Define.ptt_ValueStruct;
         static ref PTT_CMD_Struct PTT_CMDStru => ref ST_Define.ptt_ValueStruct.PTT_CMDStru;
