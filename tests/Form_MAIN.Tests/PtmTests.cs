@@ -372,7 +372,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job1_Open_RunsTheStartUpChain_AndThePageShowsTheController()
+        public void Open_RunsTheStartUpChain_AndThePageShowsTheController()
         {
             Open();
             UiThread.Until(Ready, "the start-up read", 15000);
@@ -398,7 +398,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job2_Heartbeat_FillsTheCommandBarAndTheControllerBlock_AndIsAcknowledged()
+        public void Heartbeat_FillsTheCommandBarAndTheControllerBlock_AndIsAcknowledged()
         {
             OpenAndRead();
             device.Bar = new[] { "03", "04", "05", "02", "0" };
@@ -432,7 +432,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job3_Data200_AddsRowsTotalsChartAndPanel_LogsTheFrames_AndSavesTheRowsToCsv()
+        public void Data200_AddsRowsTotalsChartAndPanel_LogsTheFrames_AndSavesTheRowsToCsv()
         {
             OpenAndRead();
             string log = LogFile("PTM_");
@@ -466,7 +466,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job4_Read_TheChosenBlocks_ShowsTheValuesAndReadOk()
+        public void Read_TheChosenBlocks_ShowsTheValuesAndReadOk()
         {
             OpenAndRead();
             device.Controller1[7] = "33";
@@ -485,7 +485,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job5_Write_EditedBlocks_InSettingMode_PartByPart_ThenQuit_AndAReadShowsTheChange()
+        public void Write_EditedBlocks_InSettingMode_PartByPart_ThenQuit_AndAReadShowsTheChange()
         {
             OpenAndRead();
             Edit();
@@ -552,7 +552,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job6_Export_WritesTheProfile_AndImport_WritesItBack_AndAFileThatIsNoProfileGetsTheMessage()
+        public void Export_WritesTheProfile_AndImport_WritesItBack_AndAFileThatIsNoProfileGetsTheMessage()
         {
             OpenAndRead();
             string file = Path.Combine(Path.GetTempPath(), "ptm_profile_" + Guid.NewGuid().ToString("N") + ".csv");
@@ -611,7 +611,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job7_ReadOneSeqByBarcode_ScanToolMacs_AndTheThreeResets()
+        public void ReadOneSeqByBarcode_ScanToolMacs_AndTheThreeResets()
         {
             OpenAndRead();
             device.Seqs[3] = "0705";
@@ -657,7 +657,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job8_AWrongChecksum_TakesTheChecksumErrorPath_AndClosesTheLink()
+        public void AWrongChecksum_TakesTheChecksumErrorPath_AndClosesTheLink()
         {
             OpenAndRead();
             string frame = TestFrames.Build("DATA200", device.Next(), Fasten("0201", "OK", "0.70"));

@@ -170,7 +170,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job1_ConnectedToolsAreTakenAsToolsWithTheirNames_RemovedOrGone()
+        public void ConnectedToolsAreTakenAsToolsWithTheirNames_RemovedOrGone()
         {
             Tool a = Connect("TOOLA1");
             Tool b = Connect("TOOLB2");
@@ -192,7 +192,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job2_SetupOpensTheToolsWindowWithItsInformation()
+        public void SetupOpensTheToolsWindowWithItsInformation()
         {
             Tool tool = Connect("PT0042");
             PTT_UI_MAIN page = OpenWindow(tool);
@@ -207,7 +207,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job3_ACurveDrawsOnItsOwnToolsCharts_AndItsGridRowShowsItAgain()
+        public void ACurveDrawsOnItsOwnToolsCharts_AndItsGridRowShowsItAgain()
         {
             Tool a = Connect("TOOLA1");
             Tool b = Connect("TOOLB2");
@@ -238,7 +238,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job4_ResultsFillTheGridAndTrend_AreAutoSaved_AndASavedFileImportsWithItsGraph()
+        public void ResultsFillTheGridAndTrend_AreAutoSaved_AndASavedFileImportsWithItsGraph()
         {
             string fastenDir = Path.Combine(Directory.GetCurrentDirectory(), "Fasten Data");
             string graphDir = Path.Combine(Directory.GetCurrentDirectory(), "Graph Data");
@@ -299,7 +299,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job5_ProfileExportReadsEverythingAndImportWritesItBack()
+        public void ProfileExportReadsEverythingAndImportWritesItBack()
         {
             Tool tool = Connect("TOOL05");
             Tool other = Connect("TOOL5B");
@@ -366,7 +366,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job5_ToolControlAndGoToJobAndSequence()
+        public void ToolControlAndGoToJobAndSequence()
         {
             Tool tool = Connect("TOOL05");
             tool.Answer = command => Settings(command, new ConcurrentQueue<string[]>());
@@ -402,7 +402,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job6_LockOpensTheAuthorityForm_AndSigningInUnlocksThatToolsPage()
+        public void LockOpensTheAuthorityForm_AndSigningInUnlocksThatToolsPage()
         {
             Tool tool = Connect("TOOL06");
             PTT_UI_MAIN page = OpenWindow(tool);

@@ -183,7 +183,7 @@ namespace Form_MAIN.Tests
 
         #region one test per job
         [Fact]
-        public void Job1_ControllerIsListed_AndTheStartUpReadFillsThePage()
+        public void ControllerIsListed_AndTheStartUpReadFillsThePage()
         {
             FakeTcc c = NewController();
             c.Answer(c.Expect(108), "00", Settings("3"));
@@ -199,7 +199,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job2_ControllerSettings_SaveWrites103_AndALaterReadShowsIt()
+        public void ControllerSettings_SaveWrites103_AndALaterReadShowsIt()
         {
             FakeTcc c = Connect();
             Unlock();
@@ -224,7 +224,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job3_Job_ReadEditSave133_AndAnInvalidValueGetsTheMessageAndNothingIsSent()
+        public void Job_ReadEditSave133_AndAnInvalidValueGetsTheMessageAndNothingIsSent()
         {
             FakeTcc c = Connect();
             Unlock();
@@ -258,7 +258,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job4_Sequences_FromSeqEdit_ReadEditSave134()
+        public void Sequences_FromSeqEdit_ReadEditSave134()
         {
             FakeTcc c = Connect();
             OpenJobAndSequences(c);
@@ -285,7 +285,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job5_Steps_FromStepEdit_ReadSave132_InsertAndDelete()
+        public void Steps_FromStepEdit_ReadSave132_InsertAndDelete()
         {
             FakeTcc c = Connect();
             TCC_Step_Form form = OpenSteps(c, Step(1, 1, "1/2", "300"), Step(1, 1, "2/2", "400"));
@@ -325,7 +325,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job6_ResultsFillGridAndTotals_SaveToCsv_CurvesDrawAndTheGraphFileReadsBack()
+        public void ResultsFillGridAndTotals_SaveToCsv_CurvesDrawAndTheGraphFileReadsBack()
         {
             FakeTcc c = Connect();
             string csv = Path.Combine(Application.StartupPath, "Data", "TCC_" + DateTime.Now.ToString("yyyyMMdd") + ".csv");
@@ -371,7 +371,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job7_ExportAndImportAProfile_AndTheToolControls()
+        public void ExportAndImportAProfile_AndTheToolControls()
         {
             FakeTcc c = Connect();
             string file = Path.Combine(Path.GetTempPath(), "tcc_profile_" + Guid.NewGuid().ToString("N") + ".csv");
@@ -425,7 +425,7 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
-        public void Job8_ADisconnectedControllerLeavesTheList_AndCloseClearsItAndClosesTheServer()
+        public void ADisconnectedControllerLeavesTheList_AndCloseClearsItAndClosesTheServer()
         {
             FakeTcc a = Connect();
             FakeTcc b = Connect();
