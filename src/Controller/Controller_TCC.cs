@@ -101,7 +101,7 @@ namespace Form_MAIN.Src.Controller
             ST_Define.tcc_ValueStruct.TCC_DataLog_Stru.LastAutoSaveFileName = string.Empty;
             ST_Define.tcc_ValueStruct.TCC_GraphLog_Stru.LastAutoSaveFileName = string.Empty;
             ST_Define.tcc_ValueStruct.CommBarStru.LockStatus = true;
-            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
+            ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Guest;
         }
 
         private static TCC_Connect_Struct NewConnectStruct(int max)

@@ -973,7 +973,7 @@ namespace Form_MAIN.Src.View.PTT_UI
 			PTT_ConfToCSV_buttonX.Enabled = true;
 			PTT_CSVToConf_buttonX.Enabled = true;
 			// The switches follow the identity level AuthorityUpdate found.
-			SwitchButtonChance(ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel != 2);
+			SwitchButtonChance(ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel != (int)SmartToolsrDefine.AuthorityLevel.Guest);
 			// The communication timeout check is stopped while in setting mode.
 			define.ptt_ValueStruct.PTT_CtrlProc_Stru.SendCmdCheckEnable = false;
 		}

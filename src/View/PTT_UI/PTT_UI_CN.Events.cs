@@ -61,20 +61,20 @@ namespace Form_MAIN.Src.View.PTT_UI
             {
                 SwitchButtonChance(true);
 
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 0;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Administrator;
 
             }else if (PTT_Identity_textBox.Text == "GENERAL")
             {
                 SwitchButtonChance(true);
 
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 1;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.General;
 
             }
             else
             {
                 SwitchButtonChance(false);
 
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 2;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Guest;
 
             }
         }

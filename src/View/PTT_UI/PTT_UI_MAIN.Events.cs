@@ -146,7 +146,7 @@ namespace Form_MAIN.Src.View.PTT_UI
             this.PTT_CSVToConf_buttonX.Enabled = true;
             // This runs after AuthorityUpdate, so the switches follow the identity level that
             // was found.
-            this.SwitchButtonChance(ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel != 2);
+            this.SwitchButtonChance(ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel != (int)SmartToolsrDefine.AuthorityLevel.Guest);
             this.SendCmdCheckEnable = false;
         }
 
@@ -180,17 +180,17 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (this.PTT_Identity_textBox.Text == "ADMIN")
             {
                 this.SwitchButtonChance(true);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 0;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Administrator;
             }
             else if (this.PTT_Identity_textBox.Text == "GENERAL")
             {
                 this.SwitchButtonChance(true);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 1;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.General;
             }
             else
             {
                 this.SwitchButtonChance(false);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 2;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Guest;
             }
         }
 

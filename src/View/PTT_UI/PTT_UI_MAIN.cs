@@ -601,7 +601,7 @@ namespace Form_MAIN.Src.View.PTT_UI
       this.JobList = new Dictionary<int, PTT_Job_Struct>();
       this.SeqList = new Dictionary<int, PTT_Seq_Struct>();
       this.StepList = new Dictionary<int, PTT_Step_Struct>();
-      this.AuthorityLevel = 0;
+      this.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Administrator;
       this.JobMaxCount = 6;
       this.SeqMaxCount = 6;
       // The import IDs start at 1, matching the 1-based keys used for job names.

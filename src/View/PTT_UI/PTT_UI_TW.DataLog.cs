@@ -430,17 +430,17 @@ namespace Form_MAIN.Src.View.PTT_UI
             if (PTT_Identity_textBox.Text == "ADMIN")
             {
                 this.SwitchButtonChance(true);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 0;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Administrator;
             }
             else if (PTT_Identity_textBox.Text == "GENERAL")
             {
                 this.SwitchButtonChance(true);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 1;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.General;
             }
             else
             {
                 this.SwitchButtonChance(false);
-                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = 2;
+                ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Guest;
             }
         }
         /// <summary>

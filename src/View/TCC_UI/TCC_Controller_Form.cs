@@ -240,7 +240,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         {
             // Save is available only at authority level 0, even when the buttons are otherwise
             // enabled.
-            Modify_button.Enabled = isEnable && My_AuthorityLevel == 0;
+            Modify_button.Enabled = isEnable && My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator;
             Read_button.Enabled = isEnable;
         }
 

@@ -291,7 +291,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         public void ButtonOpenOrClose(bool isEnable)
         {
             // Save is allowed only at authority level 0; Read needs no authority.
-            Modify_button.Enabled = isEnable && My_AuthorityLevel == 0;
+            Modify_button.Enabled = isEnable && My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator;
             Read_button.Enabled = isEnable;
         }
 

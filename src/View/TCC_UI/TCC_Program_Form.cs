@@ -15,7 +15,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         //利用private static特性,只能透過Instance方式使用,SingleTon實作
         private static TCC_Program_Form _singleton = null;
         public int My_Language = 0;
-        public int My_AuthorityLevel = 0;
+        public int My_AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Administrator;
         public int My_JobID = 0;
         public UserControl My_Product_UI = new UserControl();
         public Dictionary<int, TCC_Seq_Struct> My_SeqList = new Dictionary<int, TCC_Seq_Struct>();
@@ -371,7 +371,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         private void ButtonOpenOrClose(bool isEnable)
         {
             // Save requires authority level 0; Read needs only the buttons to be enabled.
-            Modify_button.Enabled = isEnable && (My_AuthorityLevel == 0);
+            Modify_button.Enabled = isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator);
             Read_button.Enabled = isEnable;
         }
 

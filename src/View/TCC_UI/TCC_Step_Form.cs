@@ -368,14 +368,14 @@ namespace Form_MAIN.Src.View.TCC_UI {
         //控制按鈕
         private void ButtonOpenOrClose(bool isEnable) {
             // Only authority level 0 can save.
-            this.Modify_button.Enabled = ((isEnable == true) && (My_AuthorityLevel == 0)) ? true : false;
+            this.Modify_button.Enabled = ((isEnable == true) && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? true : false;
             this.Read_button.Enabled = isEnable;
             // With authority level 0, insert is allowed only while fewer than My_StepMaxCount rows
             // exist.
-            this.INS_button.Enabled = (isEnable && (My_AuthorityLevel == 0)) ? dataGridView1.Rows.Count < My_StepMaxCount : isEnable;
+            this.INS_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count < My_StepMaxCount : isEnable;
             // With authority level 0, delete is allowed only while more than one row exists, so
             // the table never becomes empty.
-            this.DEL_button.Enabled = (isEnable && (My_AuthorityLevel == 0)) ? dataGridView1.Rows.Count > 1 : isEnable;
+            this.DEL_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count > 1 : isEnable;
         }
 
         //加載資料

@@ -463,7 +463,7 @@ namespace Form_MAIN.Src.View.TCC_UI
             foreach (Button b in TCC_ToolControl_buttons)
                 b.Enabled = isEnable;
             TCC_ExportCSV_button.Enabled = isEnable;
-            TCC_ImportCSV_button.Enabled = isEnable && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel == 0;
+            TCC_ImportCSV_button.Enabled = isEnable && ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator;
         }
 
         private void FillJobComboBox()
@@ -676,13 +676,13 @@ namespace Form_MAIN.Src.View.TCC_UI
             switch (TCC_Identity_textBox.Text)
             {
                 case "ADMIN":
-                    ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 0;
+                    ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Administrator;
                     break;
                 case "GENERAL":
-                    ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 1;
+                    ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.General;
                     break;
                 default:
-                    ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = 2;
+                    ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = (int)SmartToolsrDefine.AuthorityLevel.Guest;
                     break;
             }
             SetCommandBarButton(commandBarEnabled);
