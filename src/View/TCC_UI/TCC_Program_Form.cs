@@ -603,7 +603,7 @@ namespace Form_MAIN.Src.View.TCC_UI
         {
             string[] lines;
             int row, col;
-            int tableRowCount, selectRowCount, removeRowCount;
+            int tableRowCount, selectRowCount, addRowCount;
             try
             {
                 if (!Clipboard.ContainsText())
@@ -619,10 +619,10 @@ namespace Form_MAIN.Src.View.TCC_UI
                 // This is the number of rows needed past the end of the table. With 5 rows,
                 // current row 3 and 4 pasted lines, 4 - (5 - 3) = 2 rows are added. Trailing line
                 // breaks are trimmed first, so they add no empty line.
-                removeRowCount = Math.Max(0, selectRowCount - (tableRowCount - row));
+                addRowCount = Math.Max(0, selectRowCount - (tableRowCount - row));
 
-                if (removeRowCount > 0)  //剩下空間不夠放
-                    dataGridView.Rows.Add(removeRowCount);
+                if (addRowCount > 0)  //剩下空間不夠放
+                    dataGridView.Rows.Add(addRowCount);
 
                 foreach (var line in lines)
                 {
