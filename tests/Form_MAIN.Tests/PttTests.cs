@@ -60,6 +60,9 @@ namespace Form_MAIN.Tests
                 Sel.DataGridViewInit();
                 ST_Define.ptt_ValueStruct.PTT_CMDStru.IsExportCSVConfigFlag = false;
                 ST_Define.ptt_ValueStruct.PTT_CMDStru.IsImportCSVConfigFlag = false;
+                // The go-to job and sequence are shared by the tool windows.
+                ST_Define.ptt_ValueStruct.CommBarStru.JobID = null;
+                ST_Define.ptt_ValueStruct.CommBarStru.SeqID = null;
             });
         }
 
@@ -149,8 +152,12 @@ namespace Form_MAIN.Tests
             UiThread.Pump(200);
         }
 
-        /// <summary>Waits for the file dialog a handler opened, types the name and presses its Open or Save.</summary>
-        private static void ChooseFile(string path)
+        /// <summary>
+        /// Waits for the file dialog a handler opened, types the name and presses its Open or Save;
+        /// with replace, the press is posted, so that the dialog's question whether to replace the
+        /// file can be answered.
+        /// </summary>
+        private static void ChooseFile(string path, bool replace = false)
         {
             Form dialog = null;
             Until(f => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "DialogForm" && o.Visible)) != null, "the file dialog");
@@ -158,8 +165,9 @@ namespace Form_MAIN.Tests
             {
                 object owner = UiThread.Field<FileDialog>(dialog, "owner");
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = path;
-                // Posted, as the dialog may ask first whether to replace the file.
-                f.BeginInvoke(new Action(((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).PerformClick));
+                Button save = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+                if (replace) f.BeginInvoke(new Action(save.PerformClick));
+                else save.PerformClick();
             });
         }
 
@@ -320,7 +328,8 @@ namespace Form_MAIN.Tests
                 Assert.NotNull(UiThread.CloseMessageBox(DialogResult.Yes));
             };
             export();
-            Until(f => Ended(page), "the progress dialog to close and the command bar to come back");
+            // The box's handler may go on a little later, so the end is taken after the export's first command.
+            Until(f => tool.Sent().Any(c => c[0] == "{CMD129") && Ended(page), "the progress dialog to close and the command bar to come back");
             broken = false;
             export();
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.OK, 30000));
@@ -335,7 +344,7 @@ namespace Form_MAIN.Tests
 
             // An export answered No keeps the file that was chosen (after the dialog's replace question).
             UiThread.Post(page, "PTT_ConfToCSV_buttonX_Click");
-            ChooseFile(file);
+            ChooseFile(file, true);
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.Yes));
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.No));
             Assert.Equal(profile, File.ReadAllLines(file));
