@@ -89,6 +89,7 @@ namespace Form_MAIN.Src.Controller
         private readonly string MyCommonFileName = "CommonConfig.ini";
         private readonly string MyCommonPwdFileName = "CommonPassword.ini";
 
+        private readonly CommFunction commFunc = new CommFunction();
         private string comportPending = string.Empty;
         private string socketClientPending = string.Empty;
         
@@ -280,14 +281,7 @@ namespace Form_MAIN.Src.Controller
                 // Splitting on '{' with empty entries removed gives one piece per opening brace. A
                 // frame cut off at the end of this read is kept and put in front of the next call.
                 // Example: "{1,2}{3" handles "{1,2}" and keeps "{3".
-                message = comportPending + message;
-                comportPending = string.Empty;
-                int lastOpen = message.LastIndexOf('{');
-                if (lastOpen >= 0 && message.IndexOf('}', lastOpen) < 0)
-                {
-                    comportPending = message.Substring(lastOpen);
-                    message = message.Substring(0, lastOpen);
-                }
+                message = commFunc.TakeWholeFrames(ref comportPending, message);
                 string[] messages = message.Split(new char[] { '{' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string text in messages)
@@ -429,14 +423,7 @@ namespace Form_MAIN.Src.Controller
                 // Same framing as ComportReceive: a frame cut off at the end is kept for the next
                 // call, and only text before the first '}' is kept. Frames are logged, then handed
                 // to PTM or TCC. Other products are only logged.
-                message = socketClientPending + message;
-                socketClientPending = string.Empty;
-                int lastOpen = message.LastIndexOf('{');
-                if (lastOpen >= 0 && message.IndexOf('}', lastOpen) < 0)
-                {
-                    socketClientPending = message.Substring(lastOpen);
-                    message = message.Substring(0, lastOpen);
-                }
+                message = commFunc.TakeWholeFrames(ref socketClientPending, message);
                 string[] messages = message.Split(new char[] { '{' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string text in messages)

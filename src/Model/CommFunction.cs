@@ -34,6 +34,19 @@ namespace Form_MAIN.Src.Model
         }
 
         /// <summary>
+        /// Puts pending (what an earlier read left) in front of text and returns the result up to
+        /// a last frame that has no '}' yet; that frame's head becomes pending for the next read.
+        /// Example: "{1,2}{3" gives "{1,2}" and leaves "{3" pending.
+        /// </summary>
+        public string TakeWholeFrames(ref string pending, string text)
+        {
+            text = pending + text;
+            int lastOpen = text.LastIndexOf('{');
+            pending = lastOpen >= 0 && text.IndexOf('}', lastOpen) < 0 ? text.Substring(lastOpen) : string.Empty;
+            return text.Substring(0, text.Length - pending.Length);
+        }
+
+        /// <summary>
         /// One ASCII frame "{v1,v2,...,vn}" from the dictionary's values in insertion order (the
         /// keys are not sent; a null value is sent as empty). The receive paths of MainController
         /// cut frames at '{' and '}' and split them on ',', so values must not contain those

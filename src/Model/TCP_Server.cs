@@ -23,6 +23,7 @@ namespace Form_MAIN.Src.Model
         private TcpListener listener;
         private SynchronizationContext uiContext;
         private readonly List<Socket> clients = new List<Socket>();
+        private readonly CommFunction commFunc = new CommFunction();
 
         public static TCP_Server Instance()
         {
@@ -134,11 +135,7 @@ namespace Form_MAIN.Src.Model
                 {
                     string text = count > 1 && buffer[0] == 0x3B && buffer[1] == 0x2C
                         ? BitConverter.ToString(buffer, 0, count)
-                        : pending + Encoding.ASCII.GetString(buffer, 0, count);
-                    // An ASCII frame cut off at the end of this read is kept for the next one.
-                    int lastOpen = text.LastIndexOf('{');
-                    pending = lastOpen >= 0 && text.IndexOf('}', lastOpen) < 0 ? text.Substring(lastOpen) : string.Empty;
-                    text = text.Substring(0, text.Length - pending.Length);
+                        : commFunc.TakeWholeFrames(ref pending, Encoding.ASCII.GetString(buffer, 0, count));
                     UiPost.Post(uiContext, () => MainController.Instance().SocketServerReceive(text, socket));
                 }
             }
