@@ -669,8 +669,11 @@ namespace Form_MAIN.Tests
                 byte[] bytes = Encoding.ASCII.GetBytes(badChecksum ? TestFrames.Spoil(frame) : frame);
                 lock (sendLock)
                 {
-                    socket.Send(bytes, cut, SocketFlags.None);
-                    Thread.Sleep(cut > 0 ? 300 : 0);
+                    if (cut > 0)
+                    {
+                        socket.Send(bytes, cut, SocketFlags.None);
+                        Thread.Sleep(300);
+                    }
                     socket.Send(bytes, cut, bytes.Length - cut, SocketFlags.None);
                 }
             }
