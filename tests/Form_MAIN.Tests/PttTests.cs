@@ -153,9 +153,10 @@ namespace Form_MAIN.Tests
         }
 
         /// <summary>
-        /// Waits for the file dialog a handler opened, types the name and presses its Open or Save;
-        /// with replace, the press is posted, so that the dialog's question whether to replace the
-        /// file can be answered.
+        /// Waits for the file dialog a handler opened, goes to the file's folder (the folder the
+        /// dialog starts in may not exist on a new machine), types the name and presses its Open
+        /// or Save; with replace, the dialog's question whether to replace the file is left to be
+        /// answered, else the dialog must close.
         /// </summary>
         private static void ChooseFile(string path, bool replace = false)
         {
@@ -164,11 +165,13 @@ namespace Form_MAIN.Tests
             UiThread.Do(f =>
             {
                 object owner = UiThread.Field<FileDialog>(dialog, "owner");
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = path;
+                object view = typeof(FileDialog).GetField("mwfFileView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+                view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = Path.GetFileName(path);
                 Button save = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-                if (replace) f.BeginInvoke(new Action(save.PerformClick));
-                else save.PerformClick();
+                f.BeginInvoke(new Action(save.PerformClick));
             });
+            if (!replace) Until(f => !dialog.Visible, "the file dialog to close");
         }
 
         /// <summary>Whether the progress dialog is gone and the page's command bar is back.</summary>

@@ -51,9 +51,13 @@ namespace Form_MAIN.Tests
             Assert.True(ready.Wait(30000), "the main window did not show");
         }
 
+        /// <summary>Runs the action on the window's thread; fails, instead of waiting on, when it doesn't end within a minute.</summary>
         public static T Do<T>(Func<SmartTools_Form, T> action)
         {
-            return (T)Form.Invoke(new Func<T>(() => action(form)));
+            if (!Form.InvokeRequired) return action(form);
+            IAsyncResult call = Form.BeginInvoke(new Func<T>(() => action(form)));
+            Assert.True(call.AsyncWaitHandle.WaitOne(60000), "the window's thread is held (a message box or dialog left open?)");
+            return (T)Form.EndInvoke(call);
         }
 
         public static void Do(Action<SmartTools_Form> action)
