@@ -161,7 +161,7 @@ namespace Form_MAIN.Tests
         private static void ChooseFile(string path, bool replace = false)
         {
             Form dialog = null;
-            Until(f => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "DialogForm" && o.Visible)) != null, "the file dialog");
+            UiThread.Until(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "DialogForm" && o.Visible)) != null, "the file dialog");
             UiThread.Do(f =>
             {
                 object owner = UiThread.Field<FileDialog>(dialog, "owner");
@@ -171,7 +171,7 @@ namespace Form_MAIN.Tests
                 Button save = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
                 f.BeginInvoke(new Action(save.PerformClick));
             });
-            if (!replace) Until(f => !dialog.Visible, "the file dialog to close");
+            if (!replace) UiThread.Until(() => !dialog.Visible, "the file dialog to close");
         }
 
         /// <summary>Whether the progress dialog is gone and the page's command bar is back.</summary>
