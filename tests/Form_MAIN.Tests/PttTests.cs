@@ -165,11 +165,12 @@ namespace Form_MAIN.Tests
             UiThread.Do(f =>
             {
                 object owner = UiThread.Field<FileDialog>(dialog, "owner");
-                object view = typeof(FileDialog).GetField("mwfFileView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+                // The dialog's parts are private fields of FileDialog, the owner's base class.
+                Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+                object view = part("mwfFileView");
                 view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = Path.GetFileName(path);
-                Button save = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-                f.BeginInvoke(new Action(save.PerformClick));
+                ((ComboBox)part("fileNameComboBox")).Text = Path.GetFileName(path);
+                f.BeginInvoke(new Action(((Button)part("openSaveButton")).PerformClick));
             });
             if (!replace) UiThread.Until(() => !dialog.Visible, "the file dialog to close");
         }
