@@ -160,9 +160,10 @@ namespace Form_MAIN.Tests
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)
             {
+                Form box = null;
                 string text = Do(f =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name.Contains("MessageBox"));
+                    box = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name.Contains("MessageBox") && o.Visible);
                     if (box == null) return null;
                     string all = string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                         .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(box)));
@@ -171,8 +172,9 @@ namespace Form_MAIN.Tests
                 });
                 if (text != null)
                 {
-                    // The box's handler goes on once its loop has seen the answer; this waits for that.
-                    Do(f => 0);
+                    // The box's handler goes on once its ShowDialog has ended, which a call run
+                    // inside the box's own loop can't tell; this waits for that end.
+                    Until(() => !box.Visible && !box.Modal, "the message box's ShowDialog to end");
                     return text;
                 }
                 Thread.Sleep(100);
