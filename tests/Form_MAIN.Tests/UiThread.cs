@@ -40,15 +40,28 @@ namespace Form_MAIN.Tests
             File.Delete(Path.Combine(Application.StartupPath, "CommonConfig.ini"));
             File.Delete(Path.Combine(Application.StartupPath, "CommonPassword.ini"));
             var ready = new ManualResetEventSlim();
+            Exception failure = null;
             var thread = new Thread(() =>
             {
-                form = SmartTools_Form.Instance();
+                try
+                {
+                    form = SmartTools_Form.Instance();
+                }
+                catch (Exception e)
+                {
+                    // The test host swallows an exception that ends this thread (seen: no X
+                    // display to open), so it is handed to the test, and each test fails at once.
+                    failure = e;
+                    ready.Set();
+                    return;
+                }
                 form.Shown += (s, e) => ready.Set();
                 Application.Run(form);
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(ready.Wait(30000), "the main window did not show");
+            Assert.True(failure == null, "the main window could not be made: " + failure);
         }
 
         /// <summary>Runs the action on the window's thread; fails, instead of waiting on, when it doesn't end within a minute.</summary>
