@@ -325,6 +325,40 @@ namespace Form_MAIN.Tests
         }
 
         [Fact]
+        public void StepForm_ADeleteMeetingATorqueThatIsNoNumberReadsBack_AShorterReadChoosesTheLastRow_AndOnlyADMINWrites()
+        {
+            FakeTcc c = Connect();
+            TCC_Step_Form form = OpenSteps(c, Step(1, 1, "1/3"), Step(1, 1, "2/3"), Step(1, 1, "3/3"));
+            DataGridView grid = form.dataGridView1;
+            Action<string[][]> read = steps =>
+            {
+                foreach (string[] step in steps) c.Answer(c.Expect(128), "00", step);
+                UiThread.Until(() => StatusOf(form) == "Read success", "the read");
+            };
+
+            // Row 1 deleted while row 3 holds a torque that is no number: the message, nothing
+            // written, and the steps read back as the controller has them.
+            SetCell(grid, 2, 4, "x");
+            UiThread.Do(f => grid.CurrentCell = grid.Rows[0].Cells[0]);
+            UiThread.Post(form, "DEL_button_Click");
+            Assert.Contains("Field handling exception", UiThread.CloseMessageBox());
+            read(new[] { Step(1, 1, "1/3"), Step(1, 1, "2/3"), Step(1, 1, "3/3") });
+            Assert.Equal(new[] { "002.0000", "002.0000", "002.0000" }, UiThread.Do(f => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[4].Value.ToString()).ToArray()));
+
+            // Row 3 chosen, and the controller now holds one step: its row is chosen.
+            UiThread.Do(f => grid.CurrentCell = grid.Rows[2].Cells[0]);
+            UiThread.Call(form, "Read_button_Click");
+            read(new[] { Step(1, 1, "1/1") });
+            Assert.True(UiThread.Do(f => grid.Rows.Count == 1 && grid.CurrentCell.RowIndex == 0 && grid.Rows[0].Selected));
+
+            // A GENERAL user may read, but not save, insert or delete.
+            UiThread.Do(f => ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = (int)AuthorityLevel.General);
+            UiThread.Call(form, "Read_button_Click");
+            read(new[] { Step(1, 1, "1/1") });
+            Assert.Equal(new[] { true, false, false }, UiThread.Do(f => new[] { "Read_button", "Modify_button", "INS_button" }.Select(b => UiThread.Field<Button>(form, b).Enabled).ToArray()));
+        }
+
+        [Fact]
         public void ResultsFillGridAndTotals_SaveToCsv_CurvesDrawAndTheGraphFileReadsBack()
         {
             FakeTcc c = Connect();

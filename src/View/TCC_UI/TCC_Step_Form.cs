@@ -370,12 +370,12 @@ namespace Form_MAIN.Src.View.TCC_UI {
             // Only authority level 0 can save.
             this.Modify_button.Enabled = ((isEnable == true) && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? true : false;
             this.Read_button.Enabled = isEnable;
-            // With authority level 0, insert is allowed only while fewer than My_StepMaxCount rows
-            // exist.
-            this.INS_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count < My_StepMaxCount : isEnable;
-            // With authority level 0, delete is allowed only while more than one row exists, so
-            // the table never becomes empty.
-            this.DEL_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count > 1 : isEnable;
+            // Insert and delete write to the controller too, so they need level 0 as well. Insert
+            // is allowed only while fewer than My_StepMaxCount rows exist.
+            this.INS_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count < My_StepMaxCount : false;
+            // Delete is allowed only while more than one row exists, so the table never becomes
+            // empty.
+            this.DEL_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count > 1 : false;
         }
 
         //加載資料
@@ -716,9 +716,10 @@ namespace Form_MAIN.Src.View.TCC_UI {
             ButtonOpenOrClose(true);
 
             if (dataGridView1.Rows.Count > 0) {
-                // After a delete, the remembered index can equal the new row count. It is moved
-                // back to the last row. For example, deleting row index 2 of 3 gives index 1.
-                My_RowIndex = My_RowIndex == dataGridView1.Rows.Count ? My_RowIndex - 1 : My_RowIndex;
+                // The grid may now hold fewer rows than the remembered index: after a delete, or
+                // when a failed save or a read refills it from a shorter list. The index then
+                // moves to the last row. For example, deleting row index 2 of 3 gives index 1.
+                My_RowIndex = My_RowIndex >= dataGridView1.Rows.Count ? dataGridView1.Rows.Count - 1 : My_RowIndex;
                 dataGridView1.CurrentCell       = dataGridView1.Rows[My_RowIndex].Cells[My_ColIndex];
                 dataGridView1.CurrentRow.Selected = true;
             }
@@ -1389,7 +1390,18 @@ namespace Form_MAIN.Src.View.TCC_UI {
         private void DEL_button_Click(object sender, EventArgs e) {
             My_RowIndex = dataGridView1.CurrentRow.Index;
             this.FormInitial(false);
-            this.DeleteData();
+            try {
+                this.DeleteData();
+            }
+            catch {
+                // A torque or delay time cell that isn't a number. Nothing is sent, and the steps
+                // are read back from the controller, which also restores the entries that
+                // DeleteData had already rewritten.
+                DisplayErrorMessage((int)DataError.value_exception_Length_exception);
+                this.FormInitial();
+                MainController.Instance().TCC_Send_Read_StepList();
+                return;
+            }
             // Delete sends without running AllDataCheck. The rewritten entries are taken from the
             // grid as they stand.
             MainController.Instance().TCC_Send_Write_StepList();
