@@ -492,8 +492,8 @@ namespace Form_MAIN.Src.Controller
                         csvDatas.Add(SetCombinationField($"{seqPrePath}OKALLAlarmTime", ptt_ValueStruct.PTT_CtrlProc_Stru.SeqList[seqIndex].OKALLAlarmTime));
 
                         // The step count is stored on step 1 of the sequence, so the key is the
-                        // sequence key plus 1.
-                        var stepSeqIndex = 1000 * jobID + 10 * seqID + 1;
+                        // sequence's step key plus 1.
+                        var stepSeqIndex = 100000 * jobID + 100 * seqID + 1;
                         // The step count is the text after the first '/' in ArrayStepCount, read
                         // from the sequence's first step entry. For example "2/4" gives 4. Text
                         // with no '/' or a non-numeric count throws here, and the catch below
@@ -504,10 +504,10 @@ namespace Form_MAIN.Src.Controller
                         csvDatas.Add(SetCombinationField($"{seqPrePath}StepCount", stepCount.ToString()));
                         for (int stepID = 1; stepID <= stepCount; stepID++)
                         {
-                            // Step keys add stepID to the sequence key, so job 3, sequence 2, step
-                            // 1 gives 3021. They stay apart from the next sequence's keys only
-                            // while stepID is 9 or less.
-                            var stepIndex = 1000 * jobID + 10 * seqID + stepID;
+                            // Step keys are 100000 per job, 100 per sequence plus stepID, so job
+                            // 3, sequence 2, step 1 gives 300201. They stay apart from the next
+                            // sequence's keys while stepID is 99 or less.
+                            var stepIndex = 100000 * jobID + 100 * seqID + stepID;
                             var stepPrePath = $"{seqPrePath}step{stepID.ToString().PadLeft(2, '0')}_";
 
                             string stepTargetTorque = Convert.ToDouble(ptt_ValueStruct.PTT_CtrlProc_Stru.StepList[stepIndex].TargetTorque).ToString("#000.0000");

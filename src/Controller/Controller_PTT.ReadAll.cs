@@ -59,10 +59,10 @@ namespace Form_MAIN.Src.Controller
             _PTT_Step_Struct.HighTorque = list[21]; //[21]=HighTorque (2byte) 0~16
             _PTT_Step_Struct.LowTorque = list[22]; //[22]=LowTorque (2byte) 0~16
 
-            // Key layout is JobID*1000 + SeqID*10 + step number, e.g. job 2, seq 3, step 4 gives
-            // 2034. Keys stay distinct only while the step number is below 10 and SeqID*10 + step
-            // stays below 1000. The seq key (step 0) and the write side use the same layout.
-            int _Key = (JobID * 1000) + (SeqID * 10) + CurStepNum;
+            // Step keys are JobID*100000 + SeqID*100 + step number, e.g. job 2, seq 3, step 4
+            // gives 200304, so a sequence of up to 99 steps keeps its keys apart from the next
+            // sequence's. The write side uses the same layout.
+            int _Key = (JobID * 100000) + (SeqID * 100) + CurStepNum;
             PTT_CtrlProc_Stru.StepList[_Key] = _PTT_Step_Struct;
             Console.WriteLine($"Recv_Read_SettingStep jobID:{JobID} seqID:{SeqID}");
 
@@ -399,9 +399,9 @@ namespace Form_MAIN.Src.Controller
             // keeps this 1-based value.
             int packetindex = packetNum + 1;
             PTT_CMDStru.ImportStepID = packetindex;//更新當前此次位數的StepID
-            // Same key layout as Recv_Read_SettingStep, e.g. job 3, seq 6, packetNum 0 gives 3000
-            // + 60 + 1 = 3061.
-            int tempKey = ImportJobID * 1000 + ImportSeqID * 10 + packetindex; //可取key值
+            // Same key layout as Recv_Read_SettingStep, e.g. job 3, seq 6, packetNum 0 gives
+            // 300000 + 600 + 1 = 300601.
+            int tempKey = ImportJobID * 100000 + ImportSeqID * 100 + packetindex; //可取key值
 
             // A fixed placeholder stands in the sub-packet slot so the following fields keep their
             // positions.

@@ -299,7 +299,7 @@ namespace Form_MAIN.Src.Controller
                 int jobID = PTT_CMDStru.ImportJobID;
                 int seqID = PTT_CMDStru.ImportSeqID;
                 int stepID = Convert.ToInt32(PTT_CMDStru.ImportStepID);
-                int idx = jobID * 1000 + seqID * 10 + stepID;
+                int idx = jobID * 100000 + seqID * 100 + stepID;
                 string[] getStepCount =
                     PTT_CtrlProc_Stru.StepList[idx].ArrayStepCount.Split('/');
                 int stepCount = Convert.ToInt32(getStepCount[0].TrimStart('0').PadLeft(1, '0')); // 取得step陣列中的資訊目前第幾筆

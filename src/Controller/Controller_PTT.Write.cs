@@ -51,8 +51,8 @@ namespace Form_MAIN.Src.Controller
 
                 for (int i = 1; i <= JobMaxCount; i++)
                 {
-                    // Jobs, sequences and steps share one numbering: job*1000 + seq*10 + step. Job
-                    // 3 is stored under 3000.
+                    // Jobs and sequences share one numbering, job*1000 + seq*10, and steps use
+                    // job*100000 + seq*100 + step. Job 3 is stored under 3000.
                     int JobKeyIndex = i * 1000;
                     // Keys use two-digit numbers, e.g. job 3 gives the prefix "job03_".
                     String jobStr = "job" + i.ToString().PadLeft(2, '0') + "_";
@@ -90,10 +90,9 @@ namespace Form_MAIN.Src.Controller
 
                         for (int k = 1; k <= stepCount; k++)
                         {
-                            // Job 3, sequence 2, step 4 is stored under 3024. Step keys stay
-                            // distinct only while stepCount is at most 10. Step 11 of sequence 2
-                            // would give the same key as step 1 of sequence 3.
-                            int StepKeyIndex = 1000 * i + 10 * j + k;
+                            // Job 3, sequence 2, step 4 is stored under 300204. Step keys stay
+                            // distinct while stepCount is at most 99.
+                            int StepKeyIndex = 100000 * i + 100 * j + k;
 
                             string stepStr = seqStr + "step" + k.ToString().PadLeft(2, '0') + "_";
                             PTT_Step_Struct saveStepStru = new PTT_Step_Struct();
@@ -432,8 +431,8 @@ namespace Form_MAIN.Src.Controller
             int StepIndex = packetNum + 1;
             // StepStart records which step this packet carries.
             ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.StepStart = StepIndex.ToString();
-            // Job 2, sequence 3, packet 0 reads StepList[2031].
-            int StepKeyIndex = JobIndex * 1000 + SeqIndex * 10 + StepIndex;
+            // Job 2, sequence 3, packet 0 reads StepList[200301].
+            int StepKeyIndex = JobIndex * 100000 + SeqIndex * 100 + StepIndex;
 
             mesDict.Add("str13", "******");
             mesDict.Add("str14", ST_Define.ptt_ValueStruct.PTT_CtrlProc_Stru.StepList[StepKeyIndex].ArrayStepCount);

@@ -32,6 +32,7 @@ namespace Form_MAIN.Tests
         {
             port = UiThread.FreePort();
 
+            UiThread.Do(f => f.Setting_language_combox.SelectedIndex = 0);
             UiThread.Raise("RadialMenuItem_pos4_Click");
             UiThread.SetEthernet("127.0.0.1", port.ToString());
             UiThread.Raise("Conn_Ethernet_Open_button_Click");
@@ -308,6 +309,15 @@ namespace Form_MAIN.Tests
             Thread.Sleep(1000);
             Curve(tool, new[] { 0, 14, 0 });
             Assert.Equal(new[] { "3 TOOL04", "4 TOOL04" }, File.ReadAllLines(fastenFile).Skip(4).Select(l => l.Split(',')[1] + " " + l.Split(',')[4]));
+
+            // An empty file, or one whose header has a single field, is no results file.
+            foreach (string[] lines in new[] { new string[0], new[] { "Recv. No" } })
+            {
+                File.WriteAllLines(saved, lines);
+                UiThread.Post(page, "HDL_buttonX2_Click");
+                ChooseFile(saved);
+                Assert.Contains("tightening data file", UiThread.CloseMessageBox());
+            }
         }
 
         [Fact]
@@ -340,6 +350,7 @@ namespace Form_MAIN.Tests
             string[] profile = File.ReadAllLines(file);
             Assert.Contains("job20_seq15_step01_TargetTorque,'007.5000", profile);
             Assert.Contains("job03_seq01_step02_Rpm,'302", profile);
+            Assert.Contains("job01_seq01_step11_Rpm,'311", profile);
             Assert.Contains("JobName20,'NAME20", profile);
             Assert.Contains("DeiviceID,'7", profile);
             // Each sequence's steps were asked for once, after its last step came.
@@ -370,7 +381,8 @@ namespace Form_MAIN.Tests
             Assert.NotNull(UiThread.CloseMessageBox(DialogResult.OK, 30000));
             string[][] writes = written.ToArray();
             Assert.Equal(60, writes.Count(w => w[0] == "{CMD127"));
-            Assert.Equal(20 * 16, writes.Count(w => w[0] == "{CMD126"));
+            Assert.Equal(20 * 25, writes.Count(w => w[0] == "{CMD126"));
+            Assert.Equal("311", writes.Single(w => w[0] == "{CMD126" && w[10] == "1" && w[11] == "1" && w[13] == "11/11")[15]);
             Assert.Equal("NEW02", writes.Single(w => w[0] == "{CMD130")[11]);
             Assert.Equal("7", writes.Single(w => w[0] == "{CMD103")[10]);
             Assert.Empty(other.Sent());
@@ -482,7 +494,7 @@ namespace Form_MAIN.Tests
         }
 
         /// <summary>
-        /// A tool's answers to the settings commands: 20 jobs of 15 sequences, sequence 1 with two
+        /// A tool's answers to the settings commands: 20 jobs of 15 sequences, sequence 1 with eleven
         /// steps and the others one; writes are recorded and taken.
         /// </summary>
         private static IEnumerable<string> Settings(string[] c, ConcurrentQueue<string[]> written)
@@ -502,7 +514,7 @@ namespace Form_MAIN.Tests
                     break;
                 case "128":
                     int seq = int.Parse(c[11]);
-                    int total = seq == 1 ? 2 : 1;
+                    int total = seq == 1 ? 11 : 1;
                     for (int k = 1; k <= total; k++)
                     {
                         yield return Tool.AnswerText(code, new[] { c[10], c[11], "******", k.ToString("0000") + "/" + total.ToString("0000"), "2",

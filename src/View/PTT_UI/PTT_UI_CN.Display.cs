@@ -741,8 +741,8 @@ namespace Form_MAIN.Src.View.PTT_UI
 				using (var sr = new StreamReader(filePath))
 				{
 					// The first line must begin with "接收编号". The check tests topRow[0], so it
-					// fails on the first pass before any column is added.
-					var topRow = sr.ReadLine().Split(',');
+					// fails on the first pass before any column is added; so does an empty file.
+					var topRow = (sr.ReadLine() ?? "").Split(',');
 
 					// 根据CSV文件设置DataTable的列
 					// 这里简单处理，假设CSV的第一行定义了列名

@@ -564,15 +564,16 @@ namespace Form_MAIN.Src.View.PTT_UI
                     Dictionary<int, string> colName = PTT_UI_Common.Instance().GetDateGridViewNameList(My_Language);
 
                     string[] varstr;
-                    string varstr1 = sr.ReadLine();
+                    // An empty file gives a single empty header field, which fails the check below.
+                    string varstr1 = sr.ReadLine() ?? "";
                     varstr = varstr1.Split(',');
                     foreach (string st in varstr)
                     {
                         // Only the second header field is checked, against column name 1 of the
-                        // current language. A file saved while another language was active is
-                        // rejected with message 5. The check repeats for each field but gives the
-                        // same result each time.
-                        if (varstr[1] != colName[1])
+                        // current language. A file saved while another language was active, or a
+                        // header without a second field, is rejected with message 5. The check
+                        // repeats for each field but gives the same result each time.
+                        if (varstr.Length < 2 || varstr[1] != colName[1])
                         {
                             string msgContext = string.Empty;
                             string msgCaption = string.Empty;

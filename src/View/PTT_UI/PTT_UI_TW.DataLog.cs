@@ -190,7 +190,8 @@ namespace Form_MAIN.Src.View.PTT_UI
                 DataTable dt = new DataTable();
                 using (System.IO.StreamReader sr = new System.IO.StreamReader(filePath))
                 {
-                    string line = sr.ReadLine();
+                    // An empty file gives a single empty header field, which fails the check below.
+                    string line = sr.ReadLine() ?? "";
                     string[] value = line.Split(',');
                     foreach (string dc in value)
                     {
