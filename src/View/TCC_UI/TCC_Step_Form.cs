@@ -1265,7 +1265,8 @@ namespace Form_MAIN.Src.View.TCC_UI {
                     ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepList.Remove(dictionary_Num);
                 }
             }
-            // StepCount always follows the grid after a delete, because no validation can stop it.
+            // StepCount follows the grid after a delete. No range check runs here; only a cell that
+            // is no number stops the loop above, and the caller then reads the steps back.
             ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.StepCount = dataGridView1.Rows.Count.ToString();
         }
 
