@@ -372,10 +372,10 @@ namespace Form_MAIN.Src.View.TCC_UI {
             this.Read_button.Enabled = isEnable;
             // Insert and delete write to the controller too, so they need level 0 as well. Insert
             // is allowed only while fewer than My_StepMaxCount rows exist.
-            this.INS_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count < My_StepMaxCount : false;
+            this.INS_button.Enabled = isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator) && dataGridView1.Rows.Count < My_StepMaxCount;
             // Delete is allowed only while more than one row exists, so the table never becomes
             // empty.
-            this.DEL_button.Enabled = (isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator)) ? dataGridView1.Rows.Count > 1 : false;
+            this.DEL_button.Enabled = isEnable && (My_AuthorityLevel == (int)SmartToolsrDefine.AuthorityLevel.Administrator) && dataGridView1.Rows.Count > 1;
         }
 
         //加載資料
