@@ -351,7 +351,7 @@ namespace Form_MAIN.Tests
             read(new[] { Step(1, 1, "1/1") });
             Assert.True(UiThread.Do(f => grid.Rows.Count == 1 && grid.CurrentCell.RowIndex == 0 && grid.Rows[0].Selected));
 
-            // A GENERAL user may read, but not save, insert or delete.
+            // A GENERAL user may read, but not save or insert (with one row, delete is off for anyone).
             UiThread.Do(f => ST_Define.tcc_ValueStruct.TCC_CtrlProc_Stru.AuthorityLevel = (int)AuthorityLevel.General);
             UiThread.Call(form, "Read_button_Click");
             read(new[] { Step(1, 1, "1/1") });
